@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class GameStatsScript  {
+
+	public static int ownTeamGoals;
+	public static int otherTeamGoals;
+
+	public static int ownTempTeamGoals;
+	public static int otherTempTeamGoals;
+
+	public static int ownTeamAttacks;
+	public static int otherTeamAttacks;
+	public static int ownTeamCorner;
+	public static int otherTeamCorner;
+	public static int ownTeamPasses;
+	public static int otherTeamPasses;
+
+	public static int totalOwnPlayerDeaths;
+	public static int totalOpponentDeaths;
+
+	public static float bombExposeTime = 2.0f;
+
+	public static void resetStatsData(){
+		
+		ownTeamGoals = 0;
+		otherTeamGoals = 0;
+		ownTeamAttacks = 0;
+		otherTeamAttacks = 0;
+		ownTeamCorner = 0;
+		otherTeamCorner = 0;
+		ownTeamPasses = 0;
+		otherTeamPasses = 0;
+		totalOpponentDeaths= 0;
+		totalOwnPlayerDeaths = 0;
+		
+		ownTempTeamGoals = 0;
+		otherTempTeamGoals = 0;
+
+	}
+
+
+
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class GroundTextures : MonoBehaviour
+{
+    public Material bg;
+    public Material ground;
+    public static int TexturesNumber = 1;
+
+    // Use this for initialization
+    void Start ()
+    {
+        int num = Random.Range(1,6);
+        TexturesNumber = num;
+        bg.mainTexture = Instantiate(Resources.Load("Textures/" + num)) as Texture2D;
+        ground.mainTexture = Instantiate(Resources.Load("Textures/g"+num)) as Texture2D;
+
+    }
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}

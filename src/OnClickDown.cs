@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class OnClickDown : MonoBehaviour {
+	public SelectTeamManager selectTeamManager;
+	
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+	
+	public void OnClick(){
+		selectTeamManager.Down();
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class PauseResumeHUD : MonoBehaviour {
+	public Sprite pauseSprite;
+	public Sprite continueSprite;
+	private bool bPaused = false;
+	private UnityEngine.UI.Image sprite;
+
+	// Use this for initialization
+	void Start () {
+		sprite = GetComponent<UnityEngine.UI.Image>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	public void OnClick(){
+		if (bPaused) {
+			bPaused =false;
+			sprite.sprite = pauseSprite;
+			Time.timeScale = 1f;
+		}
+		else {
+			Time.timeScale = 0f;
+			bPaused = true;
+			sprite.sprite = continueSprite;
+		}
+	}
+	
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Referee : MonoBehaviour
+{
+	public AudioClip whistle;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+}
