@@ -50,6 +50,7 @@ public class StartUpGameListener : MonoBehaviour
 
     public void continueButtonClicked()
     {
+        alreadyLoaded = true;
         headerMenu.SetActive(true);
         MenuManagement.SetActive(true);
 

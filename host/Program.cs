@@ -1,0 +1,75 @@
+// The host: plays Unity's part. It registers the build list and the scene and prefab table (Scenes.cs), starts the first
+// scene, and reads typed lines: "METHOD [ARG]" clicks a button wired to METHOD, "wait SECONDS" runs frames.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Program
+{
+	public static void Main (string[] args)
+	{
+		Application.persistentDataPath = Environment.GetEnvironmentVariable ("SOCCER_SAVE") ?? Application.persistentDataPath;
+		Start ();
+		string line;
+		while ((line = Console.ReadLine ()) != null)
+			Type (line);
+		Application.Quit ();
+	}
+
+	/// <summary>A new run of the program: the table registered and the first scene (the splash) loaded.</summary>
+	public static void Start ()
+	{
+		Engine.Reset ();
+		Scenes.Register ();
+		Application.LoadLevel (0);
+	}
+
+	/// <summary>One typed line; a click is followed by one frame, so that what it started goes on.</summary>
+	public static void Type (string line)
+	{
+		string[] words = line.Trim ().Split (new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0 || words [0].StartsWith ("#"))
+			return;
+		if (words [0] == "wait") {
+			Engine.Run (words.Length > 1 ? float.Parse (words [1], System.Globalization.CultureInfo.InvariantCulture) : 1);
+			return;
+		}
+		if (!Click (words [0], words.Length > 1 ? words [1] : null))
+			Debug.Log ("[no button] " + words [0]);
+		Engine.Frame ();
+	}
+
+	/// <summary>Sends a button's method to the active scripts that have it; ARG names the clicked object.</summary>
+	public static bool Click (string method, string arg)
+	{
+		bool found = false;
+		foreach (MonoBehaviour script in UnityEngine.Object.FindObjectsOfType<MonoBehaviour> ()) {
+			MethodInfo m = script.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public)
+				.FirstOrDefault (x => x.Name == method && x.GetParameters ().Length <= 1);
+			if (m == null || !script.isActiveAndEnabled)
+				continue;
+			found = true;
+			Debug.Log ("[click] " + script.GetType ().Name + "." + method + (arg == null ? "" : " " + arg));
+			ParameterInfo[] p = m.GetParameters ();
+			object value = p.Length == 0 ? null : Argument (p [0].ParameterType, arg);
+			try {
+				m.Invoke (script, p.Length == 0 ? new object[0] : new[] { value });
+			} catch (TargetInvocationException e) {
+				Engine.Errors.Add (e.InnerException.ToString ());
+				Debug.Log ("Exception in " + method + ": " + e.InnerException);
+			}
+		}
+		return found;
+	}
+
+	static object Argument (Type type, string arg)
+	{
+		if (type == typeof(GameObject))
+			return GameObject.Find (arg ?? "") ?? new GameObject (arg ?? "Button");
+		if (type == typeof(string))
+			return arg;
+		return arg == null ? Activator.CreateInstance (type) : Convert.ChangeType (arg, type, System.Globalization.CultureInfo.InvariantCulture);
+	}
+}
