@@ -1,13 +1,14 @@
 // The host's table: the build list of scenes and, for each scene and prefab path that carries the game's scripts, its
 // objects and scripts. A script's public object fields that a scene would fill get blank placeholders (Fill); what only
-// a scene would hold (an array's length, a starting flag, a position) is set here.
+// a scene would hold (an array's length, a starting flag, a position) is set here. Each part of the game keeps its
+// scenes and prefabs in a file of its own (Scenes*.cs), called from Register.
 using System;
 using System.Collections;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
 	public static void Register ()
 	{
