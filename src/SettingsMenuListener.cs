@@ -186,7 +186,7 @@ public class SettingsMenuListener : MonoBehaviour
         AlertDialogManager.descriptionText = "need more training? tap ok to continue !!!";
         AlertDialogManager.enableCloseButton = true;
         AlertDialogManager.shouldShowCoinWidget = false;
-        Instantiate(InstantiateMenuManager.instance.mainMenu);
+        Instantiate(InstantiateMenuManager.instance.alertMenu);
     }
 
     public void moreGamesButtonClicked()
