@@ -29,8 +29,8 @@ public static partial class Scenes
 			start.continueButton = new GameObject ("ContinueButton");
 			start.continueButton.transform.parent = start.transform;
 			start.continueButton.SetActive (false);
-			start.headerMenu = Tagged ("HeaderMenu", "Header");
-			start.MenuManagement = new GameObject ("MenuManagement");
+			start.headerMenu = Header ();
+			start.MenuManagement = MenuManagement ();
 		});
 		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
 	}
