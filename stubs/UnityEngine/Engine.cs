@@ -368,11 +368,14 @@ namespace UnityEngine
 			}
 		}
 
+		// Time adds up a float step each frame: a timer is due once within a rounding of its time.
+		static bool Due (float time) { return Time.time + 1e-4f >= time; }
+
 		static bool Ready (Coroutine c)
 		{
 			object w = c.waitFor;
 			if (w is WaitForSeconds)
-				return Time.time >= c.wakeTime;
+				return Due (c.wakeTime);
 			if (w is Coroutine)
 				return ((Coroutine)w).done;
 			if (w is AsyncOperation)
@@ -413,7 +416,7 @@ namespace UnityEngine
 				Physics.Simulate ();
 			}
 			Each ("Update");
-			foreach (Invocation i in invocations.Where (i => i.due <= Time.time).ToList ()) {
+			foreach (Invocation i in invocations.Where (i => Due (i.due)).ToList ()) {
 				if (i.owner.destroyed || !invocations.Contains (i))
 					continue;
 				if (i.repeat > 0)
@@ -428,7 +431,7 @@ namespace UnityEngine
 				else if (!c.done && Ready (c))
 					Advance (c);
 			Each ("LateUpdate");
-			foreach (KeyValuePair<Object, float> d in doomed.Where (d => d.Value <= Time.time).ToList ()) {
+			foreach (KeyValuePair<Object, float> d in doomed.Where (d => Due (d.Value)).ToList ()) {
 				doomed.Remove (d);
 				if (d.Key)
 					DestroyNow (d.Key);
