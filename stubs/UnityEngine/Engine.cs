@@ -30,6 +30,8 @@ namespace UnityEngine
 		public static int ActiveScene { get; private set; }
 		public static string ActiveSceneName { get { return ActiveScene < 0 ? "" : scenes [ActiveScene].Key; } }
 		internal static bool BuildingAsset { get; private set; }
+		/// <summary>Where the other stand-ins (ad SDKs, input, language) forget the state of a run.</summary>
+		internal static event Action Resetting;
 
 		class Invocation
 		{
@@ -57,6 +59,7 @@ namespace UnityEngine
 			Random.InitState (1);
 			Physics.Reset ();
 			PlayerPrefs.Reload ();
+			Resetting?.Invoke ();
 		}
 
 		public static void AddScene (string name, Action build) { scenes.Add (new KeyValuePair<string, Action> (name, build)); }

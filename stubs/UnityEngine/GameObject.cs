@@ -219,6 +219,7 @@ namespace UnityEngine
 		public void LookAt (Transform target) { LookAt (target.position); }
 		public void LookAt (Vector3 target) { rotation = Quaternion.LookRotation (target - position); }
 		public void LookAt (Transform target, Vector3 up) { LookAt (target.position); }
+		public void LookAt (Vector3 target, Vector3 up) { LookAt (target); }
 
 		public void Translate (Vector3 v) { Translate (v, Space.Self); }
 		public void Translate (Vector3 v, Space space) { position += space == Space.Self ? rotation * v : v; }
