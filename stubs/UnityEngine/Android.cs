@@ -1,11 +1,9 @@
 // Stand-in for Unity's Java bridge (AndroidJavaObject, AndroidJavaClass). There is no Android
 // device here: every Java object is empty, so a call or field read answers an empty object, zero,
 // false or null, as for a device with nothing installed.
-using System;
-
 namespace UnityEngine
 {
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
 		public readonly string className;
 
@@ -33,10 +31,6 @@ namespace UnityEngine
 		public T GetStatic<T>(string fieldName)
 		{
 			return Empty<T>(fieldName);
-		}
-
-		public void Dispose()
-		{
 		}
 	}
 

@@ -17,30 +17,14 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
-		public int width;
-		public int height;
 	}
 
-	// A texture's pixels start blank; reads are clamped to its edges, as with a clamped texture.
+	// Art is blank here: every pixel of a texture is clear.
 	public class Texture2D : Texture
 	{
-		Color[] pixels = new Color[0];
-
-		public Texture2D()
-		{
-		}
-
-		public Texture2D(int width, int height)
-		{
-			this.width = width;
-			this.height = height;
-			pixels = new Color[width * height];
-		}
-
 		public Color GetPixel(int x, int y)
 		{
-			if (pixels.Length == 0) return new Color(0f, 0f, 0f, 0f);
-			return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)];
+			return Color.clear;
 		}
 	}
 
