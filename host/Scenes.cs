@@ -31,8 +31,10 @@ public static partial class Scenes
 			start.continueButton.SetActive (false);
 			start.headerMenu = Header ();
 			start.MenuManagement = MenuManagement ();
+			SoundManager ();
 		});
 		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
+		MainMenuPrefabs ();
 	}
 
 	// ---- the table's words ----

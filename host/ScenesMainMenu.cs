@@ -49,4 +49,29 @@ public static partial class Scenes
 		prefabs.PlayerLineUp = Resources.Load<GameObject> ("Menus/PlayerLineUpMenu");
 		return menus;
 	}
+
+	/// <summary>The game's sounds, kept across scenes: the menu music loops.</summary>
+	static void SoundManager ()
+	{
+		SoundEffectManager sound = Add<SoundEffectManager> ("SoundManager");
+		sound.gameObject.AddComponent<AudioSource> ();
+		Fill (sound);
+		sound.menuSound.clip = Resources.Load<AudioClip> ("Sounds/MenuMusic");
+		sound.menuSound.loop = true;
+	}
+
+	static void MainMenuPrefabs ()
+	{
+		Prefab ("Menus/MainMenu", () => {
+			GameObject menu = new GameObject ("MainMenu");
+			DailyChallengeScript challenge = Add<DailyChallengeScript> ("DailyChallenge", menu);
+			challenge.dailyChallengeButton = Add<BoxCollider> ("DailyChallengeButton", challenge.gameObject).gameObject;
+			challenge.dailyChallengeButton.AddComponent<UIButton> ();
+			DailyRewardsScript bonus = Add<DailyRewardsScript> ("DailyBonus", menu);
+			bonus.dailyChallengeButton = Add<Button> ("DailyBonusButton", bonus.gameObject).gameObject;
+			bonus.dailyChallengeButton.AddComponent<Image> ();
+			return menu;
+		});
+		Prefab ("SubMenus/RateUsMenu", () => Add<RateUsMenuListener> ("RateUsMenu").gameObject);
+	}
 }

@@ -57,6 +57,12 @@ public class ControllerScript
 	public static void toggleSoundOnOff (bool on)
 	{
 		PlayerPrefs.SetInt ("Sound", on ? 1 : 0);
+		if (SoundEffectManager.instance != null) {
+			if (on)
+				SoundEffectManager.instance.playMenuBackgroundSound ();
+			else
+				SoundEffectManager.instance.stopMenuBackgroundSound ();
+		}
 	}
 
 	public static int getGamePlayTimeFactor ()

@@ -1,0 +1,78 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 2: the main menu scene. The menu manager opens the team selection on the first run and the main menu
+/// on later runs; the header shows the coins; the menu's state switch opens the settings.</summary>
+public class MainMenuTests
+{
+	/// <summary>A player who has chosen a team before starts the program again and passes the promo.</summary>
+	internal static void ReturningPlayer ()
+	{
+		Play.NewGame ();
+		Play.Type ("wait 3", "okButtonClicked");
+		ControllerScript.playedFirstTime ();
+		Play.Restart ();
+		Play.Type ("wait 7", "continueButtonClicked", "wait 0.1");
+	}
+
+	/// <summary>Whether a copy of the prefab at this path is in the scene.</summary>
+	internal static bool Opened (string prefab)
+	{
+		return UnityEngine.Object.FindObjectsOfType<Transform> ().Any (t => t.name == prefab + "(Clone)");
+	}
+
+	[Fact]
+	public void FirstRunOpensTheTeamSelectionLaterRunsTheMainMenu ()
+	{
+		Play.NewGame ();
+		Play.Type ("wait 3", "okButtonClicked", "wait 4", "continueButtonClicked", "wait 0.1");
+		Assert.True (Opened ("Menus/RegionTeamSelectionMenu"));
+		Assert.Null (Play.Find<DailyChallengeScript> ());
+		Assert.Equal ("100", Play.Find<HeaderMenuListener> ().coinsLabel.text);
+
+		ControllerScript.playedFirstTime ();
+		GameConstants.updateCoins (250);
+		Play.Restart ();
+		Play.Type ("wait 7", "continueButtonClicked", "wait 0.1");
+		Assert.NotNull (Play.Find<DailyChallengeScript> ());
+		Assert.False (Opened ("Menus/RegionTeamSelectionMenu"));
+		Assert.Equal ("250", Play.Find<HeaderMenuListener> ().coinsLabel.text);
+
+		Play.Type ("settingButtonClicked", "wait 0.1");
+		Assert.Equal (MenuListineer.States.OnSetting, MenuListineer.currentState);
+		Assert.True (Opened ("Menus/SettingsMenu"));
+	}
+}
+
+/// <summary>Job 13: the daily challenge and the daily bonus, once a day with a countdown.</summary>
+public class DailyTests
+{
+	[Fact]
+	public void TheChallengeIsTakenOnceADay ()
+	{
+		MainMenuTests.ReturningPlayer ();
+		DailyChallengeScript challenge = Play.Find<DailyChallengeScript> ();
+		DailyRewardsScript bonus = Play.Find<DailyRewardsScript> ();
+		Assert.Equal ("new challenge available", challenge.remainingTime.text);
+		Assert.True (challenge.dailyChallengeButton.GetComponent<BoxCollider> ().enabled);
+		Assert.StartsWith ("Time : ", bonus.remainingTime.text);
+
+		Play.Type ("playDailyChallengeButton", "wait 0.1");
+		Assert.True (PlayerPrefs.HasKey ("PlayDate"));
+		Assert.False (bonus.dailyChallengeButton.GetComponent<UnityEngine.UI.Button> ().enabled);
+
+		Play.Restart ();
+		Play.Type ("wait 7", "continueButtonClicked", "wait 0.1");
+		challenge = Play.Find<DailyChallengeScript> ();
+		Assert.StartsWith ("Time Left: 23:", challenge.remainingTime.text);
+		Assert.False (challenge.dailyChallengeButton.GetComponent<BoxCollider> ().enabled);
+
+		PlayerPrefs.SetString ("PlayDate", DateTime.Now.AddDays (-1).AddMinutes (-1).ToString ());
+		Play.Restart ();
+		Play.Type ("wait 7", "continueButtonClicked", "wait 0.1");
+		Assert.Equal ("Reward Available", Play.Find<DailyRewardsScript> ().remainingTime.text);
+		Assert.True (Play.Find<DailyChallengeScript> ().dailyChallengeButton.GetComponent<BoxCollider> ().enabled);
+	}
+}
