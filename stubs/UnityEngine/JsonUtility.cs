@@ -36,5 +36,10 @@ namespace UnityEngine
 		{
 			return JsonSerializer.Deserialize<T>(json, options);
 		}
+
+		public static object FromJson(string json, Type type)
+		{
+			return JsonSerializer.Deserialize(json, type, options);
+		}
 	}
 }
