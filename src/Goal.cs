@@ -80,23 +80,23 @@ public class Goal : MonoBehaviour
             {
                 if (ingame.scoredbylocal)
                 {
-                    GoalHud.totalGoals = ingame.score_local.ToString();
+                    GoalHUD.totalGoals = ingame.score_local.ToString();
                     if (GameModeManager.mode == GameModeManager.GameMode.WORLDCUP || GameModeManager.mode == GameModeManager.GameMode.QUARTERFINAL)
                     {
-                        GoalHud.flag = ControllerScript.team1Name;
-                        GoalHud.teamName = ControllerScript.team1Name;
+                        GoalHUD.flag = ControllerScript.team1Name;
+                        GoalHUD.teamName = ControllerScript.team1Name;
                     }
                     else
                     {
-                        GoalHud.flag = ControllerScript.team1Name;
-                        GoalHud.teamName = ControllerScript.team1Name;
+                        GoalHUD.flag = ControllerScript.team1Name;
+                        GoalHUD.teamName = ControllerScript.team1Name;
                     }
                 }
                 else
                 {
-                    GoalHud.totalGoals = ingame.score_visiting.ToString();
-                    GoalHud.flag = ControllerScript.getTeamNameInt((int)ControllerScript.team2);
-                    GoalHud.teamName =  ControllerScript.getTeamNameInt((int)ControllerScript.team2);
+                    GoalHUD.totalGoals = ingame.score_visiting.ToString();
+                    GoalHUD.flag = ControllerScript.getTeamNameInt((int)ControllerScript.team2);
+                    GoalHUD.teamName =  ControllerScript.getTeamNameInt((int)ControllerScript.team2);
                 }
 
                 goalHud.SetActive(true);

@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+// The match clock and the score on the HUD. The clock runs while the ball is in play: 90 minutes of match last as
+// many real minutes as the match length setting, and it moves CoreGame.gameTime and the level's match time.
+public class ScorerTimeHUD : MonoBehaviour
+{
+    public Text timeLabel;
+    public Text scoreLabel;
+    public int minutes;
+    public int seconds;
+
+    private float timeMatch;
+    private CoreGame coreGame;
+
+    void Start()
+    {
+        coreGame = Camera.main.GetComponent<CoreGame>();
+        if (GameModeManager.mode == GameModeManager.GameMode.WORLDMAP)
+            timeMatch = CoreLevels.levelsArray[ControllerScript.team2].timePassed;
+    }
+
+    void Update()
+    {
+        if (coreGame.GetState() == CoreGame.InGameState.PLAYING)
+            timeMatch += Time.deltaTime * 90f / ControllerScript.getGamePlayTimeFactor();
+        minutes = (int)(timeMatch / 60f);
+        seconds = (int)(timeMatch % 60f);
+        CoreGame.gameTime = minutes;
+        if (CoreLevels.instance)
+            CoreLevels.instance.timeMatch = timeMatch;
+        timeLabel.text = minutes.ToString("00") + ":" + seconds.ToString("00");
+        scoreLabel.text = coreGame.score_local + " - " + coreGame.score_visiting;
+    }
+}
