@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class Ball : MonoBehaviour
 {
-    public GameObject owner;            // player or goalkeeper who has the ball now
-    public GameObject lastBallOwner;
-    public GameObject inputPlayer;      // the player the user controls
-    public GameObject lastInputPlayer;
-    public Rigidbody BallRigidbody;
+    [System.NonSerialized] public GameObject owner;            // player or goalkeeper who has the ball now
+    [System.NonSerialized] public GameObject lastBallOwner;
+    [System.NonSerialized] public GameObject inputPlayer;      // the player the user controls
+    [System.NonSerialized] public GameObject lastInputPlayer;
+    [System.NonSerialized] public Rigidbody BallRigidbody;
 
     // input of the joystick and of the HUD buttons, read by the players
     public float fHorizontal;
@@ -35,9 +35,7 @@ public class Ball : MonoBehaviour
 
     void Update()
     {
-        fHorizontal = Input.GetAxis("Horizontal");
-        fVertical = Input.GetAxis("Vertical");
-        if (joystick && joystick.isFingerDown)
+        if (joystick)
         {
             fHorizontal = joystick.position.x;
             fVertical = joystick.position.y;
