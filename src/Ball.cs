@@ -70,7 +70,7 @@ public class Ball : MonoBehaviour
         if (owner.GetComponent<GoalKeeper>())
             transform.position = t.position + t.forward * 0.4f + Vector3.up * 1.2f;
         else
-            transform.position = t.position + t.forward * 0.7f + Vector3.up * 0.18f;
+            transform.position = t.position + t.forward * 0.8f + Vector3.up * 0.18f;
         BallRigidbody.velocity = Vector3.zero;
     }
 

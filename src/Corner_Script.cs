@@ -16,7 +16,7 @@ public class Corner_Script : MonoBehaviour
         coreGame = Camera.main.GetComponent<CoreGame>();
     }
 
-    void OnTriggerEnter(Collider other)
+    void OnTriggerStay(Collider other)
     {
         if (other.gameObject.tag != "Ball" || coreGame.GetState() != CoreGame.InGameState.PLAYING || coreGame.isGoalScored)
             return;

@@ -59,26 +59,26 @@ public class GoalKeeper : MonoBehaviour
             case GoalKeeper_State.RESTING:
                 // stay between the ball and the goal; come out for a slow loose ball near the goal
                 Vector3 place = new Vector3(Mathf.Clamp(ball.x, rest_Position.x - 2f, rest_Position.x + 2f), rest_Position.y, rest_Position.z);
-                if (sphere.owner == null && sphere.BallRigidbody.velocity.magnitude < 8f && Vector3.Distance(ball, rest_Position) < 7f)
+                if (sphere.owner == null && sphere.lastBallOwner != gameObject && sphere.BallRigidbody.velocity.magnitude < 8f && Vector3.Distance(ball, rest_Position) < 7f)
                     place = new Vector3(ball.x, rest_Position.y, ball.z);
                 WalkTo(place);
-                Catch(1f);
+                Catch(0.8f);
                 break;
             case GoalKeeper_State.GO_ORIGIN_GOALKEEPER:
                 WalkTo(rest_Position);
                 if (Vector3.Distance(transform.position, rest_Position) < 0.2f)
                     SetState(GoalKeeper_State.RESTING);
                 if (timeInState > 1f)
-                    Catch(1f);
+                    Catch(0.8f);
                 break;
             case GoalKeeper_State.JUMP_LEFT:
             case GoalKeeper_State.JUMP_RIGHT:
             case GoalKeeper_State.JUMP_LEFT_RASO:
             case GoalKeeper_State.JUMP_RIGHT_RASO:
                 bool left = state == GoalKeeper_State.JUMP_LEFT || state == GoalKeeper_State.JUMP_LEFT_RASO;
-                if (timeInState < 0.4f)
-                    transform.position += transform.right * (left ? -distanceToJump : distanceToJump) * Time.deltaTime / 0.4f;
-                Catch(1.4f);
+                if (timeInState < 0.5f)
+                    transform.position += transform.right * (left ? -distanceToJump : distanceToJump) * Time.deltaTime / 0.5f;
+                Catch(1f);
                 if (timeInState > 1.2f)
                 {
                     stopAnimation("action");

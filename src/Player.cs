@@ -58,10 +58,15 @@ public class Player : MonoBehaviour
         {
             case Player_State.RESTING:
             case Player_State.PREPARE_TO_KICK_OFF:
-            case Player_State.CORNER_KICK:
                 animator.SetBool("moving", false);
                 if (state == Player_State.RESTING && coreGame.GetState() == CoreGame.InGameState.PLAYING)
                     state = Player_State.MOVE_AUTOMATIC;
+                break;
+            case Player_State.CORNER_KICK:
+                // the taker stands behind the ball, facing where CoreGame aims the corner
+                animator.SetBool("moving", false);
+                Vector3 behind = sphere.transform.position - transform.forward * 0.9f;
+                transform.position = new Vector3(behind.x, transform.position.y, behind.z);
                 break;
             case Player_State.GO_ORIGIN:
                 RunTo(initialPosition, 1f);
@@ -90,25 +95,25 @@ public class Player : MonoBehaviour
                     PlayWithBall();
                 else
                     PlayWithoutBall();
-                TryToGetBall();
+                if (state == Player_State.MOVE_AUTOMATIC)
+                    TryToGetBall();
                 break;
             case Player_State.THROW_IN:
                 // the ball leaves the hands when CoreGame lets it go
                 animator.SetBool("moving", false);
                 if (coreGame.GetState() == CoreGame.InGameState.THROW_IN_DOING && sphere.BallRigidbody.velocity.magnitude < 1f)
                 {
-                    sphere.transform.position = transform.position + transform.forward * 0.5f + Vector3.up * 2f;
+                    sphere.transform.position = transform.position + transform.forward * 0.5f + Vector3.up * 2.3f;
                     sphere.BallRigidbody.velocity = transform.forward * 10f + Vector3.up * 3f;
                 }
                 break;
             case Player_State.CELEBRATION:
             case Player_State.SAD:
                 animator.SetBool("moving", false);
-                animator.SetBool("celebration", state == Player_State.CELEBRATION);
-                if (timeInState > 3f && !celebCompleted)
+                if (!celebCompleted)
                 {
-                    celebCompleted = true;
-                    animator.SetBool("celebration", false);
+                    animator.SetBool("celebration", state == Player_State.CELEBRATION && timeInState < 3f);
+                    celebCompleted = timeInState >= 3f;
                 }
                 break;
             case Player_State.WALK_OUT_GROUND:
@@ -162,7 +167,7 @@ public class Player : MonoBehaviour
     void PlayWithBall()
     {
         Vector3 goal = GoalToAttack();
-        GameObject rival = NearestRival(transform.position);
+        GameObject rival = NearestRival();
         float pressure = rival ? Vector3.Distance(rival.transform.position, transform.position) : 100f;
         float shootDistance = type == TypePlayer.ATTACKER ? 18f : type == TypePlayer.MIDDLER ? 14f : 10f;
 
@@ -181,7 +186,7 @@ public class Player : MonoBehaviour
             direction = direction.normalized;
             if (pressure < 3f)
                 direction += (transform.position - rival.transform.position).normalized * 0.5f;
-            Move(direction.normalized, 0.8f);
+            Move(direction.normalized, 0.9f);
         }
     }
 
@@ -211,7 +216,7 @@ public class Player : MonoBehaviour
         distance.y = 0f;
         if (sphere.owner == null)
         {
-            if (distance.magnitude < 0.8f)
+            if (distance.magnitude < 0.8f && sphere.BallRigidbody.velocity.magnitude < 15f)
                 GetBall();
         }
         else if (sphere.owner.tag != tag && sphere.owner.GetComponent<Player>() && distance.magnitude < 1.2f)
@@ -289,7 +294,6 @@ public class Player : MonoBehaviour
         transform.rotation = Quaternion.LookRotation(direction);
         sphere.owner = null;
         sphere.transform.position = transform.position + transform.forward * 0.8f + Vector3.up * 0.18f;
-        sphere.BallRigidbody.isKinematic = false;
         sphere.BallRigidbody.velocity = velocity;
         StartCoroutine(playAnimation("action", 0f, true));
         SetState(Player_State.PASSING);
@@ -306,9 +310,14 @@ public class Player : MonoBehaviour
             if (mate == gameObject || !Available(mate) || direction.magnitude < 3f || direction.magnitude > 30f)
                 continue;
             float score = Vector3.Dot(transform.forward, direction.normalized) * 10f - Vector3.Distance(mate.transform.position, goal) - direction.magnitude * 0.3f;
-            GameObject marker = NearestRival(mate.transform.position);
-            if (marker && Vector3.Distance(marker.transform.position, mate.transform.position) < 2f)
-                score -= 10f;
+            // a rival near the mate or in the way of the ball makes the pass worse
+            foreach (GameObject rival in Rivals())
+            {
+                Vector3 toRival = rival.transform.position - transform.position;
+                float along = Mathf.Clamp(Vector3.Dot(toRival, direction.normalized), 0f, direction.magnitude);
+                if (Available(rival) && (toRival - direction.normalized * along).magnitude < 1.5f)
+                    score -= 10f;
+            }
             if (score > bestScore)
             {
                 bestScore = score;
@@ -392,13 +401,13 @@ public class Player : MonoBehaviour
         return true;
     }
 
-    GameObject NearestRival(Vector3 position)
+    GameObject NearestRival()
     {
         GameObject nearest = null;
         float distance = float.MaxValue;
         foreach (GameObject go in Rivals())
         {
-            float d = (go.transform.position - position).sqrMagnitude;
+            float d = (go.transform.position - transform.position).sqrMagnitude;
             if (Available(go) && d < distance)
             {
                 distance = d;
