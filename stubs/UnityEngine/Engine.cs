@@ -401,9 +401,19 @@ namespace UnityEngine
 					Call (b, message);
 		}
 
+		static void DestroyDue ()
+		{
+			foreach (KeyValuePair<Object, float> d in doomed.Where (d => Due (d.Value)).ToList ()) {
+				doomed.Remove (d);
+				if (d.Key)
+					DestroyNow (d.Key);
+			}
+		}
+
 		/// <summary>Runs one frame.</summary>
 		public static void Frame ()
 		{
+			DestroyDue (); // what a click between frames destroyed goes before the next frame, as at the end of the click's frame
 			inFrame = true;
 			Time.Advance ();
 			foreach (Behaviour b in Live ().ToList ())
@@ -431,11 +441,7 @@ namespace UnityEngine
 				else if (!c.done && Ready (c))
 					Advance (c);
 			Each ("LateUpdate");
-			foreach (KeyValuePair<Object, float> d in doomed.Where (d => Due (d.Value)).ToList ()) {
-				doomed.Remove (d);
-				if (d.Key)
-					DestroyNow (d.Key);
-			}
+			DestroyDue ();
 			inFrame = false;
 			if (pendingScene >= 0)
 				DoLoad ();
