@@ -23,7 +23,11 @@ namespace UnityEngine
 	{
 		public Vector3 velocity, angularVelocity;
 		public float mass = 1, drag, angularDrag = 0.05f;
-		public bool useGravity = true, isKinematic;
+		public bool useGravity = true;
+		bool kinematic;
+
+		// a body made kinematic stops: it moves only where it is put
+		public bool isKinematic { get { return kinematic; } set { kinematic = value; if (value) velocity = angularVelocity = Vector3.zero; } }
 
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 
