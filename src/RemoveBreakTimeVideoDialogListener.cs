@@ -33,6 +33,7 @@ public class RemoveBreakTimeVideoDialogListener : MonoBehaviour
 
     public void confirmPurchaseButtonClicked()
     {
+        Billing.InAppBilling.Purchase(GameConstants.INAPPKEY_REMOVEADS, gameObject);
     }
 
     public void InappPurchaseSuccessfull(string itemKey)

@@ -1,0 +1,20 @@
+// Stand-in for the app store's in-app billing. There is no store here and nobody pays: a purchase is refused and
+// written to the log. Only test code sets paid; then a purchase goes through and the buyer gets the message
+// InappPurchaseSuccessfull with the item's key.
+namespace Billing
+{
+	public static class InAppBilling
+	{
+		public static bool paid;
+
+		public static void Purchase (string itemKey, UnityEngine.GameObject buyer)
+		{
+			if (!paid) {
+				UnityEngine.Debug.Log ("[billing] purchase refused: " + itemKey);
+				return;
+			}
+			UnityEngine.Debug.Log ("[billing] purchased: " + itemKey);
+			buyer.SendMessage ("InappPurchaseSuccessfull", itemKey);
+		}
+	}
+}
