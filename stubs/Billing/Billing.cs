@@ -1,11 +1,16 @@
 // Stand-in for the app store's in-app billing. There is no store here and nobody pays: a purchase is refused and
-// written to the log. Only test code sets paid; then a purchase goes through and the buyer gets the message
-// InappPurchaseSuccessfull with the item's key.
+// written to the log. Only test code sets paid (a new run forgets it); then a purchase goes through and the buyer gets
+// the message InappPurchaseSuccessfull with the item's key.
 namespace Billing
 {
 	public static class InAppBilling
 	{
 		public static bool paid;
+
+		static InAppBilling ()
+		{
+			UnityEngine.Engine.Resetting += () => paid = false;
+		}
 
 		public static void Purchase (string itemKey, UnityEngine.GameObject buyer)
 		{

@@ -15,6 +15,11 @@ namespace UnityEngine.Advertisements
 	{
 		static bool initialized;
 
+		static Advertisement ()
+		{
+			Engine.Resetting += () => initialized = false;
+		}
+
 		public static void Initialize (string gameId)
 		{
 			initialized = true;
