@@ -1420,7 +1420,7 @@ public class CoreGame : MonoBehaviour
             goalKeeperOwn.SetActive(false);
             goalKeeperOpponent.SetActive(false);
 			if (GameConstants.shouldDisplayAds()) {
-				Instantiate(InstantiateMenuManager.instance.summaryMenu);
+				Instantiate(InstantiateMenuManager.instance.noAdsMenu);
 			} else {
 				Instantiate(InstantiateMenuManager.instance.summaryMenu);
 			}

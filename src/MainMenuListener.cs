@@ -328,7 +328,7 @@ public class MainMenuListener : MonoBehaviour
     }
 
 
-    static bool checkPackageAppIsPresent(string package)
+    public static bool checkPackageAppIsPresent(string package)
     {
         AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
