@@ -30,9 +30,9 @@ public class AlertDialogManager : MonoBehaviour
     {
         AlertDialogConfirmButtonClicked = null;
         Time.timeScale = 1f;
-        if (WorldMapMenuListener.share != null)
+        if (UiWorldMapMenuListener.share != null)
         {
-            WorldMapMenuListener.share.watchVideoToUnlock = false;
+            UiWorldMapMenuListener.share.watchVideoToUnlock = false;
         }
         Destroy(transform.root.gameObject);
     }

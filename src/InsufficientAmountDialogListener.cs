@@ -76,9 +76,9 @@ public class InsufficientAmountDialogListener : MonoBehaviour
             GameConstants.updateCoins(GameConstants.getCoins() - GameConstants.neededCoins);
             GameConstants.unlockItem(GameConstants.selectedContinent + "_" + (GameConstants.lastCountryUnlocked + 1));
 
-            if(WorldMapMenuListener.share != null)
+            if(UiWorldMapMenuListener.share != null)
             {
-                WorldMapMenuListener.share.SelectContinentAgain(GameConstants.selectedContinent);
+                UiWorldMapMenuListener.share.SelectContinentAgain(GameConstants.selectedContinent);
             }
             if (GameObject.FindGameObjectWithTag("Header") != null)
             {
