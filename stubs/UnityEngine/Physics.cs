@@ -9,6 +9,9 @@ namespace UnityEngine
 {
 	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 
+	[Flags]
+	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+
 	public struct Bounds
 	{
 		public Vector3 center, extents;
@@ -24,6 +27,7 @@ namespace UnityEngine
 		public Vector3 velocity, angularVelocity;
 		public float mass = 1, drag, angularDrag = 0.05f;
 		public bool useGravity = true;
+		public RigidbodyConstraints constraints;
 		bool kinematic;
 
 		// a body made kinematic stops: it moves only where it is put
@@ -141,6 +145,9 @@ namespace UnityEngine
 				if (body.useGravity)
 					body.velocity += gravity * dt;
 				body.velocity *= Math.Max (0, 1 - body.drag * dt);
+				for (int axis = 0; axis < 3; axis++)
+					if (((int)body.constraints & (2 << axis)) != 0)
+						body.velocity [axis] = 0;
 				body.angularVelocity *= Math.Max (0, 1 - body.angularDrag * dt);
 				body.transform.position += body.velocity * dt;
 			}
