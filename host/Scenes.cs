@@ -33,6 +33,7 @@ public static partial class Scenes
 			start.MenuManagement = MenuManagement ();
 		});
 		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
+		RegisterAds ();
 	}
 
 	// ---- the table's words ----
