@@ -49,8 +49,8 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 		playerSkin.mainTexture= Resources.Load("Textures/Skins/Skin_"+GameConstants.loadPlayerSkin())as Texture2D;
 		playerShoes.mainTexture= Resources.Load("Textures/Shoes/Shoe_"+GameConstants.loadPlayerShoes())as Texture2D;
 		
-		player_current_performance.text = ""+GameConstants.PLAYER_DEFENCE_VALUE+"%";
-		currentPerformance.value = (GameConstants.PLAYER_DEFENCE_VALUE/100f);
+		player_current_performance.text = ""+GameConstants.PLAYER_PERFORMANCE_VALUE+"%";
+		currentPerformance.value = (GameConstants.PLAYER_PERFORMANCE_VALUE/100f);
 		if(GameConstants.PLAYER_PERFORMANCE_VALUE!=90f)
 		{
 			nextPerformance.value = (GameConstants.PLAYER_PERFORMANCE_VALUE/100f)+0.1f;
@@ -226,6 +226,14 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 		skinWidget.SetActive(false);
 		uniformWidget.SetActive(true);
 		shoesWidget.SetActive(false);			
+	}
+	
+	public void lookItemButtonClicked(GameObject buttonClicked)
+	{
+		// The look item buttons are named after the item menu they open: GLOVE_MENU, BEARD_MENU, HAIR_MENU...
+		editPlayerMenuListener.customMenuState = (editPlayerMenuListener.customPlayerMenuState)System.Enum.Parse(typeof(editPlayerMenuListener.customPlayerMenuState), buttonClicked.name);
+		Instantiate(Resources.Load("Menus/PostCustomizationMenu"));
+		Destroy(transform.root.gameObject);
 	}
 	
 	public void okButtonClicked()
