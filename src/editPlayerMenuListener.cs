@@ -501,7 +501,7 @@ public class editPlayerMenuListener:MonoBehaviour
 	{
 		if(GameConstants.getCoins() >= currentItemPrice)
 		{
-			Destroy(itemPrices[buttonNumber-1].gameObject.transform.parent.gameObject);
+			Destroy((customMenuState == customPlayerMenuState.SKIN_MENU ? skinPrices : itemPrices)[buttonNumber-1].gameObject.transform.parent.gameObject);
 			GameConstants.updateCoins(GameConstants.getCoins() - currentItemPrice);
 			
 			GameConstants.unlockItem(key + ""+buttonNumber);
