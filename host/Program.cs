@@ -41,14 +41,24 @@ public static class Program
 		Engine.Frame ();
 	}
 
-	/// <summary>Sends a button's method to the active scripts that have it; ARG names the clicked object.</summary>
+	/// <summary>Sends a button's method to the active scripts that have it; ARG names the clicked object. A button in a
+	/// menu calls its own menu's scripts, when they have the method; a button that an active child button lies over (a
+	/// lock) is not reached.</summary>
 	public static bool Click (string method, string arg)
 	{
+		GameObject clicked = arg == null ? null : GameObject.Find (arg);
+		for (int i = 0; clicked != null && i < clicked.transform.childCount; i++)
+			if (clicked.transform.GetChild (i).gameObject.activeSelf && clicked.transform.GetChild (i).GetComponent<UnityEngine.UI.Button> () != null) {
+				Debug.Log ("[click] " + arg + ": " + clicked.transform.GetChild (i).name + " lies over it");
+				return true;
+			}
 		bool found = false;
-		foreach (MonoBehaviour script in UnityEngine.Object.FindObjectsOfType<MonoBehaviour> ()) {
-			MethodInfo m = script.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public)
-				.FirstOrDefault (x => x.Name == method && x.GetParameters ().Length <= 1);
-			if (m == null || !script.isActiveAndEnabled)
+		MonoBehaviour[] scripts = UnityEngine.Object.FindObjectsOfType<MonoBehaviour> ().Where (s => s.isActiveAndEnabled).ToArray ();
+		if (clicked != null && scripts.Any (s => s.transform.root == clicked.transform.root && Handler (s, method) != null))
+			scripts = scripts.Where (s => s.transform.root == clicked.transform.root).ToArray ();
+		foreach (MonoBehaviour script in scripts) {
+			MethodInfo m = Handler (script, method);
+			if (m == null)
 				continue;
 			found = true;
 			Debug.Log ("[click] " + script.GetType ().Name + "." + method + (arg == null ? "" : " " + arg));
@@ -62,6 +72,11 @@ public static class Program
 			}
 		}
 		return found;
+	}
+
+	static MethodInfo Handler (MonoBehaviour script, string method)
+	{
+		return script.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public).FirstOrDefault (x => x.Name == method && x.GetParameters ().Length <= 1);
 	}
 
 	static object Argument (Type type, string arg)
