@@ -35,6 +35,7 @@ public static partial class Scenes
 		});
 		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
 		MainMenuPrefabs ();
+		RegisterAds ();
 	}
 
 	// ---- the table's words ----
