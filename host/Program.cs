@@ -1,5 +1,6 @@
 // The host: plays Unity's part. It registers the build list and the scene and prefab table (Scenes.cs), starts the first
-// scene, and reads typed lines: "METHOD [ARG]" clicks a button wired to METHOD, "wait SECONDS" runs frames.
+// scene, and reads typed lines: "METHOD [ARG]" clicks a button wired to METHOD, "wait SECONDS" runs frames, "show"
+// prints the screen's text labels.
 using System;
 using System.IO;
 using System.Linq;
@@ -36,19 +37,26 @@ public static class Program
 			Engine.Run (words.Length > 1 ? float.Parse (words [1], System.Globalization.CultureInfo.InvariantCulture) : 1);
 			return;
 		}
+		if (words [0] == "show") {
+			foreach (UnityEngine.UI.Text label in UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text> ())
+				if (!string.IsNullOrEmpty (label.text))
+					Debug.Log ("[show] " + label.name + ": " + label.text);
+			return;
+		}
 		if (!Click (words [0], words.Length > 1 ? words [1] : null))
 			Debug.Log ("[no button] " + words [0]);
 		Engine.Frame ();
 	}
 
-	/// <summary>Sends a button's method to the active scripts that have it; ARG names the clicked object.</summary>
+	/// <summary>Sends a button's method to the active scripts that have it; ARG names the clicked object (for a handler
+	/// without a parameter, the button's own object, when several buttons share the method).</summary>
 	public static bool Click (string method, string arg)
 	{
 		bool found = false;
 		foreach (MonoBehaviour script in UnityEngine.Object.FindObjectsOfType<MonoBehaviour> ()) {
 			MethodInfo m = script.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public)
 				.FirstOrDefault (x => x.Name == method && x.GetParameters ().Length <= 1);
-			if (m == null || !script.isActiveAndEnabled)
+			if (m == null || !script.isActiveAndEnabled || (arg != null && m.GetParameters ().Length == 0 && script.name != arg))
 				continue;
 			found = true;
 			Debug.Log ("[click] " + script.GetType ().Name + "." + method + (arg == null ? "" : " " + arg));

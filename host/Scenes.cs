@@ -31,8 +31,11 @@ public static partial class Scenes
 			start.continueButton.SetActive (false);
 			start.headerMenu = Header ();
 			start.MenuManagement = MenuManagement ();
+			Add<SoundEffectManager> ("SoundEffectManager").gameObject.AddComponent<AudioSource> ();
+			Add<FriendlyMatch> ("FriendlyButton");
 		});
 		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
+		Match ();
 	}
 
 	// ---- the table's words ----
@@ -79,7 +82,7 @@ public static partial class Scenes
 		foreach (FieldInfo f in script.GetType ().GetFields (BindingFlags.Instance | BindingFlags.Public)) {
 			Type type = f.FieldType;
 			object value = f.GetValue (script);
-			if (value is UnityEngine.Object ? (UnityEngine.Object)value : value != null)
+			if ((value is UnityEngine.Object ? (UnityEngine.Object)value : value != null) || f.IsNotSerialized)
 				continue;
 			if (type == typeof(string))
 				f.SetValue (script, "");
