@@ -9,7 +9,7 @@ public class Player : MonoBehaviour
 
     public string Name;
     public TypePlayer type = TypePlayer.MIDDLER;
-    public float Speed = 1f;
+    public float Speed = 5f;
     public float accelerationValue = 2.5f;
     public Vector3 initialPosition;
     public Vector3 originalPosition;
@@ -340,7 +340,7 @@ public class Player : MonoBehaviour
 
     void Move(Vector3 direction, float factor)
     {
-        float speed = accelerationValue * 2f * Speed * factor;
+        float speed = Speed * accelerationValue / 2.5f * factor;
         if (tag == "PlayerTeam1")
             speed *= 1f + GameConstants.PLAYER_SPEED_VALUE / 300f;
         else
