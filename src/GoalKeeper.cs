@@ -62,14 +62,14 @@ public class GoalKeeper : MonoBehaviour
                 if (sphere.owner == null && sphere.lastBallOwner != gameObject && sphere.BallRigidbody.velocity.magnitude < 8f && Vector3.Distance(ball, rest_Position) < 7f)
                     place = new Vector3(ball.x, rest_Position.y, ball.z);
                 WalkTo(place);
-                Catch(0.8f);
+                Catch(0.6f);
                 break;
             case GoalKeeper_State.GO_ORIGIN_GOALKEEPER:
                 WalkTo(rest_Position);
                 if (Vector3.Distance(transform.position, rest_Position) < 0.2f)
                     SetState(GoalKeeper_State.RESTING);
                 if (timeInState > 1f)
-                    Catch(0.8f);
+                    Catch(0.6f);
                 break;
             case GoalKeeper_State.JUMP_LEFT:
             case GoalKeeper_State.JUMP_RIGHT:
@@ -78,7 +78,7 @@ public class GoalKeeper : MonoBehaviour
                 bool left = state == GoalKeeper_State.JUMP_LEFT || state == GoalKeeper_State.JUMP_LEFT_RASO;
                 if (timeInState < 0.5f)
                     transform.position += transform.right * (left ? -distanceToJump : distanceToJump) * Time.deltaTime / 0.5f;
-                Catch(1f);
+                Catch(0.8f);
                 if (timeInState > 1.2f)
                 {
                     stopAnimation("action");
