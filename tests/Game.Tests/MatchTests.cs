@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -74,6 +73,21 @@ public class MatchTests
 		Assert.Equal (1, core.score_visiting);
 		RunUntil (core, CoreGame.InGameState.PLAYING);
 		Assert.Equal ("PlayerTeam1", core.lastTouched.tag);
+	}
+
+	[Fact]
+	public void TheKeeperDivesToCatchAShotAndThrowsItToATeamMate ()
+	{
+		CoreGame core = KickOff ();
+		Kick (core, new Vector3 (0, 0.5f, -19), new Vector3 (6, 1, -18));
+		Play.Type ("wait 0.25");
+		Assert.Equal (GoalKeeper.GoalKeeper_State.JUMP_RIGHT_RASO, core.goalKeeperOpponent.GetComponent<GoalKeeper> ().GetState ());
+		Play.Type ("wait 0.5");
+		Assert.Equal (core.goalKeeperOpponent, core.Ball.owner);
+		Assert.Equal (0, core.score_local);
+		// after a moment in the hands, the ball goes out to a team-mate
+		Play.Type ("wait 1.6");
+		Assert.Equal ("OponentTeam", core.Ball.owner.tag);
 	}
 
 	[Fact]
