@@ -35,6 +35,7 @@ public static partial class Scenes
 			Add<FriendlyMatch> ("FriendlyButton");
 		});
 		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
+		RegisterAds ();
 		Match ();
 	}
 
