@@ -1,5 +1,6 @@
 // The host: plays Unity's part. It registers the build list and the scene and prefab table (Scenes.cs), starts the first
-// scene, and reads typed lines: "METHOD [ARG]" clicks a button wired to METHOD, "wait SECONDS" runs frames.
+// scene, and reads typed lines: "METHOD [ARG]" clicks a button wired to METHOD, "wait SECONDS" runs frames, "show"
+// prints the screen's text labels.
 using System;
 using System.IO;
 using System.Linq;
@@ -34,6 +35,12 @@ public static class Program
 			return;
 		if (words [0] == "wait") {
 			Engine.Run (words.Length > 1 ? float.Parse (words [1], System.Globalization.CultureInfo.InvariantCulture) : 1);
+			return;
+		}
+		if (words [0] == "show") {
+			foreach (UnityEngine.UI.Text label in UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text> ())
+				if (!string.IsNullOrEmpty (label.text))
+					Debug.Log ("[show] " + label.name + ": " + label.text);
 			return;
 		}
 		if (!Click (words [0], words.Length > 1 ? words [1] : null))

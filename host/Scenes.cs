@@ -32,10 +32,12 @@ public static partial class Scenes
 			start.headerMenu = Header ();
 			start.MenuManagement = MenuManagement ();
 			SoundManager ();
+			Add<FriendlyMatch> ("FriendlyButton");
 		});
 		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
 		MainMenuPrefabs ();
 		RegisterAds ();
+		Match ();
 	}
 
 	// ---- the table's words ----
@@ -82,7 +84,7 @@ public static partial class Scenes
 		foreach (FieldInfo f in script.GetType ().GetFields (BindingFlags.Instance | BindingFlags.Public)) {
 			Type type = f.FieldType;
 			object value = f.GetValue (script);
-			if (value is UnityEngine.Object ? (UnityEngine.Object)value : value != null)
+			if ((value is UnityEngine.Object ? (UnityEngine.Object)value : value != null) || f.IsNotSerialized)
 				continue;
 			if (type == typeof(string))
 				f.SetValue (script, "");
