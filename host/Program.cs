@@ -61,7 +61,7 @@ public static class Program
 			if (m == null)
 				continue;
 			found = true;
-			Debug.Log ("[click] " + script.GetType ().Name + "." + method + (arg == null ? "" : " " + arg));
+			Debug.Log ("[click] " + script.GetType ().Name + "." + method.Substring (method.IndexOf ('.') + 1) + (arg == null ? "" : " " + arg));
 			ParameterInfo[] p = m.GetParameters ();
 			object value = p.Length == 0 ? null : Argument (p [0].ParameterType, arg);
 			try {
@@ -74,9 +74,13 @@ public static class Program
 		return found;
 	}
 
+	/// <summary>The script's handler for METHOD; "CLASS.METHOD" names one class's handler, as a button wired to it.</summary>
 	static MethodInfo Handler (MonoBehaviour script, string method)
 	{
-		return script.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public).FirstOrDefault (x => x.Name == method && x.GetParameters ().Length <= 1);
+		int dot = method.IndexOf ('.');
+		if (dot >= 0 && script.GetType ().Name != method.Substring (0, dot))
+			return null;
+		return script.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public).FirstOrDefault (x => x.Name == method.Substring (dot + 1) && x.GetParameters ().Length <= 1);
 	}
 
 	static object Argument (Type type, string arg)

@@ -343,6 +343,7 @@ public class GameConstants
 	public static void recordAMatchPlay ()
 	{
 		PlayerPrefs.SetInt ("MatchesPlayed", totalNumberOfMatchesPlayed () + 1);
+		ControllerScript.isTeamTired = true;
 	}
 
 	public static int totalNumberOfMatchesPlayed ()

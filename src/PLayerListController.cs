@@ -288,6 +288,7 @@ public class PLayerListController : MonoBehaviour
 			AdConstants.currentState = AdConstants.States.OnPlaying;
 			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
 		}
+		ControllerScript.team2--;
 		ControllerScript.LoadGamePlayScene();
 		Destroy(transform.root.gameObject);
 	}

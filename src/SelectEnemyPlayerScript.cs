@@ -490,7 +490,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
         GameConstants.managerAdvice = "Make a line-up of best capable player for playing XI";
         MenuManager.subState = MenuManager.SubMenuState.VERSUS;
         Instantiate(InstantiateMenuManager.instance.gymMenu);
-        Destroy(transform.root.gameObject);
+        versusMenu.SetActive(false);
     }
     public static void enableMenu()
     {
