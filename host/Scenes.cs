@@ -38,6 +38,7 @@ public static partial class Scenes
 		MainMenuPrefabs ();
 		RegisterAds ();
 		Match ();
+		RegisterSetup ();
 	}
 
 	// ---- the table's words ----
