@@ -31,9 +31,11 @@ public static partial class Scenes
 			start.continueButton.SetActive (false);
 			start.headerMenu = Header ();
 			start.MenuManagement = MenuManagement ();
+			MenuPlayer ();
 		});
 		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
 		RegisterAds ();
+		RegisterCustomize ();
 	}
 
 	// ---- the table's words ----
