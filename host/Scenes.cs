@@ -33,12 +33,14 @@ public static partial class Scenes
 			start.MenuManagement = MenuManagement ();
 			SoundManager ();
 			Add<FriendlyMatch> ("FriendlyButton");
+			MenuPlayer ();
 		});
 		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
 		MainMenuPrefabs ();
 		RegisterAds ();
 		Match ();
 		RegisterSetup ();
+		RegisterCustomize ();
 	}
 
 	// ---- the table's words ----
