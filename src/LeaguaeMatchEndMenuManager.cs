@@ -26,14 +26,14 @@ public class LeaguaeMatchEndMenuManager : MonoBehaviour
        if (GameConstants.winner == GameConstants.Winner.DRAW)
 		{
 			coinsEarn.text = GameConstants.coinsEarnLeaguaeMatchDraw.ToString();
-			coinsEarn.gameObject.GetComponent<NGUICountingLabelScript>().endingValue = GameConstants.coinsEarnLeaguaeMatchDraw;
+			coinsEarn.gameObject.GetComponent<UICountingLabel>().endingValue = GameConstants.coinsEarnLeaguaeMatchDraw;
 			GameConstants.updateCoins(GameConstants.getCoins() + GameConstants.coinsEarnLeaguaeMatchDraw);
 		}
-		else if (GameConstants.Winner.HOST == GameConstants.winner)
+		else if (GameConstants.Winner.PLAYER == GameConstants.winner)
 		{
 			int num = Camera.main.GetComponent<CoreGame>().score_local - Camera.main.GetComponent<CoreGame>().score_visiting;
 			coinsEarn.text = GameConstants.coinsEarnLeaguaeMatchWin.ToString();
-			coinsEarn.gameObject.GetComponent<NGUICountingLabelScript>().endingValue = GameConstants.coinsEarnLeaguaeMatchWin;
+			coinsEarn.gameObject.GetComponent<UICountingLabel>().endingValue = GameConstants.coinsEarnLeaguaeMatchWin;
 			GameConstants.updateCoins(GameConstants.getCoins() + GameConstants.coinsEarnLeaguaeMatchWin);
 			if (num > 3)
 			{
@@ -43,7 +43,7 @@ public class LeaguaeMatchEndMenuManager : MonoBehaviour
 		else
 		{
 			coinsEarn.text = GameConstants.coinsEarnLeaguaeMatchLose.ToString();
-			coinsEarn.gameObject.GetComponent<NGUICountingLabelScript>().endingValue = GameConstants.coinsEarnLeaguaeMatchLose;
+			coinsEarn.gameObject.GetComponent<UICountingLabel>().endingValue = GameConstants.coinsEarnLeaguaeMatchLose;
 			GameConstants.updateCoins(GameConstants.getCoins() + GameConstants.coinsEarnLeaguaeMatchLose);
 		}
 		assignleaguaePoints();
@@ -89,7 +89,7 @@ public class LeaguaeMatchEndMenuManager : MonoBehaviour
 				}
 			}
 		}
-		else if (GameConstants.Winner.HOST == GameConstants.winner)
+		else if (GameConstants.Winner.PLAYER == GameConstants.winner)
 		{
 			for (int j = 0; j < GameConstants.leaguaePlayingTeams.Count; j++)
 			{

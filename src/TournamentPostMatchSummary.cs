@@ -104,7 +104,8 @@ public class TournamentPostMatchSummary : MonoBehaviour {
 		}
 		GameConstants.saveSuddenDeathTournament ();
 		if (GameConstants.suddenDeathMatchNumber==9 && GameConstants.isSuddenMatchWinner == 1) {
-			ControllerScript.LoadMainMenuScene();
+			ControllerScript.team2 = 0;
+			ControllerScript.LoadVictoryMenuScene();
 			Destroy (transform.root.gameObject);
 		} else {
 			ControllerScript.LoadMainMenuScene();

@@ -34,7 +34,7 @@ public class wcLooseAlert : MonoBehaviour {
 		Debug.Log ("cancel button click");
 		GameConstants.wcSavetournamentStaticVariablesValue ();
 		MenuManager.state = MenuManager.MenuState.MAIN_MENU;
-		ControllerScript.LoadGamePlayScene ();
+		ControllerScript.LoadMainMenuScene ();
 		Destroy (transform.root.gameObject);
 	}
 
