@@ -30,6 +30,8 @@ namespace UnityEngine
 		public static int ActiveScene { get; private set; }
 		public static string ActiveSceneName { get { return ActiveScene < 0 ? "" : scenes [ActiveScene].Key; } }
 		internal static bool BuildingAsset { get; private set; }
+		/// <summary>Where the other stand-ins (ad SDKs, input, language) forget the state of a run.</summary>
+		internal static event Action Resetting;
 
 		class Invocation
 		{
@@ -57,6 +59,7 @@ namespace UnityEngine
 			Random.InitState (1);
 			Physics.Reset ();
 			PlayerPrefs.Reload ();
+			Resetting?.Invoke ();
 		}
 
 		public static void AddScene (string name, Action build) { scenes.Add (new KeyValuePair<string, Action> (name, build)); }
@@ -401,9 +404,19 @@ namespace UnityEngine
 					Call (b, message);
 		}
 
+		static void DestroyDue ()
+		{
+			foreach (KeyValuePair<Object, float> d in doomed.Where (d => Due (d.Value)).ToList ()) {
+				doomed.Remove (d);
+				if (d.Key)
+					DestroyNow (d.Key);
+			}
+		}
+
 		/// <summary>Runs one frame.</summary>
 		public static void Frame ()
 		{
+			DestroyDue (); // what a click between frames destroyed goes before the next frame, as at the end of the click's frame
 			inFrame = true;
 			Time.Advance ();
 			foreach (Behaviour b in Live ().ToList ())
@@ -431,11 +444,7 @@ namespace UnityEngine
 				else if (!c.done && Ready (c))
 					Advance (c);
 			Each ("LateUpdate");
-			foreach (KeyValuePair<Object, float> d in doomed.Where (d => Due (d.Value)).ToList ()) {
-				doomed.Remove (d);
-				if (d.Key)
-					DestroyNow (d.Key);
-			}
+			DestroyDue ();
 			inFrame = false;
 			if (pendingScene >= 0)
 				DoLoad ();
