@@ -34,6 +34,7 @@ public static partial class Scenes
 		});
 		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
 		RegisterAds ();
+		RegisterCups ();
 	}
 
 	// ---- the table's words ----

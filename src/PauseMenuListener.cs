@@ -84,7 +84,7 @@ public class PauseMenuListener : MonoBehaviour
 				Instantiate (InstantiateMenuManager.instance.matchendQuick);
 			} else if (GameModeManager.mode == GameModeManager.GameMode.LEAGUE) {
 				Instantiate (Resources.Load ("SubMenus/MatchEndMenu_Leaguae"));
-			} else if (GameModeManager.mode == GameModeManager.GameMode.WORLDCUP) {
+			} else if (GameModeManager.mode == GameModeManager.GameMode.WORLDCUP || GameModeManager.mode == GameModeManager.GameMode.QUARTERFINAL) {
 
 				Instantiate (Resources.Load ("SubMenus/WCMatchEndMenuManager"));
 			} else if (GameModeManager.mode == GameModeManager.GameMode.SUDDEN_DEATH) {

@@ -219,6 +219,14 @@ public class RoundUpMenuListener : MonoBehaviour
 		{
 			Instantiate<GameObject>(InstantiateMenuManager.instance.matchendLeague);
 		}
+		else if (GameModeManager.mode == GameModeManager.GameMode.LEAGUE)
+		{
+			Instantiate(Resources.Load("SubMenus/MatchEndMenu_Leaguae"));
+		}
+		else if (GameModeManager.mode == GameModeManager.GameMode.WORLDCUP || GameModeManager.mode == GameModeManager.GameMode.QUARTERFINAL)
+		{
+			Instantiate(Resources.Load("SubMenus/WCMatchEndMenuManager"));
+		}
 		else
 		{
 			Instantiate<GameObject>(InstantiateMenuManager.instance.matchendQuick);
