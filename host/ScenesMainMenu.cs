@@ -36,7 +36,7 @@ public static partial class Scenes
 		prefabs.gymMenu = Resources.Load<GameObject> ("Menus/PlayerGymMenu");
 		prefabs.summaryMenu = Resources.Load<GameObject> ("SubMenus/SummaryMenu");
 		prefabs.matchendQuick = Resources.Load<GameObject> ("SubMenus/QuickMatchEndMenuManager");
-		prefabs.matchendLeague = Resources.Load<GameObject> ("SubMenus/MatchEndMenu_Leaguae");
+		prefabs.matchendLeague = Resources.Load<GameObject> ("SubMenus/KOMatchEndMenuManager");
 		prefabs.pauseMenu = Resources.Load<GameObject> ("SubMenus/PauseMenu");
 		prefabs.alertMenu = Resources.Load<GameObject> ("SubMenus/AlertDialog");
 		prefabs.versusMenu = Resources.Load<GameObject> ("SubMenus/VersusMenu3d");
