@@ -1,5 +1,6 @@
 // The host: plays Unity's part. It registers the build list and the scene and prefab table (Scenes.cs), starts the first
-// scene, and reads typed lines: "METHOD [ARG]" clicks a button wired to METHOD, "wait SECONDS" runs frames.
+// scene, and reads typed lines: "METHOD [ARG]" clicks a button wired to METHOD, "wait SECONDS" runs frames, "show"
+// prints the screen's text labels.
 using System;
 using System.IO;
 using System.Linq;
@@ -36,6 +37,12 @@ public static class Program
 			Engine.Run (words.Length > 1 ? float.Parse (words [1], System.Globalization.CultureInfo.InvariantCulture) : 1);
 			return;
 		}
+		if (words [0] == "show") {
+			foreach (UnityEngine.UI.Text label in UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text> ())
+				if (!string.IsNullOrEmpty (label.text))
+					Debug.Log ("[show] " + label.name + ": " + label.text);
+			return;
+		}
 		if (!Click (words [0], words.Length > 1 ? words [1] : null))
 			Debug.Log ("[no button] " + words [0]);
 		Engine.Frame ();
@@ -61,7 +68,7 @@ public static class Program
 			if (m == null)
 				continue;
 			found = true;
-			Debug.Log ("[click] " + script.GetType ().Name + "." + method + (arg == null ? "" : " " + arg));
+			Debug.Log ("[click] " + script.GetType ().Name + "." + method.Substring (method.IndexOf ('.') + 1) + (arg == null ? "" : " " + arg));
 			ParameterInfo[] p = m.GetParameters ();
 			object value = p.Length == 0 ? null : Argument (p [0].ParameterType, arg);
 			try {
@@ -74,9 +81,13 @@ public static class Program
 		return found;
 	}
 
+	/// <summary>The script's handler for METHOD; "CLASS.METHOD" names one class's handler, as a button wired to it.</summary>
 	static MethodInfo Handler (MonoBehaviour script, string method)
 	{
-		return script.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public).FirstOrDefault (x => x.Name == method && x.GetParameters ().Length <= 1);
+		int dot = method.IndexOf ('.');
+		if (dot >= 0 && script.GetType ().Name != method.Substring (0, dot))
+			return null;
+		return script.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public).FirstOrDefault (x => x.Name == method.Substring (dot + 1) && x.GetParameters ().Length <= 1);
 	}
 
 	static object Argument (Type type, string arg)

@@ -31,9 +31,14 @@ public static partial class Scenes
 			start.continueButton.SetActive (false);
 			start.headerMenu = Header ();
 			start.MenuManagement = MenuManagement ();
+			SoundManager ();
+			Add<FriendlyMatch> ("FriendlyButton");
 		});
 		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
+		MainMenuPrefabs ();
 		RegisterAds ();
+		Match ();
+		RegisterSetup ();
 		RegisterCups ();
 	}
 
@@ -81,7 +86,7 @@ public static partial class Scenes
 		foreach (FieldInfo f in script.GetType ().GetFields (BindingFlags.Instance | BindingFlags.Public)) {
 			Type type = f.FieldType;
 			object value = f.GetValue (script);
-			if (value is UnityEngine.Object ? (UnityEngine.Object)value : value != null)
+			if ((value is UnityEngine.Object ? (UnityEngine.Object)value : value != null) || f.IsNotSerialized)
 				continue;
 			if (type == typeof(string))
 				f.SetValue (script, "");
