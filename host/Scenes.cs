@@ -41,6 +41,7 @@ public static partial class Scenes
 		Match ();
 		RegisterSetup ();
 		RegisterCustomize ();
+		RegisterCups ();
 	}
 
 	// ---- the table's words ----
