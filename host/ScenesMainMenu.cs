@@ -63,14 +63,22 @@ public static partial class Scenes
 	static void MainMenuPrefabs ()
 	{
 		Prefab ("Menus/MainMenu", () => {
-			GameObject menu = new GameObject ("MainMenu");
-			DailyChallengeScript challenge = Add<DailyChallengeScript> ("DailyChallenge", menu);
+			MainMenuListener menu = Add<MainMenuListener> ("MainMenu");
+			DailyChallengeScript challenge = Add<DailyChallengeScript> ("DailyChallenge", menu.gameObject);
 			challenge.dailyChallengeButton = Add<BoxCollider> ("DailyChallengeButton", challenge.gameObject).gameObject;
 			challenge.dailyChallengeButton.AddComponent<UIButton> ();
-			DailyRewardsScript bonus = Add<DailyRewardsScript> ("DailyBonus", menu);
+			menu.dailyChallengeButton = challenge.dailyChallengeButton;
+			DailyRewardsScript bonus = Add<DailyRewardsScript> ("DailyBonus", menu.gameObject);
 			bonus.dailyChallengeButton = Add<Button> ("DailyBonusButton", bonus.gameObject).gameObject;
 			bonus.dailyChallengeButton.AddComponent<Image> ();
-			return menu;
+			return menu.gameObject;
+		});
+		Prefab ("Menus/SettingsMenu", () => Add<SettingsMenuListener> ("SettingsMenu").gameObject);
+		Prefab ("Menus/LanguageSettings", () => Add<SettingsMenuListener> ("LanguageSettings").gameObject);
+		Prefab ("Menus/PlayerAchievementMenu", () => {
+			PlayerAchievementsMenu progress = Add<PlayerAchievementsMenu> ("PlayerAchievementMenu");
+			progress.gameObject.AddComponent<AudioSource> ();
+			return progress.gameObject;
 		});
 		Prefab ("SubMenus/RateUsMenu", () => Add<RateUsMenuListener> ("RateUsMenu").gameObject);
 	}

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Job 2: the main menu scene. The menu manager opens the team selection on the first run and the main menu
-/// on later runs; the header shows the coins; the menu's state switch opens the settings.</summary>
+/// on later runs; the header shows the coins; the buttons open their menus and links; reset clears everything.</summary>
 public class MainMenuTests
 {
 	/// <summary>A player who has chosen a team before starts the program again and passes the promo.</summary>
@@ -29,20 +29,30 @@ public class MainMenuTests
 		Play.NewGame ();
 		Play.Type ("wait 3", "okButtonClicked", "wait 4", "continueButtonClicked", "wait 0.1");
 		Assert.True (Opened ("Menus/RegionTeamSelectionMenu"));
-		Assert.Null (Play.Find<DailyChallengeScript> ());
+		Assert.Null (Play.Find<MainMenuListener> ());
 		Assert.Equal ("100", Play.Find<HeaderMenuListener> ().coinsLabel.text);
 
 		ControllerScript.playedFirstTime ();
 		GameConstants.updateCoins (250);
 		Play.Restart ();
 		Play.Type ("wait 7", "continueButtonClicked", "wait 0.1");
-		Assert.NotNull (Play.Find<DailyChallengeScript> ());
-		Assert.False (Opened ("Menus/RegionTeamSelectionMenu"));
+		Assert.NotNull (Play.Find<MainMenuListener> ());
 		Assert.Equal ("250", Play.Find<HeaderMenuListener> ().coinsLabel.text);
+		Assert.True (Play.Find<SoundEffectManager> ().menuSound.isPlaying);
 
-		Play.Type ("settingButtonClicked", "wait 0.1");
+		Play.Type ("playerProgressButtonClicked", "wait 0.1");
+		Assert.NotNull (Play.Find<PlayerAchievementsMenu> ());
+		Assert.Null (Play.Find<MainMenuListener> ());
+		Play.Type ("backButtonClicked", "wait 0.1", "RateUsButtonClicked", "settingButtonClicked", "wait 0.1");
+		Assert.True (Play.Logged ("[open url] https://play.google.com/store/apps/details?id=com.example.soccer"));
 		Assert.Equal (MenuListineer.States.OnSetting, MenuListineer.currentState);
-		Assert.True (Opened ("Menus/SettingsMenu"));
+		Assert.NotNull (Play.Find<SettingsMenuListener> ());
+
+		Play.Type ("closeButtonClicked", "wait 0.1", "ResetEverything", "wait 0.1");
+		Assert.Equal ("MainMenu", Play.Scene);
+		Assert.False (ControllerScript.isPlayingFirstTime ());
+		Assert.Equal (100, GameConstants.getCoins ());
+		Assert.Empty (Engine.Errors);
 	}
 }
 
@@ -59,9 +69,9 @@ public class DailyTests
 		Assert.True (challenge.dailyChallengeButton.GetComponent<BoxCollider> ().enabled);
 		Assert.StartsWith ("Time : ", bonus.remainingTime.text);
 
-		Play.Type ("playDailyChallengeButton", "wait 0.1");
-		Assert.True (PlayerPrefs.HasKey ("PlayDate"));
-		Assert.False (bonus.dailyChallengeButton.GetComponent<UnityEngine.UI.Button> ().enabled);
+		Play.Type ("playDailyChallengeButton", "dailyChallenge", "wait 0.1");
+		Assert.Equal (GameModeManager.GameMode.DAILY_CHALLENGE, GameModeManager.mode);
+		Assert.True (MainMenuTests.Opened ("SubMenus/VersusMenu3d"));
 
 		Play.Restart ();
 		Play.Type ("wait 7", "continueButtonClicked", "wait 0.1");
