@@ -33,7 +33,11 @@ public static partial class Scenes
 			start.MenuManagement = MenuManagement ();
 			SoundManager ();
 		});
-		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
+		Prefab ("Scenes/Promo", () => {
+			GameObject promo = Tagged ("Promo", "Promo");
+			Add<Animation> ("PromoPlayer", promo).gameObject.AddComponent<PlayerPromoScript> ();
+			return promo;
+		});
 		MainMenuPrefabs ();
 		RegisterAds ();
 	}

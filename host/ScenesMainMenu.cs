@@ -71,6 +71,13 @@ public static partial class Scenes
 			DailyRewardsScript bonus = Add<DailyRewardsScript> ("DailyBonus", menu.gameObject);
 			bonus.dailyChallengeButton = Add<Button> ("DailyBonusButton", bonus.gameObject).gameObject;
 			bonus.dailyChallengeButton.AddComponent<Image> ();
+			MoreGamesButtonManager moreGames = Add<MoreGamesButtonManager> ("MoreGamesButton", menu.gameObject);
+			moreGames.notificationsCountLabel = Add<UILabel> ("Count", new GameObject ("Badge"));
+			moreGames.notificationsCountLabel.transform.parent.SetParent (moreGames.transform, false);
+			Add<UISprite> ("Tip", menu.gameObject).gameObject.AddComponent<SpriteChanger> ();
+			MenuPlayerFadeControl player = MenuPlayer ("MenuPlayer", menu.gameObject).AddComponent<MenuPlayerFadeControl> ();
+			player.gameObject.AddComponent<idlePlayerAnimations> ();
+			player.backGuy = MenuPlayer ("BackPlayer", menu.gameObject);
 			return menu.gameObject;
 		});
 		Prefab ("Menus/SettingsMenu", () => Add<SettingsMenuListener> ("SettingsMenu").gameObject);
@@ -81,5 +88,13 @@ public static partial class Scenes
 			return progress.gameObject;
 		});
 		Prefab ("SubMenus/RateUsMenu", () => Add<RateUsMenuListener> ("RateUsMenu").gameObject);
+	}
+
+	/// <summary>A player model of the menu: its animation and a body whose two materials are the kit and the skin.</summary>
+	static GameObject MenuPlayer (string name, GameObject parent)
+	{
+		GameObject player = Add<Animation> (name, parent).gameObject;
+		Add<SkinnedMeshRenderer> ("Body", player).materials = new[] { new Material (Shader.Find ("Mobile/Diffuse")), new Material (Shader.Find ("Mobile/Diffuse")) };
+		return player;
 	}
 }
