@@ -1,5 +1,5 @@
 // The player's look, kit and gym: the menu player, the customization menu, the look item menu with its item packs, the
-// gym menu and the header it opens when there is none.
+// gym menu's upgrades and the header it opens when there is none.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -52,6 +52,15 @@ public static partial class Scenes
 			});
 		}
 		Prefab ("SubMenus/Header", Header);
+	}
+
+	/// <summary>The gym menu's upgrades of the player's speed, attack and kick, each under its buy button, and the uniform.</summary>
+	static void Gym (GameObject menu)
+	{
+		UiPlayerGymMenuScript gym = Add<UiPlayerGymMenuScript> ("PlayerGym", menu);
+		gym.buyStaminaLabel = Add<Text> ("Price", Add<Button> ("SpeedButton", gym.gameObject).gameObject);
+		gym.buyStrengthLabel = Add<Text> ("Price", Add<Button> ("AttackButton", gym.gameObject).gameObject);
+		gym.buyKickLabel = Add<Text> ("Price", Add<Button> ("KickButton", gym.gameObject).gameObject);
 	}
 
 	/// <summary>The menu player standing in the main menu scene.</summary>

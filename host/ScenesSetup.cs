@@ -12,6 +12,7 @@ public static partial class Scenes
 			versus.team2Name = Add<Text> ("Team2Name", versus.gameObject);
 			versus.team2Name.gameObject.AddComponent<UILocalize> ();
 			Add<FlagScript> ("Flags", versus.gameObject);
+			Add<SetupMyPlayerValues> ("MyPlayerValues", versus.gameObject);
 			return versus.gameObject;
 		});
 		Prefab ("Menus/PlayerGymMenu", () => {
@@ -41,6 +42,7 @@ public static partial class Scenes
 				names.playerNameLabels [i] = Add<UILabel> ("NameLabel" + (char)('a' + i), names.gameObject);
 				names.playerNamesOnField [i] = Add<UILabel> ("OnField" + (char)('a' + i), names.gameObject);
 			}
+			Gym (menu);
 			return menu;
 		});
 		Prefab ("Menus/PlayerLineUpMenu", () => {
