@@ -63,15 +63,38 @@ public static partial class Scenes
 	static void MainMenuPrefabs ()
 	{
 		Prefab ("Menus/MainMenu", () => {
-			GameObject menu = new GameObject ("MainMenu");
-			DailyChallengeScript challenge = Add<DailyChallengeScript> ("DailyChallenge", menu);
+			MainMenuListener menu = Add<MainMenuListener> ("MainMenu");
+			DailyChallengeScript challenge = Add<DailyChallengeScript> ("DailyChallenge", menu.gameObject);
 			challenge.dailyChallengeButton = Add<BoxCollider> ("DailyChallengeButton", challenge.gameObject).gameObject;
 			challenge.dailyChallengeButton.AddComponent<UIButton> ();
-			DailyRewardsScript bonus = Add<DailyRewardsScript> ("DailyBonus", menu);
+			menu.dailyChallengeButton = challenge.dailyChallengeButton;
+			DailyRewardsScript bonus = Add<DailyRewardsScript> ("DailyBonus", menu.gameObject);
 			bonus.dailyChallengeButton = Add<Button> ("DailyBonusButton", bonus.gameObject).gameObject;
 			bonus.dailyChallengeButton.AddComponent<Image> ();
-			return menu;
+			MoreGamesButtonManager moreGames = Add<MoreGamesButtonManager> ("MoreGamesButton", menu.gameObject);
+			moreGames.notificationsCountLabel = Add<UILabel> ("Count", new GameObject ("Badge"));
+			moreGames.notificationsCountLabel.transform.parent.SetParent (moreGames.transform, false);
+			Add<UISprite> ("Tip", menu.gameObject).gameObject.AddComponent<SpriteChanger> ();
+			MenuPlayerFadeControl player = MenuPlayer ("MenuPlayer", menu.gameObject).AddComponent<MenuPlayerFadeControl> ();
+			player.gameObject.AddComponent<idlePlayerAnimations> ();
+			player.backGuy = MenuPlayer ("BackPlayer", menu.gameObject);
+			return menu.gameObject;
+		});
+		Prefab ("Menus/SettingsMenu", () => Add<SettingsMenuListener> ("SettingsMenu").gameObject);
+		Prefab ("Menus/LanguageSettings", () => Add<SettingsMenuListener> ("LanguageSettings").gameObject);
+		Prefab ("Menus/PlayerAchievementMenu", () => {
+			PlayerAchievementsMenu progress = Add<PlayerAchievementsMenu> ("PlayerAchievementMenu");
+			progress.gameObject.AddComponent<AudioSource> ();
+			return progress.gameObject;
 		});
 		Prefab ("SubMenus/RateUsMenu", () => Add<RateUsMenuListener> ("RateUsMenu").gameObject);
+	}
+
+	/// <summary>A player model of the menu: its animation and a body whose two materials are the kit and the skin.</summary>
+	static GameObject MenuPlayer (string name, GameObject parent)
+	{
+		GameObject player = Add<Animation> (name, parent).gameObject;
+		Add<SkinnedMeshRenderer> ("Body", player).materials = new[] { new Material (Shader.Find ("Mobile/Diffuse")), new Material (Shader.Find ("Mobile/Diffuse")) };
+		return player;
 	}
 }
