@@ -71,7 +71,7 @@ public class DailyTests
 
 		Play.Type ("playDailyChallengeButton", "dailyChallenge", "wait 0.1");
 		Assert.Equal (GameModeManager.GameMode.DAILY_CHALLENGE, GameModeManager.mode);
-		Assert.True (MainMenuTests.Opened ("SubMenus/VersusMenu3d"));
+		Assert.NotNull (Play.Find<SelectEnemyPlayerScript> ());
 
 		Play.Restart ();
 		Play.Type ("wait 7", "continueButtonClicked", "wait 0.1");
