@@ -33,6 +33,7 @@ public static partial class Scenes
 			start.MenuManagement = MenuManagement ();
 			SoundManager ();
 			Add<FriendlyMatch> ("FriendlyButton");
+			MenuPlayer ();
 		});
 		Prefab ("Scenes/Promo", () => {
 			GameObject promo = Tagged ("Promo", "Promo");
@@ -43,6 +44,8 @@ public static partial class Scenes
 		RegisterAds ();
 		Match ();
 		RegisterSetup ();
+		RegisterCustomize ();
+		RegisterCups ();
 	}
 
 	// ---- the table's words ----
