@@ -14,6 +14,8 @@ public static partial class Scenes
 			Add<FlagScript> ("Flags", versus.gameObject);
 			return versus.gameObject;
 		});
+		// The gym menu (InstantiateMenuManager.gymMenu): the team's line-up with its substitutes and skills, and the player
+		// names; the gym's own upgrades (PlayerGymMenuScript) belong on this one prefab too.
 		Prefab ("Menus/PlayerGymMenu", () => {
 			GameObject menu = new GameObject ("PlayerGymMenu");
 			PlayerLineUpManager lineUp = Add<PlayerLineUpManager> ("TeamManagement", menu);
