@@ -62,6 +62,13 @@ public static partial class Scenes
 			core.cornerTrigger2 = GoalLine ("GoalLine1", -1, "Corner_opponent", core.goalKeeperOpponent, core.saquePorteria2);
 			foreach (int side in new[] { -1, 1 })
 				Trigger (Add<Corner_Script> ("SideLine").gameObject, new Vector3 (side * (HalfWidth + 1.1f), 5, 0), new Vector3 (2, 10, HalfLength * 2));
+
+			// the arrow over the goal to attack, shown at kick-off
+			core.goalIndicators = new GameObject ("GoalIndicators");
+			GoalIndicator arrow = Add<GoalIndicator> ("GoalIndicator", core.goalIndicators);
+			arrow.child = Add<MeshRenderer> ("Arrow", arrow.gameObject).gameObject;
+			Trigger (arrow.gameObject, new Vector3 (0, GoalHeight / 2, -(HalfLength + 0.6f)), Vector3.one).AddComponent<Rigidbody> ().isKinematic = true;
+			core.goalIndicators.SetActive (false);
 		});
 
 		// where CoreGame places the sides: the user's side in the first half at +z, the opponents' at -z
