@@ -7,6 +7,7 @@ public static partial class Scenes
 {
 	static void RegisterCups ()
 	{
+		Scene ("Entrance", () => Add<EntranceSceneManager> ("Entrance"));
 		Scene ("VictoryMenu", () => Add<PlayerCelebrationMenuListener> ("VictoryMenu"));
 		Prefab ("SubMenus/EntryFeeDialog", () => Add<MatchFeeDialogListener> ("EntryFeeDialog").gameObject);
 
