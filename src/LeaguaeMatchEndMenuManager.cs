@@ -57,6 +57,7 @@ public class LeaguaeMatchEndMenuManager : MonoBehaviour
 		if (GameConstants.leaguaeMatchNumber == 8)
 		{
 			GameAnalyticsManager.SendCustomEvent("leaguae:win");
+			MenuManager.state = MenuManager.MenuState.LEAGUAE_MENU;
 			FindWinner();
 			Object.Destroy(nextMatchButton);
 			Object.Destroy(restartButton);
