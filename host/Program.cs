@@ -1,5 +1,6 @@
 // The host: plays Unity's part. It registers the build list and the scene and prefab table (Scenes.cs), starts the first
-// scene, and reads typed lines: "METHOD [ARG]" clicks a button wired to METHOD, "wait SECONDS" runs frames.
+// scene, and reads typed lines: "METHOD [ARG]" clicks a button wired to METHOD, "wait SECONDS" runs frames, "show"
+// prints the screen's text labels.
 using System;
 using System.IO;
 using System.Linq;
@@ -36,14 +37,21 @@ public static class Program
 			Engine.Run (words.Length > 1 ? float.Parse (words [1], System.Globalization.CultureInfo.InvariantCulture) : 1);
 			return;
 		}
+		if (words [0] == "show") {
+			foreach (UnityEngine.UI.Text label in UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text> ())
+				if (!string.IsNullOrEmpty (label.text))
+					Debug.Log ("[show] " + label.name + ": " + label.text);
+			return;
+		}
 		if (!Click (words [0], words.Length > 1 ? words [1] : null))
 			Debug.Log ("[no button] " + words [0]);
 		Engine.Frame ();
 	}
 
-	/// <summary>Sends a button's method to the active scripts that have it; ARG names the clicked object. A button in a
-	/// menu calls its own menu's scripts, when they have the method; a button that an active child button lies over (a
-	/// lock) is not reached.</summary>
+	/// <summary>Sends a button's method to the active scripts that have it; ARG names the clicked object (for a handler
+	/// without a parameter, the button's own object, when several buttons share the method). A button in a menu calls
+	/// its own menu's scripts, when they have the method; a button that an active child button lies over (a lock) is not
+	/// reached.</summary>
 	public static bool Click (string method, string arg)
 	{
 		GameObject clicked = arg == null ? null : GameObject.Find (arg);
@@ -58,7 +66,7 @@ public static class Program
 			scripts = scripts.Where (s => s.transform.root == clicked.transform.root).ToArray ();
 		foreach (MonoBehaviour script in scripts) {
 			MethodInfo m = Handler (script, method);
-			if (m == null)
+			if (m == null || (arg != null && m.GetParameters ().Length == 0 && script.name != arg))
 				continue;
 			found = true;
 			Debug.Log ("[click] " + script.GetType ().Name + "." + method + (arg == null ? "" : " " + arg));
