@@ -23,6 +23,7 @@ public static partial class Scenes
 			plist.isLocalXML = true;
 			plist.androidXmlDataFile = Resources.Load<TextAsset> ("AdSettings");
 			plist.privacypolicyDialog = dialog.gameObject;
+			Add<CoreLevels> ("CoreLevels", plist.gameObject);
 		});
 		Scene ("MainMenu", () => {
 			StartUpGameListener start = Add<StartUpGameListener> ("StartUp");
@@ -37,6 +38,7 @@ public static partial class Scenes
 		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
 		RegisterAds ();
 		Match ();
+		RegisterWorldMap ();
 	}
 
 	// ---- the table's words ----

@@ -13,7 +13,6 @@ public static partial class Scenes
 	static void Match ()
 	{
 		Scene ("Football_Match", () => {
-			Add<CoreLevels> ("CoreLevels");
 			Add<ReplayManager> ("ReplayManager");
 			GameObject cam = Tagged ("Main Camera", "MainCamera");
 			cam.AddComponent<Camera> ();

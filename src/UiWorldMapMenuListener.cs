@@ -260,6 +260,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 			InsufficientAmountDialogListener.descriptionText = "defeat the current team first to play against me.";
 			GameConstants.neededCoins = 50;
 			InsufficientAmountDialogListener.enableCloseButton = true;
+			Instantiate (InstantiateMenuManager.instance.insufficientMenu);
 		}
 	
 			

@@ -1,0 +1,66 @@
+// The world map of challenge levels, the choice of club, the new-career intro and the training: their menus, dialogs and
+// scenes.
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class Scenes
+{
+	static readonly string[] Leagues = { "La Liga", "EnglishPremier", "Bundesliga", "League One", "Champions League" };
+
+	static void RegisterWorldMap ()
+	{
+		Prefab ("Menus/WorldMapMenu", () => {
+			UiWorldMapMenuListener map = Add<UiWorldMapMenuListener> ("WorldMapMenu");
+			map.continentParent = Node ("Continents", map.gameObject);
+			GameObject[] leagues = Leagues.Select (name => Add<Button> (name, map.continentParent).gameObject).ToArray ();
+			map.LaLiga = leagues [0];
+			map.EnglishPremier = leagues [1];
+			map.Bundesliga = leagues [2];
+			map.LeagueOne = leagues [3];
+			map.Europe = leagues [4];
+			map.continentLocks = leagues.Select (league => Node ("Lock", league)).ToArray ();
+			map.countryList = Node ("Countries", map.gameObject);
+			map.regionTeams = Teams (map.countryList);
+			map.teamLocks = map.regionTeams.Select (team => Node ("Lock", team)).ToArray ();
+			return map.gameObject;
+		});
+		Prefab ("Menus/RegionTeamSelectionMenu", () => {
+			UiRegionTeamSelectionMenuListener menu = Add<UiRegionTeamSelectionMenuListener> ("RegionTeamSelectionMenu");
+			menu.continentParent = Node ("Leagues", menu.gameObject);
+			menu.continents = Leagues.Concat (new[] { "League" }).Select (name => Add<Button> (name, menu.continentParent).gameObject).ToArray ();
+			// a locked league's lock lies over its button
+			menu.Locks = menu.continents.Take (5).Select (league => Add<Button> ("Lock", league).gameObject).ToArray ();
+			menu.countryList = Node ("Teams", menu.gameObject);
+			menu.regions = Teams (menu.countryList);
+			return menu.gameObject;
+		});
+		Prefab ("SubMenus/AlertDialog", () => Add<AlertDialogManager> ("AlertDialog").gameObject);
+		Prefab ("SubMenus/InsufficientAmoutDialog", () => Add<InsufficientAmountDialogListener> ("InsufficientAmoutDialog").gameObject);
+		// the career map: its first level is the new team manager's intro, which leads to the choice of club
+		Scene ("LevelMenu", () => {
+			Header ();
+			BuildTeamScript intro = Add<BuildTeamScript> ("BuildTeamMenu");
+			intro.status = Add<UILocalize> ("Status", intro.gameObject).gameObject.AddComponent<UILabel> ();
+			intro.advice = Add<UILocalize> ("Advice", intro.gameObject).gameObject.AddComponent<UILabel> ();
+		});
+	}
+
+	static GameObject Node (string name, GameObject parent)
+	{
+		GameObject g = new GameObject (name);
+		g.transform.SetParent (parent.transform, false);
+		return g;
+	}
+
+	/// <summary>The team buttons of a league, named by their number (1 to 12): a flag with the team's name.</summary>
+	static GameObject[] Teams (GameObject list)
+	{
+		return Enumerable.Range (1, 12).Select (i => {
+			GameObject team = Add<Image> (i.ToString (), list).gameObject;
+			team.AddComponent<Button> ();
+			Add<Text> ("Name", team);
+			return team;
+		}).ToArray ();
+	}
+}
