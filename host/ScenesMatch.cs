@@ -1,5 +1,6 @@
 // The match scene (CoreGame on the camera, the ball, both sides, keepers, goals, the lines' triggers, HUD) with the
 // ground positions and the menus it loads, and the friendly match's team choice.
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -10,9 +11,12 @@ public static partial class Scenes
 	// x = ±HalfWidth, goal mouths GoalWidth wide and GoalHeight high. The first half, the user's side defends +z.
 	const float HalfLength = 26, HalfWidth = 15, GoalWidth = 7, GoalHeight = 2.4f, BallRadius = 0.18f;
 
+	/// <summary>The match scene's objects, which the training scene has too.</summary>
+	static Action Pitch;
+
 	static void Match ()
 	{
-		Scene ("Football_Match", () => {
+		Scene ("Football_Match", Pitch = () => {
 			Add<ReplayManager> ("ReplayManager");
 			GameObject cam = Tagged ("Main Camera", "MainCamera");
 			cam.AddComponent<Camera> ();

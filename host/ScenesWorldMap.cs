@@ -37,6 +37,7 @@ public static partial class Scenes
 		});
 		Prefab ("SubMenus/AlertDialog", () => Add<AlertDialogManager> ("AlertDialog").gameObject);
 		Prefab ("SubMenus/InsufficientAmoutDialog", () => Add<InsufficientAmountDialogListener> ("InsufficientAmoutDialog").gameObject);
+		Training ();
 		// the career map: its first level is the new team manager's intro, which leads to the choice of club
 		Scene ("LevelMenu", () => {
 			Header ();
@@ -44,6 +45,28 @@ public static partial class Scenes
 			intro.status = Add<UILocalize> ("Status", intro.gameObject).gameObject.AddComponent<UILabel> ();
 			intro.advice = Add<UILocalize> ("Advice", intro.gameObject).gameObject.AddComponent<UILabel> ();
 		});
+	}
+
+	/// <summary>The training: the match's pitch with the tutor, and the edge of the box the user attacks.</summary>
+	static void Training ()
+	{
+		Scene ("Training", () => {
+			Pitch ();
+			Tagged ("GoalCube", "goalCube").transform.position = new Vector3 (0, 0, -(HalfLength - 10));
+			PlayerTrainingManager tutor = Add<PlayerTrainingManager> ("TrainingManager");
+			tutor.message = Add<UILocalize> ("Message", tutor.gameObject).gameObject.AddComponent<UILabel> ();
+			// the flags of the steps done pulse when their tween is turned on
+			tutor.passFlagObject = Flag ("PassFlag", tutor.gameObject);
+			tutor.shootFlagObject = Flag ("ShootFlag", tutor.gameObject);
+			tutor.sprintFlagObject = Flag ("SprintFlag", tutor.gameObject);
+		});
+	}
+
+	static GameObject Flag (string name, GameObject parent)
+	{
+		TweenScale tween = Add<TweenScale> (name, parent);
+		tween.enabled = false;
+		return tween.gameObject;
 	}
 
 	static GameObject Node (string name, GameObject parent)
