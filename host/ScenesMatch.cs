@@ -46,6 +46,7 @@ public static partial class Scenes
 			GameObject hud = Tagged ("HUD", "HUD");
 			core.gameplayHud = hud;
 			core.scorerTime = Add<ScorerTimeHUD> ("ScorerTime", hud);
+			Add<DeathPlayerRecordScript> ("DeathHud", hud);
 			core.actionButtons = Add<HudButtonListener> ("Buttons", hud).gameObject;
 			core.actionButtons.tag = "HudButtonListener";
 			core.passButtonHUDLabel = Add<Text> ("PassLabel", hud);

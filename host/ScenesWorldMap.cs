@@ -37,6 +37,17 @@ public static partial class Scenes
 		});
 		Prefab ("SubMenus/AlertDialog", () => Add<AlertDialogManager> ("AlertDialog").gameObject);
 		Prefab ("SubMenus/InsufficientAmoutDialog", () => Add<InsufficientAmountDialogListener> ("InsufficientAmoutDialog").gameObject);
+		// the bomb levels' bombs: a timed bomb that knocks out who steps on it, and the prints it leaves
+		Prefab ("Prefabs/Bomb", () => {
+			BombEffects bomb = Add<BombEffects> ("Bomb");
+			bomb.gameObject.AddComponent<BoxCollider> ().size = new Vector3 (0.6f, 0.4f, 0.6f);
+			bomb.gameObject.AddComponent<MeshRenderer> ();
+			bomb.gameObject.AddComponent<TweenRotation> ();
+			bomb.gameObject.AddComponent<TimeBombManager> ().spring = Node ("Spring", bomb.gameObject);
+			Add<TweenColor> ("Light", bomb.gameObject);
+			return bomb.gameObject;
+		});
+		Prefab ("Prefabs/BombPrintsSprite", () => Add<DestroySelf> ("BombPrints").gameObject);
 		Training ();
 		// the career map: its first level is the new team manager's intro, which leads to the choice of club
 		Scene ("LevelMenu", () => {

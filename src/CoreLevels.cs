@@ -118,7 +118,7 @@ public class CoreLevels : MonoBehaviour
             else if (levelsArray[(int)ControllerScript.team2].challengeType == "ATTACK")
             {
                 //if the player scores a goal and lead the others to secure the match
-                if (GameStatsScript.ownTeamGoals > GameStatsScript.otherTeamGoals && timeMatch>=5400f)
+                if (GameStatsScript.ownTempTeamGoals > GameStatsScript.otherTempTeamGoals && timeMatch>=5400f)
                 {
                     Debug.Log("level unlocked");
                     levelsArray[(int)ControllerScript.team2].levelUnlocked = true;
@@ -127,7 +127,7 @@ public class CoreLevels : MonoBehaviour
             else if (levelsArray[(int)ControllerScript.team2].challengeType == "PLAYERS")
             {
                 //if the player scores a goal and lead the others to secure the match
-                if (GameStatsScript.ownTeamGoals > GameStatsScript.otherTeamGoals && timeMatch >= 5400f)
+                if (GameStatsScript.ownTempTeamGoals > GameStatsScript.otherTempTeamGoals && timeMatch >= 5400f)
                 {
                     Debug.Log("level unlocked");
                     levelsArray[(int)ControllerScript.team2].levelUnlocked = true;
@@ -136,7 +136,7 @@ public class CoreLevels : MonoBehaviour
             else if (levelsArray[(int)ControllerScript.team2].challengeType == "WOMEN")
             {
                 //if the player scores a goal and lead the others to secure the match
-                if (GameStatsScript.ownTeamGoals > GameStatsScript.otherTeamGoals && timeMatch >= 5400f)
+                if (GameStatsScript.ownTempTeamGoals > GameStatsScript.otherTempTeamGoals && timeMatch >= 5400f)
                 {
                     Debug.Log("level unlocked");
                     levelsArray[(int)ControllerScript.team2].levelUnlocked = true;
@@ -145,7 +145,7 @@ public class CoreLevels : MonoBehaviour
             else if (levelsArray[(int)ControllerScript.team2].challengeType == "DEFEND")
             {
                 //equal or more goals at full time
-                if (GameStatsScript.ownTeamGoals >= GameStatsScript.otherTeamGoals && timeMatch >= 5400f)
+                if (GameStatsScript.ownTempTeamGoals >= GameStatsScript.otherTempTeamGoals && timeMatch >= 5400f)
                 {
                     Debug.Log("level unlocked");
                     levelsArray[(int)ControllerScript.team2].levelUnlocked = true;
@@ -158,7 +158,7 @@ public class CoreLevels : MonoBehaviour
                     Debug.Log("level unlocked");
                     levelsArray[(int)ControllerScript.team2].levelUnlocked = true;
                 }
-                else if (GameStatsScript.ownTeamGoals >= GameStatsScript.otherTeamGoals && timeMatch >= 5400f)
+                else if (GameStatsScript.ownTempTeamGoals >= GameStatsScript.otherTempTeamGoals && timeMatch >= 5400f)
                 {
                     Debug.Log("level unlocked");
                     levelsArray[(int)ControllerScript.team2].levelUnlocked = true;
