@@ -48,10 +48,9 @@ public static class Program
 		Engine.Frame ();
 	}
 
-	/// <summary>Sends a button's method to the active scripts that have it; ARG names the clicked object (for a handler
-	/// without a parameter, the button's own object, when several buttons share the method). A button in a menu calls
-	/// its own menu's scripts, when they have the method; a button that an active child button lies over (a lock) is not
-	/// reached.</summary>
+	/// <summary>Sends a button's method to the active scripts that have it; ARG names the clicked object. A button in a
+	/// menu calls its own menu's scripts, when they have the method; a button that an active child button lies over (a
+	/// lock) is not reached.</summary>
 	public static bool Click (string method, string arg)
 	{
 		GameObject clicked = arg == null ? null : GameObject.Find (arg);
@@ -66,10 +65,10 @@ public static class Program
 			scripts = scripts.Where (s => s.transform.root == clicked.transform.root).ToArray ();
 		foreach (MonoBehaviour script in scripts) {
 			MethodInfo m = Handler (script, method);
-			if (m == null || (arg != null && m.GetParameters ().Length == 0 && script.name != arg))
+			if (m == null)
 				continue;
 			found = true;
-			Debug.Log ("[click] " + script.GetType ().Name + "." + method + (arg == null ? "" : " " + arg));
+			Debug.Log ("[click] " + script.GetType ().Name + "." + method.Substring (method.IndexOf ('.') + 1) + (arg == null ? "" : " " + arg));
 			ParameterInfo[] p = m.GetParameters ();
 			object value = p.Length == 0 ? null : Argument (p [0].ParameterType, arg);
 			try {
@@ -82,9 +81,13 @@ public static class Program
 		return found;
 	}
 
+	/// <summary>The script's handler for METHOD; "CLASS.METHOD" names one class's handler, as a button wired to it.</summary>
 	static MethodInfo Handler (MonoBehaviour script, string method)
 	{
-		return script.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public).FirstOrDefault (x => x.Name == method && x.GetParameters ().Length <= 1);
+		int dot = method.IndexOf ('.');
+		if (dot >= 0 && script.GetType ().Name != method.Substring (0, dot))
+			return null;
+		return script.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public).FirstOrDefault (x => x.Name == method.Substring (dot + 1) && x.GetParameters ().Length <= 1);
 	}
 
 	static object Argument (Type type, string arg)

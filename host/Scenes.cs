@@ -32,12 +32,14 @@ public static partial class Scenes
 			start.continueButton.SetActive (false);
 			start.headerMenu = Header ();
 			start.MenuManagement = MenuManagement ();
-			Add<SoundEffectManager> ("SoundEffectManager").gameObject.AddComponent<AudioSource> ();
+			SoundManager ();
 			Add<FriendlyMatch> ("FriendlyButton");
 		});
 		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
+		MainMenuPrefabs ();
 		RegisterAds ();
 		Match ();
+		RegisterSetup ();
 		RegisterWorldMap ();
 	}
 
