@@ -35,7 +35,11 @@ public static partial class Scenes
 			SoundManager ();
 			Add<FriendlyMatch> ("FriendlyButton");
 		});
-		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
+		Prefab ("Scenes/Promo", () => {
+			GameObject promo = Tagged ("Promo", "Promo");
+			Add<Animation> ("PromoPlayer", promo).gameObject.AddComponent<PlayerPromoScript> ();
+			return promo;
+		});
 		MainMenuPrefabs ();
 		RegisterAds ();
 		Match ();
