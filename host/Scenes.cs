@@ -23,6 +23,7 @@ public static partial class Scenes
 			plist.isLocalXML = true;
 			plist.androidXmlDataFile = Resources.Load<TextAsset> ("AdSettings");
 			plist.privacypolicyDialog = dialog.gameObject;
+			Add<CoreLevels> ("CoreLevels", plist.gameObject);
 		});
 		Scene ("MainMenu", () => {
 			StartUpGameListener start = Add<StartUpGameListener> ("StartUp");
@@ -35,12 +36,17 @@ public static partial class Scenes
 			Add<FriendlyMatch> ("FriendlyButton");
 			MenuPlayer ();
 		});
-		Prefab ("Scenes/Promo", () => Tagged ("Promo", "Promo"));
+		Prefab ("Scenes/Promo", () => {
+			GameObject promo = Tagged ("Promo", "Promo");
+			Add<Animation> ("PromoPlayer", promo).gameObject.AddComponent<PlayerPromoScript> ();
+			return promo;
+		});
 		MainMenuPrefabs ();
 		RegisterAds ();
 		Match ();
 		RegisterSetup ();
 		RegisterCustomize ();
+		RegisterWorldMap ();
 		RegisterCups ();
 	}
 
