@@ -23,6 +23,7 @@ public static partial class Scenes
 			plist.isLocalXML = true;
 			plist.androidXmlDataFile = Resources.Load<TextAsset> ("AdSettings");
 			plist.privacypolicyDialog = dialog.gameObject;
+			Add<CoreLevels> ("CoreLevels", plist.gameObject);
 		});
 		Scene ("MainMenu", () => {
 			StartUpGameListener start = Add<StartUpGameListener> ("StartUp");
@@ -45,6 +46,7 @@ public static partial class Scenes
 		Match ();
 		RegisterSetup ();
 		RegisterCustomize ();
+		RegisterWorldMap ();
 		RegisterCups ();
 	}
 

@@ -1,5 +1,6 @@
 // The match scene (CoreGame on the camera, the ball, both sides, keepers, goals, the lines' triggers, HUD) with the
 // ground positions and the menus it loads, and the friendly match's team choice.
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -10,10 +11,12 @@ public static partial class Scenes
 	// x = ±HalfWidth, goal mouths GoalWidth wide and GoalHeight high. The first half, the user's side defends +z.
 	const float HalfLength = 26, HalfWidth = 15, GoalWidth = 7, GoalHeight = 2.4f, BallRadius = 0.18f;
 
+	/// <summary>The match scene's objects, which the training scene has too.</summary>
+	static Action Pitch;
+
 	static void Match ()
 	{
-		Scene ("Football_Match", () => {
-			Add<CoreLevels> ("CoreLevels");
+		Scene ("Football_Match", Pitch = () => {
 			Add<ReplayManager> ("ReplayManager");
 			GameObject cam = Tagged ("Main Camera", "MainCamera");
 			cam.AddComponent<Camera> ();
@@ -43,6 +46,7 @@ public static partial class Scenes
 			GameObject hud = Tagged ("HUD", "HUD");
 			core.gameplayHud = hud;
 			core.scorerTime = Add<ScorerTimeHUD> ("ScorerTime", hud);
+			Add<DeathPlayerRecordScript> ("DeathHud", hud);
 			core.actionButtons = Add<HudButtonListener> ("Buttons", hud).gameObject;
 			core.actionButtons.tag = "HudButtonListener";
 			core.passButtonHUDLabel = Add<Text> ("PassLabel", hud);
@@ -62,6 +66,13 @@ public static partial class Scenes
 			core.cornerTrigger2 = GoalLine ("GoalLine1", -1, "Corner_opponent", core.goalKeeperOpponent, core.saquePorteria2);
 			foreach (int side in new[] { -1, 1 })
 				Trigger (Add<Corner_Script> ("SideLine").gameObject, new Vector3 (side * (HalfWidth + 1.1f), 5, 0), new Vector3 (2, 10, HalfLength * 2));
+
+			// the arrow over the goal to attack, shown at kick-off
+			core.goalIndicators = new GameObject ("GoalIndicators");
+			GoalIndicator arrow = Add<GoalIndicator> ("GoalIndicator", core.goalIndicators);
+			arrow.child = Add<MeshRenderer> ("Arrow", arrow.gameObject).gameObject;
+			Trigger (arrow.gameObject, new Vector3 (0, GoalHeight / 2, -(HalfLength + 0.6f)), Vector3.one).AddComponent<Rigidbody> ().isKinematic = true;
+			core.goalIndicators.SetActive (false);
 		});
 
 		// where CoreGame places the sides: the user's side in the first half at +z, the opponents' at -z

@@ -28,7 +28,7 @@ public class MainMenuTests
 	{
 		Play.NewGame ();
 		Play.Type ("wait 3", "okButtonClicked", "wait 4", "continueButtonClicked", "wait 0.1");
-		Assert.True (Opened ("Menus/RegionTeamSelectionMenu"));
+		Assert.NotNull (Play.Find<UiRegionTeamSelectionMenuListener> ());
 		Assert.Null (Play.Find<MainMenuListener> ());
 		Assert.Equal ("100", Play.Find<HeaderMenuListener> ().coinsLabel.text);
 

@@ -28,14 +28,14 @@ public class SettingsTests
 		Assert.True (Play.Find<SoundEffectManager> ().menuSound.isPlaying);
 
 		Play.Type ("showTutorialButton", "wait 0.1");
-		Assert.True (MainMenuTests.Opened ("SubMenus/AlertDialog"));
+		Assert.NotNull (Play.Find<AlertDialogManager> ());
 		Play.Type ("clearAllProgress");
 		Assert.True (settings.resetWarning.activeSelf);
 		Assert.Equal (6, ControllerScript.getGamePlayTimeFactor ());
 		Play.Type ("clearAllProgress", "wait 0.1");
 		Assert.Equal (1, ControllerScript.getGamePlayTimeFactor ());
 		Assert.Equal (0, GameConstants.loadMyLanguage ());
-		Assert.True (MainMenuTests.Opened ("Menus/RegionTeamSelectionMenu"));
+		Assert.NotNull (Play.Find<UiRegionTeamSelectionMenuListener> ());
 	}
 }
 
