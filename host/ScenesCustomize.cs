@@ -63,10 +63,12 @@ public static partial class Scenes
 		gym.buyKickLabel = Add<Text> ("Price", Add<Button> ("KickButton", gym.gameObject).gameObject);
 	}
 
-	/// <summary>The menu player standing in the main menu scene.</summary>
+	/// <summary>The menu player standing in the main menu scene, and the camera that comes close to its head in the look
+	/// item menus.</summary>
 	static void MenuPlayer ()
 	{
 		UnityEngine.Object.Instantiate (Resources.Load ("Prefabs/Player_Menu")).name = "Player_Menu";
+		Add<EnvironmentCamera> ("MenuCamera").target = new GameObject ("PlayerHeadPoint").transform;
 	}
 
 	static UILabel[] Locks (GameObject menu, string name, int count)

@@ -43,4 +43,53 @@ public class CustomizeTests
 		Assert.Equal ("30", menu.buyPerformanceLabel.text);
 		Assert.Empty (Engine.Errors);
 	}
+
+	[Fact]
+	public void WithoutEnoughCoinsNothingIsBoughtAndABoughtSkinLosesItsOwnLock ()
+	{
+		ToCustomization ();
+		Play.Type ("lookItemButtonClicked SKIN_MENU", "ItemButtonClicked 2", "wait 0.2", "buyButtonClicked", "wait 0.1");
+		editPlayerMenuListener look = Play.Find<editPlayerMenuListener> ();
+		Assert.NotNull (Play.Find<InsufficientAmountDialogListener> ());
+		Assert.Equal (50, GameConstants.neededCoins);
+		Assert.Equal (100, GameConstants.getCoins ());
+		Assert.False (GameConstants.isItemUnlocked ("Skin_2"));
+
+		GameConstants.updateCoins (150);
+		Play.Type ("closeButtonClicked", "buyButtonClicked", "wait 0.1");
+		Assert.Equal (0, GameConstants.getCoins ());
+		Assert.False (look.skinPrices [1]);
+		Assert.True (look.itemPrices [1]);
+		Play.Type ("cancelButtonClicked", "wait 0.5");
+		Assert.Equal ("1", GameConstants.getSkin ());
+		Assert.NotNull (Play.Find<playerCustomizationSelectionmenu> ());
+	}
+
+	[Fact]
+	public void GymUpgradesCostTheirPriceUpToTheTopAndKeepTheUniform ()
+	{
+		MainMenuTests.ReturningPlayer ();
+		GameConstants.updateCoins (1000);
+		Play.Type ("PlayerGymButtonClicked", "wait 0.5");
+		UiPlayerGymMenuScript gym = Play.Find<UiPlayerGymMenuScript> ();
+		Assert.Equal ("20", gym.buyStaminaLabel.text);
+		for (int i = 0; i < 8; i++)
+			Play.Type ("increaseStaminaButton", "wait 0.1");
+		Assert.Equal (80, GameConstants.getCoins ());
+		Assert.Equal ("90", gym.player_current_staminaValue.text);
+		Assert.False (gym.buyStaminaLabel);
+
+		Play.Type ("increaseKickButton", "increaseStrengthButton", "increaseKickButton", "increaseKickButton", "wait 0.1");
+		Assert.Equal (10, GameConstants.getCoins ());
+		Assert.Equal (new[] { 90f, 20f, 30f }, new[] { GameConstants.PLAYER_SPEED_VALUE, GameConstants.PLAYER_ATTACK_VALUE, GameConstants.PLAYER_KICK_VALUE });
+		Assert.NotNull (Play.Find<InsufficientAmountDialogListener> ());
+		Assert.Equal (30, GameConstants.neededCoins);
+
+		Play.Type ("closeButtonClicked", "colorDown");
+		Play.Restart ();
+		Play.Type ("wait 7", "continueButtonClicked", "wait 0.1", "PlayerGymButtonClicked", "wait 0.5");
+		Assert.Equal (12, GameConstants.getUniformNumber ());
+		Assert.Equal ("40", Play.Find<UiPlayerGymMenuScript> ().buyKickLabel.text);
+		Assert.Empty (Engine.Errors);
+	}
 }
