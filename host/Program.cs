@@ -41,6 +41,9 @@ public static class Program
 			foreach (UnityEngine.UI.Text label in UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text> ())
 				if (!string.IsNullOrEmpty (label.text))
 					Debug.Log ("[show] " + label.name + ": " + label.text);
+			foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel> ())
+				if (!string.IsNullOrEmpty (label.text))
+					Debug.Log ("[show] " + label.name + ": " + label.text);
 			return;
 		}
 		if (!Click (words [0], words.Length > 1 ? words [1] : null))
