@@ -34,6 +34,7 @@ public static partial class Scenes
 			start.MenuManagement = MenuManagement ();
 			SoundManager ();
 			Add<FriendlyMatch> ("FriendlyButton");
+			MenuPlayer ();
 		});
 		Prefab ("Scenes/Promo", () => {
 			GameObject promo = Tagged ("Promo", "Promo");
@@ -44,6 +45,8 @@ public static partial class Scenes
 		RegisterAds ();
 		Match ();
 		RegisterSetup ();
+		RegisterCustomize ();
+		RegisterCups ();
 		RegisterWorldMap ();
 	}
 
