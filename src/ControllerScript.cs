@@ -42,9 +42,11 @@ public class ControllerScript
 			return getArrayOfTopInternationalTeams;
 	}
 
-	//a team of the league selected now
+	//a team of the league selected now; in the World Cup, of the top international teams
 	public static string getTeamNameInt (int team)
 	{
+		if (GameModeManager.mode == GameModeManager.GameMode.WORLDCUP || GameModeManager.mode == GameModeManager.GameMode.QUARTERFINAL)
+			return getArrayOfTopInternationalTeams [team];
 		return getArrayOfRegionTeams (GameConstants.selectedContinent) [team];
 	}
 

@@ -73,7 +73,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
 
             InstantiateEnemy();
         }
-        else if (GameModeManager.mode == GameModeManager.GameMode.WORLDCUP)
+        else if (GameModeManager.mode == GameModeManager.GameMode.WORLDCUP || GameModeManager.mode == GameModeManager.GameMode.QUARTERFINAL)
         {
             team2Name.text = ControllerScript.getTeamNameInt(ControllerScript.team2);
 

@@ -142,6 +142,7 @@ public class CupTests
 		int[][] scores = { new[] { 2, 0 }, new[] { 1, 1 }, new[] { 1, 0 } };
 		foreach (int[] score in scores) {
 			Play.Type ("nextButtonClicked", "wait 0.1");
+			Assert.Equal (GameConstants.tournamentOppenentTeam, Play.Find<SelectEnemyPlayerScript> ().team2Name.text);
 			Match (score [0], score [1]);
 			Play.Type ("nextMatchButtonClicked", "wait 0.1");
 		}
@@ -153,6 +154,7 @@ public class CupTests
 
 		// the semi-final lost, then won in the rematch bought for coins; the final won
 		Play.Type ("nextButtonClicked", "wait 0.1");
+		Assert.Equal (GameConstants.tournamentOppenentTeam, Play.Find<SelectEnemyPlayerScript> ().team2Name.text);
 		Match (0, 1);
 		Play.Type ("okButtonClicked", "wait 0.1");
 		Assert.Equal (300 - GameConstants.coinsToRestartwcMatch, GameConstants.getCoins ());
@@ -187,8 +189,10 @@ public class CupTests
 		Match (0, 1);
 		Play.Type ("closeButtonClicked", "wait 0.1");
 		Assert.Equal ("MainMenu", Play.Scene);
-		// the group screen goes straight to the knockouts, where the lost semi-final ends the cup
-		Play.Type ("ChampionShipButtonClicked", "wait 0.1", "nextButtonClicked", "wait 0.1", "nextButtonClicked", "wait 0.1");
+		Assert.Equal (GameConstants.tournamentOppenentTeam, GameConstants.winningTeamName);
+		// a later run: the group screen goes straight to the knockouts, where the lost semi-final ends the cup
+		Play.Restart ();
+		Play.Type ("wait 3", "wait 4", "continueButtonClicked", "wait 0.1", "ChampionShipButtonClicked", "wait 0.1", "nextButtonClicked", "wait 0.1", "nextButtonClicked", "wait 0.1");
 		Assert.NotNull (Play.Find<wcLossMenuListener> ());
 		Play.Type ("okButtonClicked", "wait 0.1");
 		Assert.Equal (0, GameConstants.isWC_Unlocked ());
