@@ -7,8 +7,7 @@ public class GameConstants
 	{
 		PLAYER,
 		AI,
-		DRAW,
-		HOST = PLAYER
+		DRAW
 	}
 
 	public enum AdRewardStates
