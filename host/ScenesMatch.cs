@@ -93,11 +93,6 @@ public static partial class Scenes
 		Prefab ("SubMenus/SummaryMenu", () => Add<RoundUpMenuListener> ("SummaryMenu").gameObject);
 		Prefab ("SubMenus/PauseMenu", () => Add<PauseMenuListener> ("PauseMenu").gameObject);
 		Prefab ("SubMenus/QuickMatchEndMenuManager", () => Add<MatchEndMenuScript> ("QuickMatchEndMenu").gameObject);
-		Prefab ("SubMenus/RemoveBreakTimeVideoDialog", () => {
-			GameObject dialog = new GameObject ("RemoveBreakTimeVideoDialog");
-			Add<RemoveBreakTimeVideoDialogListener> ("Body", dialog);
-			return dialog;
-		});
 
 		Scene ("SelectTeams", () => {
 			SelectTeamManager local = TeamChoice ("Local"), visit = TeamChoice ("Visit");
