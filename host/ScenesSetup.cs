@@ -16,7 +16,7 @@ public static partial class Scenes
 			return versus.gameObject;
 		});
 		// The gym menu (InstantiateMenuManager.gymMenu): the team's line-up with its substitutes and skills, and the player
-		// names; the gym's own upgrades (PlayerGymMenuScript) belong on this one prefab too.
+		// names; the gym's own upgrades join it (Gym, ScenesCustomize.cs).
 		Prefab ("Menus/PlayerGymMenu", () => {
 			GameObject menu = new GameObject ("PlayerGymMenu");
 			PlayerLineUpManager lineUp = Add<PlayerLineUpManager> ("TeamManagement", menu);

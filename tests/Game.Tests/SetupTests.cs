@@ -51,6 +51,7 @@ public class SetupTests
 		GameConstants.updateCoins (price - 1);
 		Play.Type ("buyButtonClicked");
 		Assert.Equal (1, GameConstants.neededCoins);
+		Assert.NotNull (Play.Find<InsufficientAmountDialogListener> ());
 		Assert.False (GameConstants.isItemUnlocked ("Opponent_" + ControllerScript.team2));
 
 		GameConstants.updateCoins (price);
@@ -120,19 +121,38 @@ public class SetupTests
 		Assert.Equal ("Pele", GameConstants.playerNames [2]);
 	}
 
-	[Fact]
-	public void WorldMapLineUpPitchChoiceAndKickOffNameTheSameTeam ()
+	/// <summary>A world map level's line-up, as the map opens it for the first level of La Liga.</summary>
+	static string WorldMapLineUp ()
 	{
-		MainMenuTests.ReturningPlayer ();
-		GameModeManager.mode = GameModeManager.GameMode.WORLDMAP;
-		ControllerScript.team2 = 3;
-		Object.Instantiate (InstantiateMenuManager.instance.PlayerLineUp);
+		Play.NewGame ();
+		Play.Type ("wait 3", "okButtonClicked", "wait 4", "continueButtonClicked", "wait 0.1");
+		Play.Type ("SelectCountry Teams/3", "mapButtonClicked", "SelectContinent Continents/La Liga", "SelectCountry Countries/1");
 		string opponent = Play.Find<PLayerListController> ().Team2Name.text;
+		Assert.Equal (ControllerScript.AmericanTeams [0], opponent);
+		return opponent;
+	}
+
+	[Fact]
+	public void WorldMapPitchChoiceLeadsThroughTheEntranceAndVersusToTheLevelShown ()
+	{
+		string opponent = WorldMapLineUp ();
 		Play.Type ("NextButtonClicked", "GroundTextureChange 3");
 		StadiumSelectionMenuListener stadium = Play.Find<StadiumSelectionMenuListener> ();
 		Assert.Equal (new[] { false, false, true, false, false, false }, stadium.selectedButtons.Select (b => b.activeSelf));
 		Assert.Equal (3, PlayerPrefs.GetInt ("Ground"));
-		Play.Type ("StadiumSelectionMenuListener.BackButtonClicked", "KickOff");
+		Play.Type ("wait 1.1");
+		Assert.Equal ("Entrance", Play.Scene);
+		Assert.Equal (opponent, Play.Find<SelectEnemyPlayerScript> ().team2Name.text);
+		Play.Type ("startMatchButtonClicked");
+		Assert.Equal ("Football_Match", Play.Scene);
+		Assert.Equal (opponent, ControllerScript.getTeamNameInt (ControllerScript.team2));
+	}
+
+	[Fact]
+	public void WorldMapLineUpKickOffPlaysTheLevelShown ()
+	{
+		string opponent = WorldMapLineUp ();
+		Play.Type ("KickOff");
 		Assert.Equal ("Football_Match", Play.Scene);
 		Assert.Equal (opponent, ControllerScript.getTeamNameInt (ControllerScript.team2));
 	}
