@@ -21,7 +21,6 @@ namespace UnityEngine
 		static readonly Dictionary<string, GameObject> loadedPrefabs = new Dictionary<string, GameObject> ();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
 		static int building, pendingScene = -1;
-		static bool inFrame;
 
 		/// <summary>Every line the game logged, and every exception a script threw (Unity logs them and goes on).</summary>
 		public static readonly List<string> Log = new List<string> ();
@@ -54,7 +53,6 @@ namespace UnityEngine
 			Errors.Clear ();
 			building = 0;
 			pendingScene = ActiveScene = -1;
-			inFrame = false;
 			Time.Reset ();
 			Random.InitState (1);
 			Physics.Reset ();
@@ -417,7 +415,6 @@ namespace UnityEngine
 		public static void Frame ()
 		{
 			DestroyDue (); // what a click between frames destroyed goes before the next frame, as at the end of the click's frame
-			inFrame = true;
 			Time.Advance ();
 			foreach (Behaviour b in Live ().ToList ())
 				if (!b.destroyed && b.awoken && !b.started && b.isActiveAndEnabled) {
@@ -445,7 +442,6 @@ namespace UnityEngine
 					Advance (c);
 			Each ("LateUpdate");
 			DestroyDue ();
-			inFrame = false;
 			if (pendingScene >= 0)
 				DoLoad ();
 		}
@@ -470,8 +466,8 @@ namespace UnityEngine
 			if (index < 0 || index >= scenes.Count)
 				return;
 			pendingScene = index;
-			if (!inFrame)
-				DoLoad ();
+			if (ActiveScene < 0)
+				DoLoad (); // the first scene stands before the first frame; any other loads at the end of the current frame
 		}
 
 		static void DoLoad ()

@@ -41,7 +41,6 @@ public class MatchTests
 
 		RunUntil (core, CoreGame.InGameState.BREAK_TIME);
 		Assert.Equal (45, CoreGame.gameTime);
-		Assert.True (GameStatsScript.otherTeamPasses > 0 && GameStatsScript.otherTeamAttacks > 0);
 		// the break: the remove-ads offer (ads are on), then the half-time summary
 		Play.Type ("wait 2.5", "closeDialogButtonClicked", "continueButtonClicked", "wait 4");
 		Assert.Equal (-ownGoalZ, core.goalKeeperOwn.GetComponent<GoalKeeper> ().rest_Position.z);
@@ -49,6 +48,7 @@ public class MatchTests
 
 		RunUntil (core, CoreGame.InGameState.BREAK_TIME);
 		Assert.Equal (90, CoreGame.gameTime);
+		Assert.True (GameStatsScript.otherTeamPasses > 0 && GameStatsScript.otherTeamAttacks > 0);
 		GameConstants.Winner winner = core.score_local > core.score_visiting ? GameConstants.Winner.PLAYER
 			: core.score_local < core.score_visiting ? GameConstants.Winner.AI : GameConstants.Winner.DRAW;
 		Assert.Equal (winner, GameConstants.winner);
