@@ -1,6 +1,6 @@
 // The host: plays Unity's part. It registers the build list and the scene and prefab table (Scenes.cs), starts the first
-// scene, and reads typed lines: "METHOD [ARG]" clicks a button wired to METHOD, "wait SECONDS" runs frames, "show"
-// prints the screen's text labels.
+// scene, and reads typed lines: "METHOD [ARG]" clicks a button wired to METHOD, "wait SECONDS" runs frames, "touch X Y"
+// and "release" put a finger on the screen and lift it, "show" prints the screen's text labels. Quitting ends the run.
 using System;
 using System.IO;
 using System.Linq;
@@ -14,9 +14,10 @@ public static class Program
 		Application.persistentDataPath = Environment.GetEnvironmentVariable ("SOCCER_SAVE") ?? Application.persistentDataPath;
 		Start ();
 		string line;
-		while ((line = Console.ReadLine ()) != null)
+		while (!Application.quitRequested && (line = Console.ReadLine ()) != null)
 			Type (line);
-		Application.Quit ();
+		if (!Application.quitRequested)
+			Application.Quit ();
 	}
 
 	/// <summary>A new run of the program: the table registered and the first scene (the splash) loaded.</summary>
@@ -37,6 +38,13 @@ public static class Program
 			Engine.Run (words.Length > 1 ? float.Parse (words [1], System.Globalization.CultureInfo.InvariantCulture) : 1);
 			return;
 		}
+		if (words [0] == "touch" || words [0] == "release") {
+			// a finger on the screen at X Y (pixels from the lower left), or lifted; a frame follows, as after a click
+			float[] at = words [0] == "touch" ? words [1].Split (' ').Select (n => float.Parse (n, System.Globalization.CultureInfo.InvariantCulture)).ToArray () : null;
+			Input.touches = at == null ? new Touch[0] : new[] { new Touch { position = new Vector2 (at [0], at [1]), phase = Input.touchCount == 0 ? TouchPhase.Began : TouchPhase.Moved } };
+			Engine.Frame ();
+			return;
+		}
 		if (words [0] == "show") {
 			foreach (UnityEngine.UI.Text label in UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text> ())
 				if (!string.IsNullOrEmpty (label.text))
@@ -51,19 +59,32 @@ public static class Program
 		Engine.Frame ();
 	}
 
-	/// <summary>Sends a button's method to the active scripts that have it; ARG names the clicked object. A button in a
-	/// menu calls its own menu's scripts, when they have the method; a button that an active child button lies over (a
-	/// lock) is not reached.</summary>
+	/// <summary>Sends a button's method to the active scripts that have it; ARG names the clicked object. A named button
+	/// calls the nearest script with the method on it or up its parents; else a button in a menu calls its own menu's
+	/// scripts, when they have the method. A button that is hidden or disabled, or that an active child button lies over
+	/// (a lock), is not reached; nor is a method that only a stand-in calls back.</summary>
 	public static bool Click (string method, string arg)
 	{
-		GameObject clicked = arg == null ? null : GameObject.Find (arg);
+		if (method.EndsWith (Billing.InAppBilling.Callback)) {
+			Debug.Log ("[click] " + method + ": only the store calls it back");
+			return true;
+		}
+		GameObject clicked = arg == null ? null : GameObject.Find (arg) ?? UnityEngine.Object.FindObjectsOfType<Transform> ().Where (t => t.parent == null)
+			.SelectMany (t => t.GetComponentsInChildren<Transform> (true)).Select (t => t.gameObject).FirstOrDefault (g => g.name == arg);
 		for (int i = 0; clicked != null && i < clicked.transform.childCount; i++)
 			if (clicked.transform.GetChild (i).gameObject.activeSelf && clicked.transform.GetChild (i).GetComponent<UnityEngine.UI.Button> () != null) {
 				Debug.Log ("[click] " + arg + ": " + clicked.transform.GetChild (i).name + " lies over it");
 				return true;
 			}
+		if (Refused (clicked))
+			return true;
 		bool found = false;
 		MonoBehaviour[] scripts = UnityEngine.Object.FindObjectsOfType<MonoBehaviour> ().Where (s => s.isActiveAndEnabled).ToArray ();
+		for (Transform t = clicked == null ? null : clicked.transform; t != null; t = t.parent)
+			if (scripts.Any (s => s.transform == t && Handler (s, method) != null)) {
+				scripts = new[] { scripts.First (s => s.transform == t && Handler (s, method) != null) };
+				break;
+			}
 		if (clicked != null && scripts.Any (s => s.transform.root == clicked.transform.root && Handler (s, method) != null))
 			scripts = scripts.Where (s => s.transform.root == clicked.transform.root).ToArray ();
 		foreach (MonoBehaviour script in scripts) {
@@ -71,6 +92,10 @@ public static class Program
 			if (m == null)
 				continue;
 			found = true;
+			// a line that names no button clicks the script's own button for the method, where it holds one by that name
+			FieldInfo own = arg == null && m.Name.EndsWith ("Clicked") ? script.GetType ().GetField (m.Name.Substring (0, m.Name.Length - 7)) : null;
+			if (own != null && Refused ((own.GetValue (script) as GameObject) ?? (own.GetValue (script) as Component)?.gameObject))
+				continue;
 			Debug.Log ("[click] " + script.GetType ().Name + "." + method.Substring (method.IndexOf ('.') + 1) + (arg == null ? "" : " " + arg));
 			ParameterInfo[] p = m.GetParameters ();
 			object value = p.Length == 0 ? null : Argument (p [0].ParameterType, arg);
@@ -82,6 +107,15 @@ public static class Program
 			}
 		}
 		return found;
+	}
+
+	/// <summary>A button that takes no click, as Unity has it: hidden, or its Button or collider disabled.</summary>
+	static bool Refused (GameObject button)
+	{
+		if (button == null || button.activeInHierarchy && (button.GetComponent<UnityEngine.UI.Button> ()?.enabled ?? true) && (button.GetComponent<Collider> ()?.enabled ?? true))
+			return false;
+		Debug.Log ("[click] " + button.name + ": " + (button.activeInHierarchy ? "disabled" : "hidden"));
+		return true;
 	}
 
 	/// <summary>The script's handler for METHOD; "CLASS.METHOD" names one class's handler, as a button wired to it.</summary>

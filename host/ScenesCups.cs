@@ -7,7 +7,23 @@ public static partial class Scenes
 {
 	static void RegisterCups ()
 	{
-		Scene ("Entrance", () => Add<EntranceSceneManager> ("Entrance"));
+		Scene ("Entrance", () => {
+			Add<EntranceSceneManager> ("Entrance");
+			// the sides walk in from the tunnel past the side line, then each to its half, facing the gate there
+			Transform[] gates = { new GameObject ("Gate1").transform, new GameObject ("Gate2").transform, new GameObject ("Gate3").transform };
+			gates [1].position = Vector3.forward * -20;
+			gates [2].position = Vector3.forward * 20;
+			for (int i = 0; i < 2 * GameConstants.availablePlayersInLineUp; i++) {
+				EntrancePlayerManager player = Add<EntrancePlayerManager> ((i % 2 == 0 ? "Player" : "Opponent") + i / 2);
+				player.tag = i % 2 == 0 ? "PlayerTeam1" : "OponentTeam";
+				player.gameObject.AddComponent<Animator> ();
+				player.transform.position = new Vector3 (-8 - i, 0, 0);
+				player.valZ = 3;
+				player.gate1 = gates [0];
+				player.gate2 = gates [1];
+				player.gate3 = gates [2];
+			}
+		});
 		Scene ("VictoryMenu", () => Add<PlayerCelebrationMenuListener> ("VictoryMenu"));
 		Prefab ("SubMenus/EntryFeeDialog", () => Add<MatchFeeDialogListener> ("EntryFeeDialog").gameObject);
 

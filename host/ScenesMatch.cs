@@ -13,9 +13,12 @@ public static partial class Scenes
 
 	/// <summary>The match scene's objects, which the training scene has too.</summary>
 	static Action Pitch;
+	/// <summary>The pitch's material: the stadium menu sets its grass, the match's ground wears it.</summary>
+	static Material Field;
 
 	static void Match ()
 	{
+		Field = new Material ();
 		Scene ("Football_Match", Pitch = () => {
 			Add<ReplayManager> ("ReplayManager");
 			GameObject cam = Tagged ("Main Camera", "MainCamera");
@@ -24,7 +27,13 @@ public static partial class Scenes
 			cam.transform.position = new Vector3 (15, 5, 0);
 			CoreGame core = cam.AddComponent<CoreGame> ();
 			Camera_Script follow = cam.AddComponent<Camera_Script> ();
-			Solid ("Ground", new Vector3 (0, -0.5f, 0), new Vector3 (HalfWidth * 2 + 20, 1, HalfLength * 2 + 20));
+			Solid ("Ground", new Vector3 (0, -0.5f, 0), new Vector3 (HalfWidth * 2 + 20, 1, HalfLength * 2 + 20)).AddComponent<MeshRenderer> ().materials = new[] { Field };
+			Add<GroundTextures> ("Stadium");
+			// the joystick the user steers with, at the screen's lower left
+			GUITexture pad = Tagged ("Joystick", "joystick").AddComponent<GUITexture> ();
+			pad.texture = Resources.Load<Texture2D> ("Textures/Joystick");
+			pad.pixelInset = new Rect (40, 40, 120, 120);
+			pad.gameObject.AddComponent<Joystick_Script> ();
 
 			Ball ball = Tagged ("Ball", "Ball").AddComponent<Ball> ();
 			ball.gameObject.AddComponent<SphereCollider> ().radius = BallRadius;
@@ -181,10 +190,11 @@ public static partial class Scenes
 		return g;
 	}
 
-	static void Solid (string name, Vector3 position, Vector3 size)
+	static GameObject Solid (string name, Vector3 position, Vector3 size)
 	{
 		GameObject g = new GameObject (name);
 		g.transform.position = position;
 		g.AddComponent<BoxCollider> ().size = size;
+		return g;
 	}
 }

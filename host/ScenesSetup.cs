@@ -54,6 +54,11 @@ public static partial class Scenes
 		});
 		Prefab ("Menus/StadiumSelectionMenu", () => {
 			StadiumSelectionMenuListener stadium = Add<StadiumSelectionMenuListener> ("StadiumSelectionMenu");
+			stadium.randomFields = Field;
+			stadium.fieldTexture = Add<Image> ("FieldTexture", stadium.gameObject);
+			GrassFieldTextures grass = stadium.gameObject.AddComponent<GrassFieldTextures> ();
+			grass.randomFields = Field;
+			grass.fieldTexture = stadium.fieldTexture;
 			stadium.selectedButtons = new GameObject[6];
 			for (int i = 0; i < 6; i++)
 				stadium.selectedButtons [i] = Panel ("Selected" + (i + 1), stadium.gameObject, true);

@@ -268,26 +268,32 @@ public class SelectEnemyPlayerScript : MonoBehaviour
 
         if (GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH || GameModeManager.mode == GameModeManager.GameMode.DAILY_CHALLENGE)
         {
+            MenuManager.state = MenuManager.MenuState.MAIN_MENU;
             Instantiate(InstantiateMenuManager.instance.mainMenu);
         }
         else if (GameModeManager.mode == GameModeManager.GameMode.SUDDEN_DEATH)
         {
+            MenuManager.state = MenuManager.MenuState.SUDDEN_DEATH_MENU;
             Instantiate(InstantiateMenuManager.instance.suddenDeath);
         }
         else if (GameModeManager.mode == GameModeManager.GameMode.WORLDMAP)
         {
+            MenuManager.state = MenuManager.MenuState.WORLD_MAP;
             Instantiate(InstantiateMenuManager.instance.worldMap);
         }
         else if (GameModeManager.mode == GameModeManager.GameMode.LEAGUE)
         {
+            MenuManager.state = MenuManager.MenuState.LEAGUAE_MENU;
             Instantiate(Resources.Load("Menus/LeaguaeLevelsMenu"));
         }
         else if (GameModeManager.mode == GameModeManager.GameMode.WORLDCUP)
         {
+            MenuManager.state = MenuManager.MenuState.WORLDCUP_MENU;
             Instantiate(Resources.Load("Menus/wcGroupStage"));
         }
         else if (GameModeManager.mode == GameModeManager.GameMode.MAP)
         {
+            MenuManager.state = MenuManager.MenuState.WORLD_MAP;
             Instantiate(InstantiateMenuManager.instance.worldMap);
         }
         Destroy(transform.root.gameObject);

@@ -6,6 +6,8 @@ namespace Billing
 	public static class InAppBilling
 	{
 		public static bool paid;
+		/// <summary>The message a paid purchase sends its buyer; nothing else may send it.</summary>
+		public const string Callback = "InappPurchaseSuccessfull";
 
 		static InAppBilling ()
 		{
@@ -19,7 +21,7 @@ namespace Billing
 				return;
 			}
 			UnityEngine.Debug.Log ("[billing] purchased: " + itemKey);
-			buyer.SendMessage ("InappPurchaseSuccessfull", itemKey);
+			buyer.SendMessage (Callback, itemKey);
 		}
 	}
 }

@@ -5,11 +5,11 @@ using UnityEngine;
 
 public static class Localization
 {
-	public static string language = "English";
-
-	static Localization()
+	// The selected language is kept in PlayerPrefs, so it holds after a restart.
+	public static string language
 	{
-		Engine.Resetting += () => language = "English";
+		get { return PlayerPrefs.GetString("Language", "English"); }
+		set { PlayerPrefs.SetString("Language", value); }
 	}
 
 	public static void LoadAndSelect(string value)

@@ -414,7 +414,10 @@ namespace UnityEngine
 		/// <summary>Runs one frame.</summary>
 		public static void Frame ()
 		{
-			DestroyDue (); // what a click between frames destroyed goes before the next frame, as at the end of the click's frame
+			// what a click between frames destroyed or loaded goes before the next frame, as at the end of the click's frame
+			DestroyDue ();
+			if (pendingScene >= 0)
+				DoLoad ();
 			Time.Advance ();
 			foreach (Behaviour b in Live ().ToList ())
 				if (!b.destroyed && b.awoken && !b.started && b.isActiveAndEnabled) {

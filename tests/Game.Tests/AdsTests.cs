@@ -97,7 +97,7 @@ public class AdsTests
 	{
 		StartAtMainMenu ();
 		int coins = GameConstants.getCoins ();
-		Play.Type ("shopButtonClicked", "buyCoinsButtonClicked 500");
+		Play.Type ("shopButtonClicked", "buyCoinsButtonClicked 500", "InappPurchaseSuccessfull coins_500");
 		Assert.True (Play.Logged ("[billing] purchase refused: coins_500"));
 		Assert.Equal (coins, GameConstants.getCoins ());
 

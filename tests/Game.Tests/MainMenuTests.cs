@@ -84,5 +84,8 @@ public class DailyTests
 		Play.Type ("wait 7", "continueButtonClicked", "wait 0.1");
 		Assert.Equal ("Reward Available", Play.Find<DailyRewardsScript> ().remainingTime.text);
 		Assert.True (Play.Find<DailyChallengeScript> ().dailyChallengeButton.GetComponent<BoxCollider> ().enabled);
+		Play.Type ("playDailyChallengeButton DailyBonusButton", "wait 0.1", "playDailyChallengeButton DailyBonusButton");
+		Assert.Single (Engine.Log, line => line.StartsWith ("[analytics] DailyBonus"));
+		Assert.True (Play.Logged ("[click] DailyBonusButton: disabled"));
 	}
 }

@@ -135,4 +135,17 @@ public class MatchTests
 		Assert.Equal (GameConstants.Winner.AI, GameConstants.winner);
 		Assert.NotNull (Play.Find<MatchEndMenuScript> ());
 	}
+
+	[Fact]
+	public void TheJoystickSteersTheUsersPlayerUntilTheFingerLifts ()
+	{
+		CoreGame core = KickOff ();
+		GameObject player = core.Ball.inputPlayer;
+		Vector3 from = player.transform.position;
+		Play.Type ("touch 160 144", "touch 400 144", "wait 0.5", "release");
+		Assert.True (Vector3.Dot (player.transform.position - from, core.transform.right) > 1.5f);
+		from = player.transform.position;
+		Play.Type ("wait 0.5");
+		Assert.Equal (from, player.transform.position);
+	}
 }

@@ -18,6 +18,7 @@ public class SettingsTests
 		Play.Restart ();
 		Play.Type ("wait 7", "continueButtonClicked", "wait 0.1");
 		Assert.False (Play.Find<SoundEffectManager> ().menuSound.isPlaying);
+		Assert.Equal ("French", Localization.language);
 		Play.Type ("settingsButtonClicked", "wait 0.1");
 		SettingsMenuListener settings = Play.Find<SettingsMenuListener> ();
 		Assert.Equal ("3", settings.timeLabel.text);

@@ -58,6 +58,12 @@ public class SetupTests
 		Play.Type ("buyButtonClicked");
 		Assert.Equal (0, GameConstants.getCoins ());
 		Assert.True (GameConstants.isItemUnlocked ("Opponent_" + ControllerScript.team2));
+
+		// back: the main menu scene again, with the main menu and no versus screen
+		Play.Type ("backButtonClicked", "wait 0.5");
+		Assert.Equal (MenuManager.MenuState.MAIN_MENU, MenuManager.state);
+		Assert.Null (Play.Find<SelectEnemyPlayerScript> ());
+		Assert.NotNull (Play.Find<MainMenuListener> ());
 	}
 
 	[Fact]
@@ -84,7 +90,7 @@ public class SetupTests
 
 		string[] squad = Squad ();
 		Play.Restart ();
-		Play.Type ("wait 3", "continueButtonClicked", "quickButtonClicked", "openPlayerSubstitutionMenu", "wait 0.1");
+		Play.Type ("wait 7", "continueButtonClicked", "quickButtonClicked", "openPlayerSubstitutionMenu", "wait 0.1");
 		Assert.Equal (squad, Squad ());
 		Assert.Equal (after.Physical, ((TeamManagement)Play.Find<PlayerLineUpManager> ().tournament1.listPlayers [5]).Physical);
 	}
@@ -116,7 +122,7 @@ public class SetupTests
 		Assert.Equal (PlayerNameListMenu.LineUp.ATTACKING, PlayerNameListMenu.state);
 
 		Play.Restart ();
-		Play.Type ("wait 3", "continueButtonClicked", "quickButtonClicked", "openPlayerSubstitutionMenu", "wait 0.1");
+		Play.Type ("wait 7", "continueButtonClicked", "quickButtonClicked", "openPlayerSubstitutionMenu", "wait 0.1");
 		Assert.Equal ("Pele", Play.Find<PlayerNameListMenu> ().playerNamesOnField [2].text);
 		Assert.Equal ("Pele", GameConstants.playerNames [2]);
 	}

@@ -20,6 +20,8 @@ public class StartUpTests
 		StartUpGameListener promo = Play.Find<StartUpGameListener> ();
 		Assert.False (promo.headerMenu.activeSelf);
 		Assert.NotNull (GameObject.FindGameObjectWithTag ("Promo"));
+		Play.Type ("continueButtonClicked");
+		Assert.False (promo.headerMenu.activeSelf);
 
 		Play.Type ("wait 4");
 		Assert.True (promo.continueButton.activeSelf);
