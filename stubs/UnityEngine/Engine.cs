@@ -65,8 +65,6 @@ namespace UnityEngine
 		public static void AddScene (string name, Action build) { scenes.Add (new KeyValuePair<string, Action> (name, build)); }
 		public static void AddPrefab (string path, Func<GameObject> build) { prefabs [path] = build; }
 
-		public static IEnumerable<string> SceneNames { get { return scenes.Select (s => s.Key); } }
-
 		internal static GameObject LoadPrefab (string path)
 		{
 			GameObject prefab;

@@ -135,8 +135,6 @@ namespace UnityEngine
 		{
 			return Engine.SceneObjects ().Where (g => g.activeInHierarchy && g.tag == tag).ToArray ();
 		}
-
-		public static GameObject FindWithTag (string tag) { return FindGameObjectWithTag (tag); }
 	}
 
 	public enum Space { World, Self }
@@ -187,8 +185,6 @@ namespace UnityEngine
 			return cur;
 		}
 
-		public Transform FindChild (string path) { return Find (path); }
-
 		public Vector3 position {
 			get { return parentTransform == null ? localPosition : parentTransform.TransformPoint (localPosition); }
 			set { localPosition = parentTransform == null ? value : parentTransform.InverseTransformPoint (value); }
@@ -207,7 +203,6 @@ namespace UnityEngine
 		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Vector3 TransformPoint (Vector3 p) { return position + rotation * Vector3.Scale (lossyScale, p); }
-		public Vector3 TransformDirection (Vector3 d) { return rotation * d; }
 		public Vector3 InverseTransformDirection (Vector3 d) { return Quaternion.Inverse (rotation) * d; }
 
 		public Vector3 InverseTransformPoint (Vector3 p)
@@ -220,10 +215,6 @@ namespace UnityEngine
 		public void LookAt (Vector3 target) { rotation = Quaternion.LookRotation (target - position); }
 		public void LookAt (Transform target, Vector3 up) { LookAt (target.position); }
 		public void LookAt (Vector3 target, Vector3 up) { LookAt (target); }
-
-		public void Translate (Vector3 v) { Translate (v, Space.Self); }
-		public void Translate (Vector3 v, Space space) { position += space == Space.Self ? rotation * v : v; }
-		public void Translate (float x, float y, float z) { Translate (new Vector3 (x, y, z)); }
 
 		public void Rotate (Vector3 euler) { Rotate (euler, Space.Self); }
 		public void Rotate (float x, float y, float z) { Rotate (new Vector3 (x, y, z), Space.Self); }
@@ -247,13 +238,6 @@ namespace UnityEngine
 				localRotation = localRotation * q;
 			else
 				rotation = q * rotation;
-		}
-
-		public void RotateAround (Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis (angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
 		}
 	}
 }

@@ -12,8 +12,6 @@ namespace UnityEngine
 		public static Vector2 one { get { return new Vector2 (1, 1); } }
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y); } }
 		public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-		public static float Distance (Vector2 a, Vector2 b) { return (a - b).magnitude; }
-		public static Vector2 Lerp (Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01 (t); return a + (b - a) * t; }
 		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2 (a.x + b.x, a.y + b.y); }
 		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2 (a.x - b.x, a.y - b.y); }
 		public static Vector2 operator - (Vector2 a) { return new Vector2 (-a.x, -a.y); }
@@ -45,7 +43,6 @@ namespace UnityEngine
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-		public void Normalize () { this = normalized; }
 		public float this [int i] {
 			get { return i == 0 ? x : i == 1 ? y : z; }
 			set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; }
@@ -55,22 +52,7 @@ namespace UnityEngine
 		public static float Dot (Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross (Vector3 a, Vector3 b) { return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 		public static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z); }
-		public static Vector3 Normalize (Vector3 v) { return v.normalized; }
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01 (t); return a + (b - a) * t; }
-		public static Vector3 Slerp (Vector3 a, Vector3 b, float t) { return Lerp (a, b, t); }
-		public static Vector3 Project (Vector3 v, Vector3 n) { float d = Dot (n, n); return d < 1e-6f ? zero : n * (Dot (v, n) / d); }
-		public static float Angle (Vector3 a, Vector3 b)
-		{
-			float d = (float)Math.Sqrt (a.sqrMagnitude * b.sqrMagnitude);
-			return d < 1e-6f ? 0 : (float)Math.Acos (Mathf.Clamp (Dot (a, b) / d, -1, 1)) * Mathf.Rad2Deg;
-		}
-		public static Vector3 MoveTowards (Vector3 current, Vector3 target, float maxDelta)
-		{
-			Vector3 d = target - current;
-			float m = d.magnitude;
-			return m <= maxDelta || m < 1e-6f ? target : current + d / m * maxDelta;
-		}
-		public static Vector3 ClampMagnitude (Vector3 v, float max) { return v.magnitude > max ? v.normalized * max : v; }
 		public static Vector3 Min (Vector3 a, Vector3 b) { return new Vector3 (Math.Min (a.x, b.x), Math.Min (a.y, b.y), Math.Min (a.z, b.z)); }
 		public static Vector3 Max (Vector3 a, Vector3 b) { return new Vector3 (Math.Max (a.x, b.x), Math.Max (a.y, b.y), Math.Max (a.z, b.z)); }
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -114,7 +96,6 @@ namespace UnityEngine
 
 		public static float Dot (Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
 		public static Quaternion Inverse (Quaternion q) { return new Quaternion (-q.x, -q.y, -q.z, q.w); }
-		public static float Angle (Quaternion a, Quaternion b) { return (float)Math.Acos (Math.Min (Math.Abs (Dot (a, b)), 1f)) * 2 * Mathf.Rad2Deg; }
 
 		public static Quaternion AngleAxis (float angle, Vector3 axis)
 		{
@@ -155,33 +136,6 @@ namespace UnityEngine
 			return Euler (pitch, yaw, 0);
 		}
 
-		public static Quaternion Slerp (Quaternion a, Quaternion b, float t)
-		{
-			t = Mathf.Clamp01 (t);
-			float d = Dot (a, b);
-			if (d < 0) {
-				b = new Quaternion (-b.x, -b.y, -b.z, -b.w);
-				d = -d;
-			}
-			float wa = 1 - t, wb = t;
-			if (d < 0.9995f) {
-				double th = Math.Acos (d), s = Math.Sin (th);
-				wa = (float)(Math.Sin ((1 - t) * th) / s);
-				wb = (float)(Math.Sin (t * th) / s);
-			}
-			Quaternion q = new Quaternion (a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
-			float m = (float)Math.Sqrt (Dot (q, q));
-			return new Quaternion (q.x / m, q.y / m, q.z / m, q.w / m);
-		}
-
-		public static Quaternion Lerp (Quaternion a, Quaternion b, float t) { return Slerp (a, b, t); }
-
-		public static Quaternion RotateTowards (Quaternion from, Quaternion to, float maxDegrees)
-		{
-			float angle = Angle (from, to);
-			return angle < 1e-3f ? to : Slerp (from, to, Math.Min (1f, maxDegrees / angle));
-		}
-
 		public override string ToString () { return string.Format ("({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w); }
 	}
 
@@ -194,33 +148,18 @@ namespace UnityEngine
 		public const float Epsilon = float.Epsilon;
 		public static float Abs (float f) { return Math.Abs (f); }
 		public static int Abs (int f) { return Math.Abs (f); }
-		public static float Sqrt (float f) { return (float)Math.Sqrt (f); }
-		public static float Sin (float f) { return (float)Math.Sin (f); }
-		public static float Cos (float f) { return (float)Math.Cos (f); }
-		public static float Atan2 (float y, float x) { return (float)Math.Atan2 (y, x); }
-		public static float Pow (float f, float p) { return (float)Math.Pow (f, p); }
 		public static float Sign (float f) { return f >= 0 ? 1 : -1; }
 		public static float Min (float a, float b) { return Math.Min (a, b); }
 		public static int Min (int a, int b) { return Math.Min (a, b); }
 		public static float Max (float a, float b) { return Math.Max (a, b); }
 		public static int Max (int a, int b) { return Math.Max (a, b); }
 		public static float Floor (float f) { return (float)Math.Floor (f); }
-		public static int FloorToInt (float f) { return (int)Math.Floor (f); }
-		public static float Ceil (float f) { return (float)Math.Ceiling (f); }
-		public static int CeilToInt (float f) { return (int)Math.Ceiling (f); }
-		public static float Round (float f) { return (float)Math.Round (f); }
-		public static int RoundToInt (float f) { return (int)Math.Round (f); }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp (v, 0, 1); }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
-		public static float MoveTowards (float current, float target, float maxDelta)
-		{
-			return Math.Abs (target - current) <= maxDelta ? target : current + Math.Sign (target - current) * maxDelta;
-		}
 		public static float Repeat (float t, float length) { return Clamp (t - Floor (t / length) * length, 0, length); }
 		public static float PingPong (float t, float length) { t = Repeat (t, length * 2); return length - Math.Abs (t - length); }
-		public static bool Approximately (float a, float b) { return Math.Abs (a - b) < 1e-5f; }
 		public static float DeltaAngle (float current, float target)
 		{
 			float d = Repeat (target - current, 360);
@@ -272,9 +211,5 @@ namespace UnityEngine
 		public static float Range (float min, float max) { return min + (float)rng.NextDouble () * (max - min); }
 		public static int Range (int min, int max) { return max <= min ? min : rng.Next (min, max); }
 		public static float value { get { return (float)rng.NextDouble (); } }
-		public static Vector3 insideUnitSphere {
-			get { return new Vector3 (Range (-1f, 1f), Range (-1f, 1f), Range (-1f, 1f)).normalized * value; }
-		}
-		public static Vector2 insideUnitCircle { get { return new Vector2 (Range (-1f, 1f), Range (-1f, 1f)).normalized * value; } }
 	}
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
 		string objectName;
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
-		public int GetInstanceID () { return GetHashCode (); }
 		public override string ToString () { return name + " (" + GetType ().Name + ")"; }
 
 		static bool IsNull (Object o) { return ReferenceEquals (o, null) || o.destroyed; }
@@ -27,7 +26,6 @@ namespace UnityEngine
 
 		public static void Destroy (Object obj) { Destroy (obj, 0f); }
 		public static void Destroy (Object obj, float t) { if (obj) Engine.DestroyLater (obj, t); }
-		public static void DestroyImmediate (Object obj) { if (obj) Engine.DestroyNow (obj); }
 		public static void DontDestroyOnLoad (Object obj)
 		{
 			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
@@ -167,15 +165,9 @@ namespace UnityEngine
 			return StartCoroutine ((IEnumerator)m.Invoke (this, new object[m.GetParameters ().Length]));
 		}
 
-		public void StopCoroutine (Coroutine routine) { Engine.StopCoroutines (this, c => c == routine); }
-		public void StopCoroutine (IEnumerator routine) { Engine.StopCoroutines (this, c => c.stack.Contains (routine)); }
-		public void StopAllCoroutines () { Engine.StopCoroutines (this, c => true); }
-
 		public void Invoke (string method, float time) { Engine.Invoke (this, method, time, -1); }
-		public void InvokeRepeating (string method, float time, float repeatRate) { Engine.Invoke (this, method, time, repeatRate); }
 		public void CancelInvoke () { Engine.CancelInvoke (this, null); }
 		public void CancelInvoke (string method) { Engine.CancelInvoke (this, method); }
-		public bool IsInvoking (string method) { return Engine.IsInvoking (this, method); }
 
 		public static void print (object message) { Debug.Log (message); }
 	}
