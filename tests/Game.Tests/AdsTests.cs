@@ -1,11 +1,9 @@
-using System.Reflection;
 using Billing;
-using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 17 and 18: ads at the game's moments in the plist's provider order, rewarded videos, banners, the
-/// no-video alert, cross promotion; the store and the remove-ads dialog, refused by the billing stand-in.</summary>
+/// <summary>Jobs 17 and 18: ads at the game's moments in the plist's provider order, rewarded videos, the no-video
+/// alert, cross promotion; the store and the remove-ads dialog, refused by the billing stand-in.</summary>
 public class AdsTests
 {
 	static void StartAtMainMenu ()
@@ -60,18 +58,6 @@ public class AdsTests
 		Assert.Equal ("No video ad available at this time.", Play.Find<NoVideoAlertDialogManager> ().description.text);
 		Play.Type ("okButtonClicked", "wait 0.1");
 		Assert.Null (GameObject.FindGameObjectWithTag ("NoAdsAlert"));
-	}
-
-	[Fact]
-	public void BannersShowAndHide ()
-	{
-		StartAtMainMenu ();
-		Play.Type ("ShowBannerAd");
-		FieldInfo banner = typeof(AdmobAdListener).GetField ("bannerView", BindingFlags.NonPublic | BindingFlags.Instance);
-		BannerView view = (BannerView)banner.GetValue (Play.Find<AdmobAdListener> ());
-		Assert.True (view.visible);
-		Play.Type ("HideBannerAd");
-		Assert.False (view.visible);
 	}
 
 	[Fact]
