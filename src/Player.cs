@@ -125,7 +125,7 @@ public class Player : MonoBehaviour
         }
     }
 
-    // ---------------------------------------------------------------- the user's player
+    #region The user's player
     void PlayByInput()
     {
         Vector3 direction = coreGame.transform.right * sphere.fHorizontal + coreGame.transform.forward * sphere.fVertical;
@@ -162,8 +162,9 @@ public class Player : MonoBehaviour
             }
         }
     }
+    #endregion
 
-    // ---------------------------------------------------------------- the others
+    #region The others
     void PlayWithBall()
     {
         Vector3 goal = GoalToAttack();
@@ -234,8 +235,9 @@ public class Player : MonoBehaviour
         if (PlayerTrainingManager.instance && PlayerTrainingManager.state == PlayerTrainingManager.TutorialState.NO_OWNER && tag == "PlayerTeam1")
             PlayerTrainingManager.instance.collectedBall();
     }
+    #endregion
 
-    // ---------------------------------------------------------------- passing and shooting
+    #region Passing and shooting
     void PassTo(GameObject mate)
     {
         if (!mate)
@@ -326,8 +328,9 @@ public class Player : MonoBehaviour
         }
         return best;
     }
+    #endregion
 
-    // ---------------------------------------------------------------- moving
+    #region Moving
     void RunTo(Vector3 target, float factor)
     {
         Vector3 direction = target - transform.position;
@@ -366,8 +369,9 @@ public class Player : MonoBehaviour
     {
         animator.SetBool(animationName, false);
     }
+    #endregion
 
-    // ---------------------------------------------------------------- the teams
+    #region The teams
     List<GameObject> Mates()
     {
         return tag == "PlayerTeam1" ? coreGame.players : coreGame.opponents;
@@ -432,4 +436,5 @@ public class Player : MonoBehaviour
     {
         return Mathf.Sign(GoalToAttack().z - coreGame.center.position.z);
     }
+    #endregion
 }
