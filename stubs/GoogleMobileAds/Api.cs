@@ -75,27 +75,22 @@ namespace GoogleMobileAds.Api
 	public class BannerView
 	{
 		public event EventHandler<EventArgs> OnAdLoaded;
-		public bool visible { get; private set; }
 
 		public BannerView(string adUnitId, AdSize size, AdPosition position)
 		{
 		}
 
-		// A loaded banner shows itself.
 		public void LoadAd(AdRequest request)
 		{
-			visible = true;
 			if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
 		}
 
 		public void Show()
 		{
-			visible = true;
 		}
 
 		public void Hide()
 		{
-			visible = false;
 		}
 	}
 
