@@ -462,6 +462,13 @@ public class GameConstants
 		saveTeams ("leaguaePlayingTeams", leaguaePlayingTeams);
 	}
 
+	public static void LoadleaguaeStaticVariablesValue ()
+	{
+		leaguaeMatchNumber = PlayerPrefs.GetInt ("leaguaeMatchNumber", 1);
+		leaguaeOppenentTeam = PlayerPrefs.GetString ("leaguaeOppenentTeam", string.Empty);
+		leaguaePlayingTeams = loadTeams ("leaguaePlayingTeams") ?? new ArrayList ();
+	}
+
 	public static void leaguaeQuitAndResetStaticVariables ()
 	{
 		leaguaeMatchNumber = 1;

@@ -14,6 +14,7 @@ public class LeaguaeLevelsMenu : MonoBehaviour
 		MenuManager.state = MenuManager.MenuState.LEAGUAE_MENU;
 		GameConstants.loadMySelectedTeam ();
 		GameConstants.selectedContinent = "League";
+		GameConstants.LoadleaguaeStaticVariablesValue ();
 		if (GameConstants.leaguaePlayingTeams.Count == 0) {
 			GameConstants.leaguaePlayingTeams.Add (new leaguaeTeam (ControllerScript.team1Name, 0, 0, false, 0, 0, 0, false));
 			for (int i = 0; i < ControllerScript.LeagueTeams.Length && GameConstants.leaguaePlayingTeams.Count < 10; i++) {

@@ -39,6 +39,11 @@ public class CupTests
 		return teams.Cast<object> ().First (t => (string)t.GetType ().GetField ("name").GetValue (t) == name) as T;
 	}
 
+	static string Table ()
+	{
+		return string.Join (",", GameConstants.leaguaePlayingTeams.Cast<leaguaeTeam> ().Select (t => t.name + t.matchNumber + t.win + t.draw + t.lose + t.pointss));
+	}
+
 	[Fact]
 	public void LeagueGivesPointsAndCoinsAndTheLeaderIsChampion ()
 	{
@@ -57,7 +62,14 @@ public class CupTests
 			Assert.Equal (coins + paid [k], GameConstants.getCoins ());
 			Assert.Equal (mePoints + mine [k], me.pointss);
 			Assert.Equal (rivalPoints + theirs [k], rival.pointss);
-			if (match < 7)
+			if (match == 0) {
+				// the game quit and started again: the league goes on, its table and its next match kept
+				string table = Table ();
+				Play.Restart ();
+				Play.Type ("wait 3", "wait 4", "continueButtonClicked", "wait 0.1", "LeagueButtonClicked", "wait 0.1");
+				Assert.Equal (table, Table ());
+				Assert.Equal ("Match # 2", Play.Find<LeaguaeLevelsMenu> ().matchTitleLabel.text);
+			} else if (match < 7)
 				Play.Type ("nextMatchButtonClicked", "wait 0.1");
 		}
 		Assert.Equal ("VictoryMenu", Play.Scene);
