@@ -240,6 +240,18 @@ public class LeaguaeMatchEndMenuManager : MonoBehaviour
 
     private void AlertDialogDeductCoinsConfirmButonClicked()
     {
+        if (GameConstants.getCoins() >= GameConstants.coinsToRestartKnockoutMatch)
+		{
+			GameConstants.updateCoins(GameConstants.getCoins() - GameConstants.coinsToRestartKnockoutMatch);
+			ControllerScript.LoadGamePlayScene();
+		}
+		else
+		{
+			GameConstants.neededCoins = GameConstants.coinsToRestartKnockoutMatch - GameConstants.getCoins();
+			AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogDeductCoinsConfirmButonClicked;
+			InsufficientAmountDialogListener.descriptionText = "InSufficient Coins";
+			Object.Instantiate(Resources.Load("SubMenus/InsufficientAmoutDialog"));
+		}
     }
 
     private void AlertDialogDeductCoinsCancelButtonClicked()

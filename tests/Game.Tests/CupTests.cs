@@ -83,6 +83,25 @@ public class CupTests
 	}
 
 	[Fact]
+	public void ALeagueMatchIsRestartedForItsCoinsAndRefusedWithout ()
+	{
+		MainMenu (0);
+		Play.Type ("LeagueButtonClicked", "wait 0.1", "nextButtonClicked", "wait 0.1");
+		Match (0, 1);
+		Play.Type ("restartButtonClicked", "okButtonClicked", "wait 0.1");
+		Assert.NotNull (Play.Find<InsufficientAmountDialogListener> ());
+		Assert.Equal (GameConstants.coinsEarnLeaguaeMatchLose, GameConstants.getCoins ());
+		Play.Type ("InsufficientAmountDialogListener.closeButtonClicked", "wait 0.1");
+		GameConstants.updateCoins (100);
+		Play.Type ("restartButtonClicked", "okButtonClicked", "wait 0.1");
+		Assert.Equal (100 - GameConstants.coinsToRestartKnockoutMatch, GameConstants.getCoins ());
+		Assert.Null (Play.Find<LeaguaeMatchEndMenuManager> ());
+		Match (1, 0, true);
+		Assert.NotNull (Play.Find<LeaguaeMatchEndMenuManager> ());
+		Assert.Equal (100 - GameConstants.coinsToRestartKnockoutMatch + GameConstants.coinsEarnLeaguaeMatchWin, GameConstants.getCoins ());
+	}
+
+	[Fact]
 	public void KnockoutTakesTheFeeClimbsTheLadderAndGivesTheCup ()
 	{
 		MainMenu ();
