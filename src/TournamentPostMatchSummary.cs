@@ -105,6 +105,7 @@ public class TournamentPostMatchSummary : MonoBehaviour {
 		GameConstants.saveSuddenDeathTournament ();
 		if (GameConstants.suddenDeathMatchNumber==9 && GameConstants.isSuddenMatchWinner == 1) {
 			ControllerScript.team2 = 0;
+			GameConstants.updateCoins (GameConstants.getCoins () + GameConstants.coinsToWinSuddenDeathTournament);
 			ControllerScript.LoadVictoryMenuScene();
 			Destroy (transform.root.gameObject);
 		} else {

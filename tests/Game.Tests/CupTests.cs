@@ -136,7 +136,7 @@ public class CupTests
 		Play.Type ("nextButtonClicked", "wait 0.1");
 		Assert.Equal ("MainMenu", Play.Scene);
 		Assert.NotNull (Play.Find<AlertDialogManager> ());
-		Assert.Equal (GameConstants.coinsToWinSuddenDeathMatch * 8 - GameConstants.coinsToRestartSuddenDeathMatch, GameConstants.getCoins ());
+		Assert.Equal (GameConstants.coinsToWinSuddenDeathMatch * 8 - GameConstants.coinsToRestartSuddenDeathMatch + GameConstants.coinsToWinSuddenDeathTournament, GameConstants.getCoins ());
 	}
 
 	[Fact]
