@@ -28,6 +28,7 @@ public class MenuListineer : MonoBehaviour {
         }
         else if (state == States.OnShop)
         {
+            StoreMenuListener.state = StoreMenuListener.StoreMenuState.SELF_BUY;
             Instantiate(Resources.Load("Menus/StoreMenu"));
         }
     }

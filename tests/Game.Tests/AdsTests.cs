@@ -97,7 +97,13 @@ public class AdsTests
 	{
 		StartAtMainMenu ();
 		int coins = GameConstants.getCoins ();
-		Play.Type ("shopButtonClicked", "buyCoinsButtonClicked 500");
+		// a quick buy asks for the missing coins at once; the shop button later leaves the choice to the player
+		Play.Type ("SelectContinent League", "SelectCountry 3", "wait 0.1", "ChampionShipButtonClicked", "okButtonClicked", "QuickBuyButtonClicked", "wait 0.1", "StoreMenuListener.closeButtonClicked", "wait 0.1");
+		Assert.True (Play.Logged ("[billing] purchase refused: coins_100"));
+		Engine.Log.Clear ();
+		Play.Type ("shopButtonClicked", "wait 0.1");
+		Assert.False (Play.Logged ("[billing] purchase"));
+		Play.Type ("buyCoinsButtonClicked 500");
 		Assert.True (Play.Logged ("[billing] purchase refused: coins_500"));
 		Assert.Equal (coins, GameConstants.getCoins ());
 
