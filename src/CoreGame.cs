@@ -269,7 +269,8 @@ public class CoreGame : MonoBehaviour
         passed = players[1].GetComponent<Player>();
         passer_opponent = opponents[0].GetComponent<Player>();
         passed_opponent = opponents[1].GetComponent<Player>();
-        bFirstHalf = CoreLevels.levelsArray[ControllerScript.team2].isHalf;
+        if (GameModeManager.mode == GameModeManager.GameMode.WORLDMAP)
+            bFirstHalf = CoreLevels.levelsArray[ControllerScript.team2].isHalf;
 
         SetInitialPositions();
         SetKickOffPositions();
@@ -280,7 +281,7 @@ public class CoreGame : MonoBehaviour
     }
 
     void setParametersForHalfTime() {
-        if(CoreLevels.levelsArray[ControllerScript.team2].timePassed >= 2700f) {
+        if(GameModeManager.mode == GameModeManager.GameMode.WORLDMAP && CoreLevels.levelsArray[ControllerScript.team2].timePassed >= 2700f) {
             setupTeamsAfterHalftimeGoalChange();
         }
     }

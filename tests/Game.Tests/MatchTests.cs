@@ -8,8 +8,9 @@ public class MatchTests
 	{
 		Play.NewGame ();
 		Play.Type ("wait 3", "okButtonClicked");
-		// a quick match, as the versus screen starts it
+		// a quick match, as the versus screen starts it, against a team whose world map level starts in the second half
 		GameModeManager.mode = GameModeManager.GameMode.QUICK_MATCH;
+		ControllerScript.team2 = 1;
 		ControllerScript.LoadGamePlayScene ();
 		Play.Type ("wait 3.5");
 		return Play.Find<CoreGame> ();
