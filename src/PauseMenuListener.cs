@@ -65,6 +65,7 @@ public class PauseMenuListener : MonoBehaviour
 		public void RestartButtonClicked ()
 		{
 			Time.timeScale = 1;
+			GameStatsScript.resetStatsData ();
 			ControllerScript.LoadGamePlayScene ();
 		}
 

@@ -123,7 +123,7 @@ public class MatchTests
 	}
 
 	[Fact]
-	public void PauseStopsTheClockAndEndingTheMatchLosesIt ()
+	public void PauseStopsTheClockAndARestartOrEndingTheMatchStartsAfresh ()
 	{
 		CoreGame core = KickOff ();
 		Play.Type ("wait 5", "pauseButtonClicked");
@@ -132,8 +132,15 @@ public class MatchTests
 		Assert.Equal (minute, CoreGame.gameTime);
 		Play.Type ("ResumeButtonClicked", "wait 5");
 		Assert.True (CoreGame.gameTime > minute);
+
+		// a goal, then a restart: the restarted match counts only its own goals
+		Kick (core, new Vector3 (2, 1, -22), new Vector3 (0, 0, -20));
+		Play.Type ("wait 1");
+		Assert.Equal (1, core.score_local);
+		RunUntil (core, CoreGame.InGameState.PLAYING);
+		Play.Type ("pauseButtonClicked", "RestartButtonClicked", "wait 3.5");
 		Play.Type ("pauseButtonClicked", "EndMatchButtonClicked", "wait 0.5");
 		Assert.Equal (GameConstants.Winner.AI, GameConstants.winner);
-		Assert.NotNull (Play.Find<MatchEndMenuScript> ());
+		Assert.Equal ("0 - 0", Play.Find<MatchEndMenuScript> ().goalLabel.text);
 	}
 }
