@@ -80,6 +80,8 @@ public class PauseMenuListener : MonoBehaviour
 
 		void QuitMatchConfirm ()
 		{
+			Time.timeScale = 1;
+			CoreGame.inGame.SetState (CoreGame.InGameState.BREAK_TIME);
 			GameConstants.winner = GameConstants.Winner.AI;
 			if (GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH || GameModeManager.mode == GameModeManager.GameMode.WORLDMAP || GameModeManager.mode == GameModeManager.GameMode.MAP || GameModeManager.mode == GameModeManager.GameMode.DAILY_CHALLENGE) {
 				Instantiate (InstantiateMenuManager.instance.matchendQuick);

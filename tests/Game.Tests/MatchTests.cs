@@ -142,5 +142,9 @@ public class MatchTests
 		Play.Type ("pauseButtonClicked", "EndMatchButtonClicked", "wait 0.5");
 		Assert.Equal (GameConstants.Winner.AI, GameConstants.winner);
 		Assert.Equal ("0 - 0", Play.Find<MatchEndMenuScript> ().goalLabel.text);
+
+		// the next match's clock runs
+		Play.Type ("MatchEndMenuScript.RestartButtonClicked", "wait 5");
+		Assert.True (CoreGame.gameTime > 0);
 	}
 }
