@@ -92,6 +92,8 @@ public class PauseMenuListener : MonoBehaviour
 				Instantiate (Resources.Load ("SubMenus/WCMatchEndMenuManager"));
 			} else if (GameModeManager.mode == GameModeManager.GameMode.SUDDEN_DEATH) {
 				Instantiate (InstantiateMenuManager.instance.matchendLeague);
+			} else {
+				Instantiate (InstantiateMenuManager.instance.matchendQuick);
 			}
 			OnDestroy ();
 			Destroy (transform.root.gameObject);

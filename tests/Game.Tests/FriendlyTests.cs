@@ -26,5 +26,8 @@ public class FriendlyTests
 		Assert.Equal (CoreGame.eKindCompetition.FRIENDLY, Play.Find<CoreGame> ().kindCompetition);
 		Play.Type ("wait 4");
 		Assert.Equal (CoreGame.InGameState.PLAYING, Play.Find<CoreGame> ().GetState ());
+		// ending it from the pause menu opens its end screen
+		Play.Type ("pauseButtonClicked", "EndMatchButtonClicked", "wait 0.5");
+		Assert.NotNull (Play.Find<MatchEndMenuScript> ());
 	}
 }
