@@ -1281,28 +1281,28 @@ public class CoreGame : MonoBehaviour
 		}
 
 		int index = 0;
-		while(!players[index].activeInHierarchy)
+		while(index < players.Count - 1 && !players[index].activeInHierarchy)
 		{
 			index++;
 		}
 		passed=players[index].GetComponent<Player>();
 
         index=0;
-		while(!players[index].activeInHierarchy || players[index].name == passed.gameObject.name)
+		while(index < players.Count - 1 && (!players[index].activeInHierarchy || players[index].name == passed.gameObject.name))
 		{
 			index++;
 		}
 		passer=players[index].GetComponent<Player>();
 
 		index = 0;
-		while(!opponents[index].activeInHierarchy)
+		while(index < opponents.Count - 1 && !opponents[index].activeInHierarchy)
 		{
 			index++;
 		}
 		passer_opponent=opponents[index].GetComponent<Player>();
 
         index=0;
-		while(!opponents[index].activeInHierarchy || opponents[index].name == passer_opponent.gameObject.name)
+		while(index < opponents.Count - 1 && (!opponents[index].activeInHierarchy || opponents[index].name == passer_opponent.gameObject.name))
 		{
 			index++;
 		}

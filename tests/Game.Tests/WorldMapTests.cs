@@ -117,6 +117,16 @@ public class WorldMapTests
 		Assert.True (core.bombInitializer.activeSelf);
 		Play.Type ("wait 10");
 		Assert.True (GameStatsScript.totalOwnPlayerDeaths + GameStatsScript.totalOpponentDeaths > 0);
+		// played on to half time, where the bombs have left the other side one player, and on to the end
+		for (int i = 0; i < 60 && core.GetState () != CoreGame.InGameState.BREAK_TIME; i++)
+			Play.Type ("wait 1", "passButtonClicked");
+		GameObject last = core.opponents.Find (p => p.activeSelf);
+		core.opponents.ForEach (p => p.SetActive (p == last));
+		Play.Type ("wait 2.5", "closeDialogButtonClicked", "continueButtonClicked", "wait 4");
+		for (int i = 0; i < 60 && core.GetState () != CoreGame.InGameState.BREAK_TIME; i++)
+			Play.Type ("wait 1", "passButtonClicked");
+		Assert.Equal (90, CoreGame.gameTime);
+		Assert.Empty (Engine.Errors);
 	}
 
 	[Fact]
