@@ -3,6 +3,7 @@ using UnityEngine.UI;
 
 // The match clock and the score on the HUD. The clock runs while the ball is in play: 90 minutes of match last as
 // many real minutes as the match length setting, and it moves CoreGame.gameTime and the level's match time.
+// A world map level starts at its own time and score.
 public class ScorerTimeHUD : MonoBehaviour
 {
     public Text timeLabel;
@@ -17,7 +18,12 @@ public class ScorerTimeHUD : MonoBehaviour
     {
         coreGame = Camera.main.GetComponent<CoreGame>();
         if (GameModeManager.mode == GameModeManager.GameMode.WORLDMAP)
-            timeMatch = CoreLevels.levelsArray[ControllerScript.team2].timePassed;
+        {
+            LevelManager.Level level = CoreLevels.levelsArray[ControllerScript.team2];
+            timeMatch = level.timePassed;
+            GameStatsScript.ownTempTeamGoals = coreGame.score_local = level.ownGoals;
+            GameStatsScript.otherTempTeamGoals = coreGame.score_visiting = level.opponentGoals;
+        }
     }
 
     void Update()

@@ -84,11 +84,11 @@ public class WorldMapTests
 	{
 		FirstRun ();
 		Play.Type ("SelectCountry Teams/3", "mapButtonClicked");
-		// a pass level: a goal wins only after five passes
+		// a pass level, from 2-3: a goal wins only after five passes
 		GameConstants.unlockItem ("La Liga_11");
 		CoreGame core = Level (11);
 		Score (core);
-		Assert.Equal (1, core.score_local);
+		Assert.Equal (3, core.score_local);
 		Assert.False (CoreLevels.levelsArray [10].levelUnlocked);
 		for (int i = 0; i < 60 && CoreLevels.instance.passPerGoals < 5; i++)
 			Play.Type ("passButtonClicked", "wait 1");
@@ -97,12 +97,12 @@ public class WorldMapTests
 		Play.Type ("wait 5", "continueButtonClicked", "ResumeButtonClicked", "wait 0.1");
 		Assert.True (GameConstants.isItemUnlocked ("La Liga_12"));
 
-		// a defend level, from the 75th minute in the second half: conceding loses it at full time
+		// a defend level, from 4-3 in the 75th minute in the second half: conceding loses it at full time
 		GameConstants.unlockItem ("La Liga_7");
 		core = Level (7);
 		Assert.Equal ("DEFEND", CoreLevels.levelsArray [6].challengeType);
 		Score (core);
-		Assert.Equal (1, core.score_visiting);
+		Assert.Equal (4, core.score_visiting);
 		for (int i = 0; i < 60 && core.GetState () != CoreGame.InGameState.BREAK_TIME; i++)
 			Play.Type ("wait 1", "passButtonClicked");
 		Assert.Equal (90, CoreGame.gameTime);
