@@ -1,8 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// The match clock and the score on the HUD. The clock runs while the ball is in play: 90 minutes of match last as
-// many real minutes as the match length setting, and it moves CoreGame.gameTime and the level's match time.
+// The match clock and the score on the HUD. The clock runs while the ball is in play, and not in training: 90 minutes of
+// match last as many real minutes as the match length setting, and it moves CoreGame.gameTime and the level's match time.
 // A world map level starts at its own time and score.
 public class ScorerTimeHUD : MonoBehaviour
 {
@@ -28,7 +28,7 @@ public class ScorerTimeHUD : MonoBehaviour
 
     void Update()
     {
-        if (coreGame.GetState() == CoreGame.InGameState.PLAYING)
+        if (coreGame.GetState() == CoreGame.InGameState.PLAYING && GameModeManager.mode != GameModeManager.GameMode.TRAINING)
             timeMatch += Time.deltaTime * 90f / ControllerScript.getGamePlayTimeFactor();
         minutes = (int)(timeMatch / 60f);
         seconds = (int)(timeMatch % 60f);

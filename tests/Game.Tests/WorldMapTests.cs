@@ -149,6 +149,8 @@ public class WorldMapTests
 			PlayerTrainingManager.TutorialState.SHOOT, PlayerTrainingManager.TutorialState.SHOOT_PERFORMED,
 			PlayerTrainingManager.TutorialState.SPRINT }, steps);
 		Assert.Equal (3, PlayerPrefs.GetInt ("Level" + GameConstants.MapLevelNo + "Stars"));
+		// the match clock doesn't run in training
+		Assert.Equal (0, CoreGame.gameTime);
 		Play.Type ("wait 10.5");
 		Assert.Equal ("LevelMenu", Play.Scene);
 	}
