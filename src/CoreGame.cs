@@ -269,7 +269,8 @@ public class CoreGame : MonoBehaviour
         passed = players[1].GetComponent<Player>();
         passer_opponent = opponents[0].GetComponent<Player>();
         passed_opponent = opponents[1].GetComponent<Player>();
-        bFirstHalf = CoreLevels.levelsArray[ControllerScript.team2].isHalf;
+        if (GameModeManager.mode == GameModeManager.GameMode.WORLDMAP)
+            bFirstHalf = CoreLevels.levelsArray[ControllerScript.team2].isHalf;
 
         SetInitialPositions();
         SetKickOffPositions();
@@ -280,7 +281,7 @@ public class CoreGame : MonoBehaviour
     }
 
     void setParametersForHalfTime() {
-        if(CoreLevels.levelsArray[ControllerScript.team2].timePassed >= 2700f) {
+        if(GameModeManager.mode == GameModeManager.GameMode.WORLDMAP && CoreLevels.levelsArray[ControllerScript.team2].timePassed >= 2700f) {
             setupTeamsAfterHalftimeGoalChange();
         }
     }
@@ -1280,28 +1281,28 @@ public class CoreGame : MonoBehaviour
 		}
 
 		int index = 0;
-		while(!players[index].activeInHierarchy)
+		while(index < players.Count - 1 && !players[index].activeInHierarchy)
 		{
 			index++;
 		}
 		passed=players[index].GetComponent<Player>();
 
         index=0;
-		while(!players[index].activeInHierarchy || players[index].name == passed.gameObject.name)
+		while(index < players.Count - 1 && (!players[index].activeInHierarchy || players[index].name == passed.gameObject.name))
 		{
 			index++;
 		}
 		passer=players[index].GetComponent<Player>();
 
 		index = 0;
-		while(!opponents[index].activeInHierarchy)
+		while(index < opponents.Count - 1 && !opponents[index].activeInHierarchy)
 		{
 			index++;
 		}
 		passer_opponent=opponents[index].GetComponent<Player>();
 
         index=0;
-		while(!opponents[index].activeInHierarchy || opponents[index].name == passer_opponent.gameObject.name)
+		while(index < opponents.Count - 1 && (!opponents[index].activeInHierarchy || opponents[index].name == passer_opponent.gameObject.name))
 		{
 			index++;
 		}

@@ -65,6 +65,7 @@ public class PauseMenuListener : MonoBehaviour
 		public void RestartButtonClicked ()
 		{
 			Time.timeScale = 1;
+			GameStatsScript.resetStatsData ();
 			ControllerScript.LoadGamePlayScene ();
 		}
 
@@ -79,6 +80,8 @@ public class PauseMenuListener : MonoBehaviour
 
 		void QuitMatchConfirm ()
 		{
+			Time.timeScale = 1;
+			CoreGame.inGame.SetState (CoreGame.InGameState.BREAK_TIME);
 			GameConstants.winner = GameConstants.Winner.AI;
 			if (GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH || GameModeManager.mode == GameModeManager.GameMode.WORLDMAP || GameModeManager.mode == GameModeManager.GameMode.MAP || GameModeManager.mode == GameModeManager.GameMode.DAILY_CHALLENGE) {
 				Instantiate (InstantiateMenuManager.instance.matchendQuick);
@@ -89,6 +92,8 @@ public class PauseMenuListener : MonoBehaviour
 				Instantiate (Resources.Load ("SubMenus/WCMatchEndMenuManager"));
 			} else if (GameModeManager.mode == GameModeManager.GameMode.SUDDEN_DEATH) {
 				Instantiate (InstantiateMenuManager.instance.matchendLeague);
+			} else {
+				Instantiate (InstantiateMenuManager.instance.matchendQuick);
 			}
 			OnDestroy ();
 			Destroy (transform.root.gameObject);

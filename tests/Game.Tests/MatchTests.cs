@@ -8,8 +8,9 @@ public class MatchTests
 	{
 		Play.NewGame ();
 		Play.Type ("wait 3", "okButtonClicked");
-		// a quick match, as the versus screen starts it
+		// a quick match, as the versus screen starts it, against a team whose world map level starts in the second half
 		GameModeManager.mode = GameModeManager.GameMode.QUICK_MATCH;
+		ControllerScript.team2 = 1;
 		ControllerScript.LoadGamePlayScene ();
 		Play.Type ("wait 3.5");
 		return Play.Find<CoreGame> ();
@@ -122,7 +123,7 @@ public class MatchTests
 	}
 
 	[Fact]
-	public void PauseStopsTheClockAndEndingTheMatchLosesIt ()
+	public void PauseStopsTheClockAndARestartOrEndingTheMatchStartsAfresh ()
 	{
 		CoreGame core = KickOff ();
 		Play.Type ("wait 5", "pauseButtonClicked");
@@ -131,9 +132,20 @@ public class MatchTests
 		Assert.Equal (minute, CoreGame.gameTime);
 		Play.Type ("ResumeButtonClicked", "wait 5");
 		Assert.True (CoreGame.gameTime > minute);
+
+		// a goal, then a restart: the restarted match counts only its own goals
+		Kick (core, new Vector3 (3, 1, -24.5f), new Vector3 (0, 0, -30));
+		Play.Type ("wait 1");
+		Assert.Equal (1, core.score_local);
+		RunUntil (core, CoreGame.InGameState.PLAYING);
+		Play.Type ("pauseButtonClicked", "RestartButtonClicked", "wait 3.5");
 		Play.Type ("pauseButtonClicked", "EndMatchButtonClicked", "wait 0.5");
 		Assert.Equal (GameConstants.Winner.AI, GameConstants.winner);
-		Assert.NotNull (Play.Find<MatchEndMenuScript> ());
+		Assert.Equal ("0 - 0", Play.Find<MatchEndMenuScript> ().goalLabel.text);
+
+		// the next match's clock runs
+		Play.Type ("MatchEndMenuScript.RestartButtonClicked", "wait 5");
+		Assert.True (CoreGame.gameTime > 0);
 	}
 
 	[Fact]

@@ -84,11 +84,11 @@ public class WorldMapTests
 	{
 		FirstRun ();
 		Play.Type ("SelectCountry Teams/3", "mapButtonClicked");
-		// a pass level: a goal wins only after five passes
+		// a pass level, from 2-3: a goal wins only after five passes
 		GameConstants.unlockItem ("La Liga_11");
 		CoreGame core = Level (11);
 		Score (core);
-		Assert.Equal (1, core.score_local);
+		Assert.Equal (3, core.score_local);
 		Assert.False (CoreLevels.levelsArray [10].levelUnlocked);
 		for (int i = 0; i < 60 && CoreLevels.instance.passPerGoals < 5; i++)
 			Play.Type ("passButtonClicked", "wait 1");
@@ -97,12 +97,15 @@ public class WorldMapTests
 		Play.Type ("wait 5", "continueButtonClicked", "ResumeButtonClicked", "wait 0.1");
 		Assert.True (GameConstants.isItemUnlocked ("La Liga_12"));
 
-		// a defend level, from the 75th minute in the second half: conceding loses it at full time
+		// a defend level, from 4-3 in the 75th minute in the second half: a draw holds it, falling behind loses it at full time
 		GameConstants.unlockItem ("La Liga_7");
 		core = Level (7);
 		Assert.Equal ("DEFEND", CoreLevels.levelsArray [6].challengeType);
 		Score (core);
-		Assert.Equal (1, core.score_visiting);
+		for (int i = 0; i < 30 && core.GetState () != CoreGame.InGameState.PLAYING; i++)
+			Play.Type ("wait 0.5");
+		Score (core);
+		Assert.Equal (5, core.score_visiting);
 		// the clock stopped at full time, as CupTests.Match stops it: the match ends at the kick-off with the goal conceded
 		core.scorerTime.enabled = false;
 		CoreGame.gameTime = 90;
@@ -119,6 +122,16 @@ public class WorldMapTests
 		Assert.True (core.bombInitializer.activeSelf);
 		Play.Type ("wait 10");
 		Assert.True (GameStatsScript.totalOwnPlayerDeaths + GameStatsScript.totalOpponentDeaths > 0);
+		// played on to half time, where the bombs have left the other side one player, and on to the end
+		for (int i = 0; i < 60 && core.GetState () != CoreGame.InGameState.BREAK_TIME; i++)
+			Play.Type ("wait 1", "passButtonClicked");
+		GameObject last = core.opponents.Find (p => p.activeSelf);
+		core.opponents.ForEach (p => p.SetActive (p == last));
+		Play.Type ("wait 2.5", "closeDialogButtonClicked", "continueButtonClicked", "wait 4");
+		for (int i = 0; i < 60 && core.GetState () != CoreGame.InGameState.BREAK_TIME; i++)
+			Play.Type ("wait 1", "passButtonClicked");
+		Assert.Equal (90, CoreGame.gameTime);
+		Assert.Empty (Engine.Errors);
 	}
 
 	[Fact]
@@ -141,6 +154,8 @@ public class WorldMapTests
 			PlayerTrainingManager.TutorialState.SHOOT, PlayerTrainingManager.TutorialState.SHOOT_PERFORMED,
 			PlayerTrainingManager.TutorialState.SPRINT }, steps);
 		Assert.Equal (3, PlayerPrefs.GetInt ("Level" + GameConstants.MapLevelNo + "Stars"));
+		// the match clock doesn't run in training
+		Assert.Equal (0, CoreGame.gameTime);
 		Play.Type ("wait 10.5");
 		Assert.Equal ("LevelMenu", Play.Scene);
 	}
