@@ -80,11 +80,13 @@ public static class Program
 			return true;
 		bool found = false;
 		MonoBehaviour[] scripts = UnityEngine.Object.FindObjectsOfType<MonoBehaviour> ().Where (s => s.isActiveAndEnabled).ToArray ();
-		for (Transform t = clicked == null ? null : clicked.transform; t != null; t = t.parent)
-			if (scripts.Any (s => s.transform == t && Handler (s, method) != null)) {
-				scripts = new[] { scripts.First (s => s.transform == t && Handler (s, method) != null) };
+		for (Transform t = clicked == null ? null : clicked.transform; t != null; t = t.parent) {
+			MonoBehaviour nearest = scripts.FirstOrDefault (s => s.transform == t && Handler (s, method) != null);
+			if (nearest != null) {
+				scripts = new[] { nearest };
 				break;
 			}
+		}
 		if (clicked != null && scripts.Any (s => s.transform.root == clicked.transform.root && Handler (s, method) != null))
 			scripts = scripts.Where (s => s.transform.root == clicked.transform.root).ToArray ();
 		foreach (MonoBehaviour script in scripts) {
