@@ -66,6 +66,7 @@ public class PauseMenuListener : MonoBehaviour
 		{
 			Time.timeScale = 1;
 			GameStatsScript.resetStatsData ();
+			CoreLevels.instance.resetValues ();
 			ControllerScript.LoadGamePlayScene ();
 		}
 

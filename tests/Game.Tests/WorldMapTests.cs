@@ -84,9 +84,13 @@ public class WorldMapTests
 	{
 		FirstRun ();
 		Play.Type ("SelectCountry Teams/3", "mapButtonClicked");
-		// a pass level, from 2-3: a goal wins only after five passes
+		// a pass level, from 2-3: a goal wins only after five passes, and the pause menu's restart counts them afresh
 		GameConstants.unlockItem ("La Liga_11");
 		CoreGame core = Level (11);
+		for (int i = 0; i < 60 && CoreLevels.instance.passPerGoals < 5; i++)
+			Play.Type ("passButtonClicked", "wait 1");
+		Play.Type ("pauseButtonClicked", "wait 0.1", "RestartButtonClicked", "wait 4");
+		core = CoreGame.inGame;
 		Score (core);
 		Assert.Equal (3, core.score_local);
 		Assert.False (CoreLevels.levelsArray [10].levelUnlocked);
