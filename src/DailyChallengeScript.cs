@@ -64,5 +64,6 @@ public class DailyChallengeScript : MonoBehaviour {
 			PlayerPrefs.SetString("PlayDate", dateString);
 			remainingTime.text = "Challenge Accepted...";
 		}
+		dayCheck();
 	}
 }
