@@ -432,7 +432,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
     {
         checkRegionLimit();
 
-        if (opponentTeamNumber > 1)
+        if (opponentTeamNumber > 0)
         {
             opponentTeamNumber--;
         }
