@@ -95,7 +95,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
         }
         else if (GameModeManager.mode == GameModeManager.GameMode.MAP)
         {
-            playerNum = GameConstants.MapLevelNo;
+            playerNum = GameConstants.MapLevelNo % 12;
 
             team2Flag.sprite = Resources.Load<Sprite>("Flags/" + ControllerScript.getTeamNameInt(playerNum));
             team2Name.text = ControllerScript.getTeamNameInt(playerNum % 12);
