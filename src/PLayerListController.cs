@@ -28,7 +28,7 @@ public class PLayerListController : MonoBehaviour
 		}
 		Team1LineUp.text = text;
 		text = string.Empty;
-		checkTeamMembers(UnityEngine.Random.Range(0, 9));
+		checkTeamMembers(ControllerScript.team2 - 1);
 		array = tempList;
 		for (int i = 0; i < array.Length; i++)
 		{
