@@ -66,17 +66,17 @@ public class PLayerListController : MonoBehaviour
 		}
 		if (country == 1)
 		{
-			tempList[1] = "         1  Kiddo";
-			tempList[2] = "         2  Den";
-			tempList[3] = "         3  Abdullah";
-			tempList[4] = "         4  Al-Karim";
-			tempList[5] = "         5  Benzem";
-			tempList[6] = "         6  JoJo";
-			tempList[7] = "         7  Eden";
-			tempList[8] = "         8  Hazard";
-			tempList[9] = "         9  Jese";
-			tempList[10] = "       10  Collins";
-			tempList[0] = "        11  Fins (C)";
+			tempList[0] = "         1  Kiddo";
+			tempList[1] = "         2  Den";
+			tempList[2] = "         3  Abdullah";
+			tempList[3] = "         4  Al-Karim";
+			tempList[4] = "         5  Benzem";
+			tempList[5] = "         6  JoJo";
+			tempList[6] = "         7  Eden";
+			tempList[7] = "         8  Hazard";
+			tempList[8] = "         9  Jese";
+			tempList[9] = "       10  Collins";
+			tempList[10] = "        11  Fins (C)";
 			return;
 		}
 		if (country == 2)
