@@ -82,7 +82,7 @@ public class PlayerLineUpManager : MonoBehaviour {
 				}
 				else
 				{
-					players[i].GetComponentInChildren<UISprite>().transform.GetChild(6).gameObject.SetActive(true);
+					players[i].GetComponentInChildren<UISprite>().transform.GetChild(6).gameObject.SetActive(false);
 				}
 				
 			}
