@@ -99,7 +99,11 @@ public class AdloadPlistData : MonoBehaviour
 			XmlDocument xmlDoc = new XmlDocument ();
 			xmlDoc.XmlResolver = null;
 			if (text.Equals (string.Empty)) {
+				#if UNITY_IPHONE && !UNITY_EDITOR
+				xmlDoc.LoadXml (iosXmlDataFile.text);
+				#else
 				xmlDoc.LoadXml (androidXmlDataFile.text);
+				#endif
 			} else {
 				xmlDoc.LoadXml (text);
 			}
