@@ -206,6 +206,11 @@ public class SettingsMenuListener : MonoBehaviour
         AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
     }
 
+    void OnDestroy()
+    {
+        AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
+    }
+
     public void clearAllProgress()
     {
         resetCount++;
