@@ -75,7 +75,7 @@ public class AdUIHandling : MonoBehaviour
 		Rect buttonRect2_a = new Rect (middle1, 0.4f * Screen.height, width, height);
 		if (GUI.Button (buttonRect2_a, "feature ads")) {
 			AdConstants.currentState = AdConstants.States.OnBecomeActive;
-			GameObject.FindGameObjectWithTag ("UI").GetComponent<AdController> ().ShowAd (18);
+			GameObject.FindGameObjectWithTag ("UI").GetComponent<AdController> ().ShowAd (11);
 
 		}
 
