@@ -47,7 +47,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 			buyStaminaLabel.text = ""+itemsPriceMenu.playerGymUpgradeLevel[(int)GameConstants.PLAYER_SPEED_VALUE/10 +1];
 			
 		}
-		else
+		else if(buyStaminaLabel!=null)
 		{
 			Destroy(buyStaminaLabel.gameObject.transform.parent.gameObject);
 		}
@@ -58,7 +58,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 			attackFore.fillAmount = (GameConstants.PLAYER_ATTACK_VALUE/100f)+0.1f;
 			buyStrengthLabel.text = ""+itemsPriceMenu.playerGymUpgradeLevel[(int)(GameConstants.PLAYER_ATTACK_VALUE/10) +1];
 		}
-		else
+		else if(buyStrengthLabel!=null)
 		{
 			Destroy(buyStrengthLabel.gameObject.transform.parent.gameObject);
 		}
@@ -69,7 +69,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 			powerFore.fillAmount = (GameConstants.PLAYER_KICK_VALUE/100f)+0.1f;
 			buyKickLabel.text = ""+itemsPriceMenu.playerGymUpgradeLevel[(int)GameConstants.PLAYER_KICK_VALUE/10 +1];
 		}
-		else
+		else if(buyKickLabel!=null)
 		{
 			Destroy(buyKickLabel.gameObject.transform.parent.gameObject);
 		}

@@ -47,21 +47,21 @@ public class UiPlayerGymMenuScript : MonoBehaviour
 		if(GameConstants.PLAYER_SPEED_VALUE!=90){
 			Speed.fillAmount = GameConstants.PLAYER_SPEED_VALUE/100f + 0.1f;
 			buyStaminaLabel.text = "" + itemsPriceMenu.playerGymUpgradeLevel[(int)(GameConstants.PLAYER_SPEED_VALUE/10)+1];
-		}else {
+		}else if(buyStaminaLabel!=null){
 			Destroy(buyStaminaLabel.gameObject.transform.parent.gameObject);
 		}
 		player_current_strengthValue.text = "" + GameConstants.PLAYER_ATTACK_VALUE;
 		if(GameConstants.PLAYER_ATTACK_VALUE!=90){
 			Attack.fillAmount = GameConstants.PLAYER_ATTACK_VALUE/100f + 0.1f;
 			buyStrengthLabel.text = "" + itemsPriceMenu.playerGymUpgradeLevel[(int)(GameConstants.PLAYER_ATTACK_VALUE/10f)+1];
-		}else{
+		}else if(buyStrengthLabel!=null){
 			Destroy(buyStrengthLabel.gameObject.transform.parent.gameObject);
 		}
 		player_current_kickValue.text = "" + GameConstants.PLAYER_KICK_VALUE;
 		if(GameConstants.PLAYER_KICK_VALUE!=90){
 			Power.fillAmount = GameConstants.PLAYER_KICK_VALUE/100f + 0.1f;
 			buyKickLabel.text = "" + itemsPriceMenu.playerGymUpgradeLevel[(int)(GameConstants.PLAYER_KICK_VALUE/10)+1];
-		}else{
+		}else if(buyKickLabel!=null){
 			Destroy(buyKickLabel.gameObject.transform.parent.gameObject);
 		}
 
