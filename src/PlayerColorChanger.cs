@@ -37,7 +37,7 @@ public class PlayerColorChanger : MonoBehaviour {
 		int imageX = (int)mousePosition.x;
 		int imageY = (int)mousePosition.y;
 		
-		Color pixelColor = colorPicker.GetPixel(imageX+paramX, imageY+paramY);
+		Color pixelColor = colorPicker.GetPixel((imageX+paramX)*colorPicker.width/imageWidth, (imageY+paramY)*colorPicker.height/imageHeight);
 		
 		itemColor.color = pixelColor;
 		

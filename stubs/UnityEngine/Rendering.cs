@@ -17,6 +17,8 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
+		public int width;
+		public int height;
 	}
 
 	// Art is blank here: every pixel of a texture is clear.
