@@ -146,7 +146,9 @@ public class PlayerGymMenuScript : MonoBehaviour {
 	void insufficientAmountPopUp(){
 		GameConstants.neededCoins = difference;
 		
-		// Static event subscription; removed only when confirm is clicked.
+		// Static event subscription, once however often the dialog opens; removed when confirm is
+		// clicked or this menu is destroyed.
+		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += new InsufficientAmountDialogListener.OnClickEvent(AlertDialogConfirmButtonClicked);
 		
 		InsufficientAmountDialogListener.descriptionText = "InSufficient Coins";
@@ -160,6 +162,10 @@ public class PlayerGymMenuScript : MonoBehaviour {
 		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 	}
 	
+	void OnDestroy()
+	{
+		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
+	}
 	
 	private void updateCoins()
 	{

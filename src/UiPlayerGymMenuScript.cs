@@ -121,6 +121,7 @@ public class UiPlayerGymMenuScript : MonoBehaviour
 	void insufficientAmountPopUp()
 	{
 		GameConstants.neededCoins = difference;
+		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= new InsufficientAmountDialogListener.OnClickEvent  (AlertDialogConfirmButtonClicked);
 		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += new InsufficientAmountDialogListener.OnClickEvent  (AlertDialogConfirmButtonClicked);
 		InsufficientAmountDialogListener.descriptionText = "InSufficient Coins";
 		AlertDialogManager.enableCloseButton = true;
@@ -130,6 +131,10 @@ public class UiPlayerGymMenuScript : MonoBehaviour
 	{
 		Debug.Log ("onclick Event recieved in button listener");
 		//Adding unsubscribe event handler method
+		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= new InsufficientAmountDialogListener.OnClickEvent  (AlertDialogConfirmButtonClicked);
+	}
+	void OnDestroy()
+	{
 		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= new InsufficientAmountDialogListener.OnClickEvent  (AlertDialogConfirmButtonClicked);
 	}
 	void updateCoins()

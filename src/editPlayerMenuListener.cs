@@ -514,6 +514,8 @@ public class editPlayerMenuListener:MonoBehaviour
 		{
 			
 			GameConstants.neededCoins= currentItemPrice - GameConstants.getCoins();
+			InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= new InsufficientAmountDialogListener.OnClickEvent 
+			(AlertDialogConfirmButtonClicked);
 			InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += new InsufficientAmountDialogListener.OnClickEvent 
 			(AlertDialogConfirmButtonClicked);
 			
@@ -564,5 +566,11 @@ public class editPlayerMenuListener:MonoBehaviour
 			cancelButtonClicked();		
 		}
 		isCancelButtonClicked = false;
+	}
+
+	void OnDestroy()
+	{
+		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= new InsufficientAmountDialogListener.OnClickEvent 
+			(AlertDialogConfirmButtonClicked);
 	}
 }

@@ -145,8 +145,9 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 	void insufficientAmountPopUp(){
 		GameConstants.neededCoins = difference;
 		
-		// The handler is added to a static event every time the dialog opens. It is only removed
-		// when confirm is clicked, so closing the dialog another way leaves it subscribed.
+		// The handler is added to a static event once, however often the dialog opens. Confirm
+		// removes it, and so does this menu's destroy when the dialog was closed another way.
+		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += new InsufficientAmountDialogListener.OnClickEvent(AlertDialogConfirmButtonClicked);
 		
 		InsufficientAmountDialogListener.descriptionText = "InSufficient Coins";
@@ -158,6 +159,11 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 	{
 		Debug.Log("onclick Event recieved in button listener");
 		// Unsubscribes itself so one confirm does not fire this handler on later dialogs.
+		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
+	}
+	
+	void OnDestroy()
+	{
 		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 	}
 	
