@@ -313,6 +313,7 @@ public class editPlayerMenuListener:MonoBehaviour
 	public void ItemButtonClicked(GameObject buttonClicked)
 	{
 		buttonNumber = int.Parse(buttonClicked.name);
+		isResetButtonClicked = false;
 		if (customMenuState == customPlayerMenuState.BEARD_MENU)
 		{
 			currentItemPrice = itemsPriceMenu.beardPrice[buttonNumber-1];
