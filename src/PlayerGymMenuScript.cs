@@ -224,6 +224,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 	
 	public Material playerMat;
 	public Material opponentMat;
+	private Texture2D uniformTexture;
 	private int colorType = 1;
 	public int maxSize = 12;
 	public void colorUp()
@@ -255,8 +256,9 @@ public class PlayerGymMenuScript : MonoBehaviour {
 	void changePlayerTexture()
 	{
 		// Uniform textures must exist as Uniforms/Uniform_1 up to Uniform_maxSize. Each change
-		// also saves the number.
-		playerMat.mainTexture = Instantiate(Resources.Load("Uniforms/Uniform_"+colorType))as Texture2D;
+		// also saves the number, and destroys the copy the last change made.
+		Destroy(uniformTexture);
+		playerMat.mainTexture = uniformTexture = Instantiate(Resources.Load("Uniforms/Uniform_"+colorType))as Texture2D;
 		
 		GameConstants.setUniformNumber(colorType);
 		// Resetting to 360 (the same as 0) before rotating to 180 makes every change play the same

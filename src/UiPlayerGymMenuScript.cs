@@ -18,6 +18,7 @@ public class UiPlayerGymMenuScript : MonoBehaviour
 	int difference;
 	public Material playerMat;
 	public Material opponentMat;
+	Texture2D uniformTexture;
 	int colorType = 1;
 	public int maxSize = 12;
 
@@ -198,7 +199,8 @@ public class UiPlayerGymMenuScript : MonoBehaviour
 	}
 	void changePlayerTexture()
 	{
-		playerMat.mainTexture = Instantiate(Resources.Load ("Uniforms/Uniform_"+ colorType)) as Texture2D;
+		Destroy(uniformTexture);
+		playerMat.mainTexture = uniformTexture = Instantiate(Resources.Load ("Uniforms/Uniform_"+ colorType)) as Texture2D;
 		GameConstants.setUniformNumber (colorType);
 		iTween.RotateTo(myPlayer.gameObject,iTween.Hash("x",0,"y",180,"z",0,"Time",1,"isLocal",true,"ignoretimescale",true));	
 	}
