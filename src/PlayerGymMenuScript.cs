@@ -47,7 +47,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 			buyStaminaLabel.text = ""+itemsPriceMenu.playerGymUpgradeLevel[(int)GameConstants.PLAYER_SPEED_VALUE/10 +1];
 			
 		}
-		else
+		else if(buyStaminaLabel!=null)
 		{
 			Destroy(buyStaminaLabel.gameObject.transform.parent.gameObject);
 		}
@@ -58,7 +58,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 			attackFore.fillAmount = (GameConstants.PLAYER_ATTACK_VALUE/100f)+0.1f;
 			buyStrengthLabel.text = ""+itemsPriceMenu.playerGymUpgradeLevel[(int)(GameConstants.PLAYER_ATTACK_VALUE/10) +1];
 		}
-		else
+		else if(buyStrengthLabel!=null)
 		{
 			Destroy(buyStrengthLabel.gameObject.transform.parent.gameObject);
 		}
@@ -69,7 +69,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 			powerFore.fillAmount = (GameConstants.PLAYER_KICK_VALUE/100f)+0.1f;
 			buyKickLabel.text = ""+itemsPriceMenu.playerGymUpgradeLevel[(int)GameConstants.PLAYER_KICK_VALUE/10 +1];
 		}
-		else
+		else if(buyKickLabel!=null)
 		{
 			Destroy(buyKickLabel.gameObject.transform.parent.gameObject);
 		}
@@ -146,7 +146,9 @@ public class PlayerGymMenuScript : MonoBehaviour {
 	void insufficientAmountPopUp(){
 		GameConstants.neededCoins = difference;
 		
-		// Static event subscription; removed only when confirm is clicked.
+		// Static event subscription, once however often the dialog opens; removed when confirm is
+		// clicked or this menu is destroyed.
+		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += new InsufficientAmountDialogListener.OnClickEvent(AlertDialogConfirmButtonClicked);
 		
 		InsufficientAmountDialogListener.descriptionText = "InSufficient Coins";
@@ -160,6 +162,10 @@ public class PlayerGymMenuScript : MonoBehaviour {
 		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 	}
 	
+	void OnDestroy()
+	{
+		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
+	}
 	
 	private void updateCoins()
 	{
@@ -218,6 +224,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 	
 	public Material playerMat;
 	public Material opponentMat;
+	private Texture2D uniformTexture;
 	private int colorType = 1;
 	public int maxSize = 12;
 	public void colorUp()
@@ -249,8 +256,9 @@ public class PlayerGymMenuScript : MonoBehaviour {
 	void changePlayerTexture()
 	{
 		// Uniform textures must exist as Uniforms/Uniform_1 up to Uniform_maxSize. Each change
-		// also saves the number.
-		playerMat.mainTexture = Instantiate(Resources.Load("Uniforms/Uniform_"+colorType))as Texture2D;
+		// also saves the number, and destroys the copy the last change made.
+		Destroy(uniformTexture);
+		playerMat.mainTexture = uniformTexture = Instantiate(Resources.Load("Uniforms/Uniform_"+colorType))as Texture2D;
 		
 		GameConstants.setUniformNumber(colorType);
 		// Resetting to 360 (the same as 0) before rotating to 180 makes every change play the same

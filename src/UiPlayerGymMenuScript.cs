@@ -18,6 +18,7 @@ public class UiPlayerGymMenuScript : MonoBehaviour
 	int difference;
 	public Material playerMat;
 	public Material opponentMat;
+	Texture2D uniformTexture;
 	int colorType = 1;
 	public int maxSize = 12;
 
@@ -47,21 +48,21 @@ public class UiPlayerGymMenuScript : MonoBehaviour
 		if(GameConstants.PLAYER_SPEED_VALUE!=90){
 			Speed.fillAmount = GameConstants.PLAYER_SPEED_VALUE/100f + 0.1f;
 			buyStaminaLabel.text = "" + itemsPriceMenu.playerGymUpgradeLevel[(int)(GameConstants.PLAYER_SPEED_VALUE/10)+1];
-		}else {
+		}else if(buyStaminaLabel!=null){
 			Destroy(buyStaminaLabel.gameObject.transform.parent.gameObject);
 		}
 		player_current_strengthValue.text = "" + GameConstants.PLAYER_ATTACK_VALUE;
 		if(GameConstants.PLAYER_ATTACK_VALUE!=90){
 			Attack.fillAmount = GameConstants.PLAYER_ATTACK_VALUE/100f + 0.1f;
 			buyStrengthLabel.text = "" + itemsPriceMenu.playerGymUpgradeLevel[(int)(GameConstants.PLAYER_ATTACK_VALUE/10f)+1];
-		}else{
+		}else if(buyStrengthLabel!=null){
 			Destroy(buyStrengthLabel.gameObject.transform.parent.gameObject);
 		}
 		player_current_kickValue.text = "" + GameConstants.PLAYER_KICK_VALUE;
 		if(GameConstants.PLAYER_KICK_VALUE!=90){
 			Power.fillAmount = GameConstants.PLAYER_KICK_VALUE/100f + 0.1f;
 			buyKickLabel.text = "" + itemsPriceMenu.playerGymUpgradeLevel[(int)(GameConstants.PLAYER_KICK_VALUE/10)+1];
-		}else{
+		}else if(buyKickLabel!=null){
 			Destroy(buyKickLabel.gameObject.transform.parent.gameObject);
 		}
 
@@ -121,6 +122,7 @@ public class UiPlayerGymMenuScript : MonoBehaviour
 	void insufficientAmountPopUp()
 	{
 		GameConstants.neededCoins = difference;
+		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= new InsufficientAmountDialogListener.OnClickEvent  (AlertDialogConfirmButtonClicked);
 		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += new InsufficientAmountDialogListener.OnClickEvent  (AlertDialogConfirmButtonClicked);
 		InsufficientAmountDialogListener.descriptionText = "InSufficient Coins";
 		AlertDialogManager.enableCloseButton = true;
@@ -130,6 +132,10 @@ public class UiPlayerGymMenuScript : MonoBehaviour
 	{
 		Debug.Log ("onclick Event recieved in button listener");
 		//Adding unsubscribe event handler method
+		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= new InsufficientAmountDialogListener.OnClickEvent  (AlertDialogConfirmButtonClicked);
+	}
+	void OnDestroy()
+	{
 		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= new InsufficientAmountDialogListener.OnClickEvent  (AlertDialogConfirmButtonClicked);
 	}
 	void updateCoins()
@@ -193,7 +199,8 @@ public class UiPlayerGymMenuScript : MonoBehaviour
 	}
 	void changePlayerTexture()
 	{
-		playerMat.mainTexture = Instantiate(Resources.Load ("Uniforms/Uniform_"+ colorType)) as Texture2D;
+		Destroy(uniformTexture);
+		playerMat.mainTexture = uniformTexture = Instantiate(Resources.Load ("Uniforms/Uniform_"+ colorType)) as Texture2D;
 		GameConstants.setUniformNumber (colorType);
 		iTween.RotateTo(myPlayer.gameObject,iTween.Hash("x",0,"y",180,"z",0,"Time",1,"isLocal",true,"ignoretimescale",true));	
 	}

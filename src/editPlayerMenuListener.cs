@@ -313,6 +313,7 @@ public class editPlayerMenuListener:MonoBehaviour
 	public void ItemButtonClicked(GameObject buttonClicked)
 	{
 		buttonNumber = int.Parse(buttonClicked.name);
+		isResetButtonClicked = false;
 		if (customMenuState == customPlayerMenuState.BEARD_MENU)
 		{
 			currentItemPrice = itemsPriceMenu.beardPrice[buttonNumber-1];
@@ -514,6 +515,8 @@ public class editPlayerMenuListener:MonoBehaviour
 		{
 			
 			GameConstants.neededCoins= currentItemPrice - GameConstants.getCoins();
+			InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= new InsufficientAmountDialogListener.OnClickEvent 
+			(AlertDialogConfirmButtonClicked);
 			InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += new InsufficientAmountDialogListener.OnClickEvent 
 			(AlertDialogConfirmButtonClicked);
 			
@@ -564,5 +567,11 @@ public class editPlayerMenuListener:MonoBehaviour
 			cancelButtonClicked();		
 		}
 		isCancelButtonClicked = false;
+	}
+
+	void OnDestroy()
+	{
+		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= new InsufficientAmountDialogListener.OnClickEvent 
+			(AlertDialogConfirmButtonClicked);
 	}
 }
