@@ -22,7 +22,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 	int limit;
 	GameObject pp;
 	public static String titleEdit = "SPANISH";
-	void awake ( ) {
+	void Awake ( ) {
 		share = this;
 	}
 	void Start ( ) {

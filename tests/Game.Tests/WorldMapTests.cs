@@ -15,6 +15,7 @@ public class WorldMapTests
 	{
 		FirstRun ();
 		Assert.NotNull (Play.Find<UiRegionTeamSelectionMenuListener> ());
+		Assert.Same (Play.Find<UiRegionTeamSelectionMenuListener> (), UiRegionTeamSelectionMenuListener.share);
 		Play.Type ("SelectContinent Leagues/EnglishPremier");
 		Assert.True (Play.Logged ("Leagues/EnglishPremier: Lock lies over it"));
 		Play.Type ("SelectCountry Teams/3");
