@@ -173,7 +173,6 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 						regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.OceanicTeams [i]);
 						regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.OceanicTeams [i];
 					}
-					Instantiate (InstantiateMenuManager.instance.teamSelection);
 				} else {
 					UiRegionTeamSelectionMenuListener.titleEdit = "GERMAN";
 					Instantiate (InstantiateMenuManager.instance.teamSelection);

@@ -34,6 +34,18 @@ public class WorldMapTests
 		Assert.Equal (ControllerScript.AfricanTeams [1], ControllerScript.team1Name);
 	}
 
+	[Fact]
+	public void TheClubsOwnLeagueOpensItsLevelsOnTheMapAndKeepsTheClub ()
+	{
+		FirstRun ();
+		GameConstants.unlockItem ("Bundesliga");
+		Play.Type ("SelectCountry Teams/3", "teamSelectionButtonClicked", "SelectContinent Leagues/Bundesliga", "SelectCountry Teams/2",
+			"mapButtonClicked", "SelectContinent Continents/Bundesliga");
+		Assert.Null (Play.Find<UiRegionTeamSelectionMenuListener> ());
+		Assert.True (Play.Find<UiWorldMapMenuListener> ().countryList.activeSelf);
+		Assert.Equal (ControllerScript.OceanicTeams [1], ControllerScript.team1Name);
+	}
+
 	/// <summary>Picks a level of La Liga on the map and kicks off from the line-up.</summary>
 	static CoreGame Level (int number)
 	{
