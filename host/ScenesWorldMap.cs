@@ -87,11 +87,13 @@ public static partial class Scenes
 		return g;
 	}
 
-	/// <summary>The team buttons of a league, named by their number (1 to 12): a flag with the team's name.</summary>
+	/// <summary>The team buttons of a league, named by their number (1 to 12), in rows of four: a flag with the team's
+	/// name.</summary>
 	static GameObject[] Teams (GameObject list)
 	{
 		return Enumerable.Range (1, 12).Select (i => {
 			GameObject team = Add<Image> (i.ToString (), list).gameObject;
+			team.transform.localPosition = new Vector3 ((i - 1) % 4 * 200 - 300, 150 - (i - 1) / 4 * 150, 0);
 			team.AddComponent<Button> ();
 			Add<Text> ("Name", team);
 			return team;

@@ -382,10 +382,10 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 					GameConstants.lastCountryUnlocked = i;
 					teamLocks [i - 1].SetActive (false);
 					teamPointer.transform.parent = teamLocks [i - 1].transform.parent.transform;
-					teamPointer.transform.localPosition = new Vector3 (teamLocks [i - 1].transform.position.x - 70,teamLocks [i - 1].transform.position.y,teamLocks [i - 1].transform.position.z);
+					teamPointer.transform.localPosition = new Vector3 (teamLocks [i - 1].transform.localPosition.x - 70,teamLocks [i - 1].transform.localPosition.y,teamLocks [i - 1].transform.localPosition.z);
 					if (i < limit) {
 						watchVideoButtonSprite.transform.parent = teamLocks [i].transform.parent.transform;
-						watchVideoButtonSprite.transform.localPosition = new Vector3 (teamLocks [i].transform.position.x, teamLocks [i].transform.position.y, teamLocks [i].transform.position.z);
+						watchVideoButtonSprite.transform.localPosition = new Vector3 (teamLocks [i].transform.localPosition.x, teamLocks [i].transform.localPosition.y, teamLocks [i].transform.localPosition.z);
 					}else {
 						watchVideoButtonSprite.SetActive(false);	
 					}

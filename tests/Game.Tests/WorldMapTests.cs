@@ -88,6 +88,10 @@ public class WorldMapTests
 			Play.Type ("SelectCountry Countries/" + level, "unlockButtonClicked");
 		Assert.True (GameConstants.isItemUnlocked ("La Liga_4"));
 		Assert.False (GameConstants.isItemUnlocked ("La Liga_5"));
+		// the list rebuilt after an unlock: the pointer beside the last open level, the video button on the next one
+		UiWorldMapMenuListener map = Play.Find<UiWorldMapMenuListener> ();
+		Assert.Equal (map.teamLocks [3].transform.position.y, map.teamPointer.transform.position.y);
+		Assert.Equal (map.teamLocks [4].transform.position, map.watchVideoButtonSprite.transform.position);
 		Assert.Equal ("not enough coins", Alert ());
 		Assert.Equal (100 + GameConstants.CoinsEarnQuickMatchWin - 100, GameConstants.getCoins ());
 	}
