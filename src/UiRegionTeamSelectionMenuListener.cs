@@ -46,8 +46,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" +
 													ControllerScript.AmericanTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" +
-													ControllerScript.AmericanTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.AmericanTeams [ i ];
 			}
 		}
@@ -57,7 +56,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 			for ( int i = 0 ; i < limit ; i++ ) {
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.AfricanTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" + ControllerScript.AfricanTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.AfricanTeams [ i ];
 			}
 		}
@@ -67,7 +66,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 			for ( int i = 0 ; i < limit ; i++ ) {
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.AsianTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" + ControllerScript.AsianTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.AsianTeams [ i ];
 			}
 		}
@@ -77,7 +76,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 			for ( int i = 0 ; i < limit ; i++ ) {
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.OceanicTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" + ControllerScript.OceanicTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.OceanicTeams [ i ];
 			}
 		}
@@ -88,7 +87,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 			for ( int i = 0 ; i < limit ; i++ ) {
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.EuropianTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" + ControllerScript.EuropianTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.EuropianTeams [ i ];
 			}
 		}
@@ -103,8 +102,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" +
 													ControllerScript.AmericanTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" +
-													ControllerScript.AmericanTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.AmericanTeams [ i ];
 			}
 		} else if ( ControllerScript.myRegion.Equals ( "EnglishPremier" ) ) {
@@ -114,7 +112,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 				setCurrentContinentIndicator ( continents [ 1 ] );
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.AfricanTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" + ControllerScript.AfricanTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.AfricanTeams [ i ];
 			}
 		} else if ( ControllerScript.myRegion.Equals ( "League One" ) ) {
@@ -124,7 +122,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 				setCurrentContinentIndicator ( continents [ 3 ] );
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.AsianTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" + ControllerScript.AsianTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.AsianTeams [ i ];
 			}
 		} else if ( ControllerScript.myRegion.Equals ( "Bundesliga" ) ) {
@@ -134,7 +132,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 				setCurrentContinentIndicator ( continents [ 2 ] );
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.OceanicTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" + ControllerScript.OceanicTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.OceanicTeams [ i ];
 			}
 		} else if ( ControllerScript.myRegion.Equals ( "Champions League" ) ) {
@@ -144,7 +142,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 				setCurrentContinentIndicator ( continents [ 4 ] );
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.EuropianTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" + ControllerScript.EuropianTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.EuropianTeams [ i ];
 			}
 		} else if ( ControllerScript.myRegion.Equals ( "League" ) ) {
@@ -153,7 +151,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 				setCurrentContinentIndicator ( continents [ 5 ] );
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.LeagueTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" + ControllerScript.LeagueTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.LeagueTeams [ i ];
 			}
 		}
@@ -202,8 +200,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" +
 													ControllerScript.AmericanTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" +
-													ControllerScript.AmericanTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.AmericanTeams [ i ];
 			}
 		} else if ( GameConstants.selectedContinent.Equals ( "EnglishPremier" ) ) {
@@ -211,7 +208,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 			for ( int i = 0 ; i < limit ; i++ ) {
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.AfricanTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" + ControllerScript.AfricanTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.AfricanTeams [ i ];
 			}
 		} else if ( GameConstants.selectedContinent.Equals ( "League One" ) ) {
@@ -219,7 +216,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 			for ( int i = 0 ; i < limit ; i++ ) {
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.AsianTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" + ControllerScript.AsianTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.AsianTeams [ i ];
 			}
 		} else if ( GameConstants.selectedContinent.Equals ( "Bundesliga" ) ) {
@@ -227,7 +224,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 			for ( int i = 0 ; i < limit ; i++ ) {
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.OceanicTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" + ControllerScript.OceanicTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.OceanicTeams [ i ];
 			}
 		} else if ( GameConstants.selectedContinent.Equals ( "Champions League" ) ) {
@@ -235,7 +232,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 			for ( int i = 0 ; i < limit ; i++ ) {
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.EuropianTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" + ControllerScript.EuropianTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.EuropianTeams [ i ];
 			}
 		} else if ( GameConstants.selectedContinent.Equals ( "League" ) ) {
@@ -243,7 +240,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 			for ( int i = 0 ; i < limit ; i++ ) {
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.LeagueTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = Resources.Load<Graphic> ( "Flags/" + ControllerScript.LeagueTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.LeagueTeams [ i ];
 			}
 		}

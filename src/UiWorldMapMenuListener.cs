@@ -127,7 +127,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 						// equal the team strings. regionTeams needs at least as many entries as
 						// the team array.
 						regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.AmericanTeams [i]);
-						regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.AmericanTeams [i]);
+						regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 						regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.AmericanTeams [i];
 					}
 				} else {
@@ -141,7 +141,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 					for (int i = 0; i < limit; i++) {
 						regionTeams [i].SetActive (true);
 						regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.AfricanTeams [i]);
-						regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.AfricanTeams [i]);
+						regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 						regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.AfricanTeams [i];
 					}
 				} else {
@@ -156,7 +156,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 					for (int i = 0; i < limit; i++) {
 						regionTeams [i].SetActive (true);
 						regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.AsianTeams [i]);
-						regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.AsianTeams [i]);
+						regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 						regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.AsianTeams [i];
 					}
 				} else {
@@ -170,7 +170,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 					for (int i = 0; i < limit; i++) {
 						regionTeams [i].SetActive (true);
 						regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.OceanicTeams [i]);
-						regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.OceanicTeams [i]);
+						regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 						regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.OceanicTeams [i];
 					}
 				} else {
@@ -185,7 +185,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 					for (int i = 0; i < limit; i++) {
 						regionTeams [i].SetActive (true);
 						regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.EuropianTeams [i]);
-						regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.EuropianTeams [i]);
+						regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 						regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.EuropianTeams [i];
 					}
 				} else {
@@ -335,7 +335,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 				for (int i = 0; i < limit; i++) {
 					regionTeams [i].SetActive (true);
 					regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.AmericanTeams [i]);
-					regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.AmericanTeams [i]);
+					regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 					regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.AmericanTeams [i];
 				}
 				
@@ -344,7 +344,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 				for (int i = 0; i < limit; i++) {
 					regionTeams [i].SetActive (true);
 					regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.AfricanTeams [i]);
-					regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.AfricanTeams [i]);
+					regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 					regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.AfricanTeams [i];
 				}
 				
@@ -353,7 +353,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 				for (int i = 0; i < limit; i++) {
 					regionTeams [i].SetActive (true);
 					regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.AsianTeams [i]);
-					regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.AsianTeams [i]);
+					regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 					regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.AsianTeams [i];
 				}
 				
@@ -362,7 +362,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 				for (int i = 0; i < limit; i++) {
 					regionTeams [i].SetActive (true);
 					regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.OceanicTeams [i]);
-					regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.OceanicTeams [i]);
+					regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 					regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.OceanicTeams [i];
 				}
 			} else if (GameConstants.selectedContinent.Equals ("Champions League")) {
@@ -370,7 +370,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 				for (int i = 0; i < limit; i++) {
 					regionTeams [i].SetActive (true);
 					regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.EuropianTeams [i]);
-					regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.EuropianTeams [i]);
+					regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 					regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.EuropianTeams [i];
 				}
 			}
