@@ -62,22 +62,22 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 		}
 		if ( GameConstants.isItemUnlocked ( "Bundesliga" ) ) {
 			Locks [ 2 ].SetActive ( false );
-			limit = ControllerScript.AsianTeams.Length;
-			for ( int i = 0 ; i < limit ; i++ ) {
-				regions [ i ].SetActive ( true );
-				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.AsianTeams [ i ] );
-				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
-				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.AsianTeams [ i ];
-			}
-		}
-		if ( GameConstants.isItemUnlocked ( "League One" ) ) {
-			Locks [ 3 ].SetActive ( false );
 			limit = ControllerScript.OceanicTeams.Length;
 			for ( int i = 0 ; i < limit ; i++ ) {
 				regions [ i ].SetActive ( true );
 				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.OceanicTeams [ i ] );
 				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
 				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.OceanicTeams [ i ];
+			}
+		}
+		if ( GameConstants.isItemUnlocked ( "League One" ) ) {
+			Locks [ 3 ].SetActive ( false );
+			limit = ControllerScript.AsianTeams.Length;
+			for ( int i = 0 ; i < limit ; i++ ) {
+				regions [ i ].SetActive ( true );
+				regions [ i ].GetComponent<Image> ( ).sprite = Resources.Load<Sprite> ( "Flags/" + ControllerScript.AsianTeams [ i ] );
+				regions [ i ].GetComponent<Button> ( ).targetGraphic = regions [ i ].GetComponent<Image> ( );
+				regions [ i ].GetComponentInChildren<Text> ( ).text = ControllerScript.AsianTeams [ i ];
 			}
 		}
 
