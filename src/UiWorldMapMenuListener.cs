@@ -127,7 +127,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 						// equal the team strings. regionTeams needs at least as many entries as
 						// the team array.
 						regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.AmericanTeams [i]);
-						regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.AmericanTeams [i]);
+						regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 						regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.AmericanTeams [i];
 					}
 				} else {
@@ -141,7 +141,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 					for (int i = 0; i < limit; i++) {
 						regionTeams [i].SetActive (true);
 						regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.AfricanTeams [i]);
-						regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.AfricanTeams [i]);
+						regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 						regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.AfricanTeams [i];
 					}
 				} else {
@@ -156,7 +156,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 					for (int i = 0; i < limit; i++) {
 						regionTeams [i].SetActive (true);
 						regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.AsianTeams [i]);
-						regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.AsianTeams [i]);
+						regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 						regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.AsianTeams [i];
 					}
 				} else {
@@ -170,10 +170,9 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 					for (int i = 0; i < limit; i++) {
 						regionTeams [i].SetActive (true);
 						regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.OceanicTeams [i]);
-						regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.OceanicTeams [i]);
+						regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 						regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.OceanicTeams [i];
 					}
-					Instantiate (InstantiateMenuManager.instance.teamSelection);
 				} else {
 					UiRegionTeamSelectionMenuListener.titleEdit = "GERMAN";
 					Instantiate (InstantiateMenuManager.instance.teamSelection);
@@ -186,7 +185,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 					for (int i = 0; i < limit; i++) {
 						regionTeams [i].SetActive (true);
 						regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.EuropianTeams [i]);
-						regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.EuropianTeams [i]);
+						regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 						regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.EuropianTeams [i];
 					}
 				} else {
@@ -336,7 +335,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 				for (int i = 0; i < limit; i++) {
 					regionTeams [i].SetActive (true);
 					regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.AmericanTeams [i]);
-					regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.AmericanTeams [i]);
+					regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 					regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.AmericanTeams [i];
 				}
 				
@@ -345,7 +344,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 				for (int i = 0; i < limit; i++) {
 					regionTeams [i].SetActive (true);
 					regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.AfricanTeams [i]);
-					regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.AfricanTeams [i]);
+					regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 					regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.AfricanTeams [i];
 				}
 				
@@ -354,7 +353,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 				for (int i = 0; i < limit; i++) {
 					regionTeams [i].SetActive (true);
 					regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.AsianTeams [i]);
-					regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.AsianTeams [i]);
+					regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 					regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.AsianTeams [i];
 				}
 				
@@ -363,7 +362,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 				for (int i = 0; i < limit; i++) {
 					regionTeams [i].SetActive (true);
 					regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.OceanicTeams [i]);
-					regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.OceanicTeams [i]);
+					regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 					regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.OceanicTeams [i];
 				}
 			} else if (GameConstants.selectedContinent.Equals ("Champions League")) {
@@ -371,7 +370,7 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 				for (int i = 0; i < limit; i++) {
 					regionTeams [i].SetActive (true);
 					regionTeams [i].GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Flags/" + ControllerScript.EuropianTeams [i]);
-					regionTeams [i].GetComponent<Button> ().targetGraphic = Resources.Load<Graphic> ("Flags/" + ControllerScript.EuropianTeams [i]);
+					regionTeams [i].GetComponent<Button> ().targetGraphic = regionTeams [i].GetComponent<Image> ();
 					regionTeams [i].GetComponentInChildren<Text> ().text = ControllerScript.EuropianTeams [i];
 				}
 			}
@@ -383,10 +382,10 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 					GameConstants.lastCountryUnlocked = i;
 					teamLocks [i - 1].SetActive (false);
 					teamPointer.transform.parent = teamLocks [i - 1].transform.parent.transform;
-					teamPointer.transform.localPosition = new Vector3 (teamLocks [i - 1].transform.position.x - 70,teamLocks [i - 1].transform.position.y,teamLocks [i - 1].transform.position.z);
+					teamPointer.transform.localPosition = new Vector3 (teamLocks [i - 1].transform.localPosition.x - 70,teamLocks [i - 1].transform.localPosition.y,teamLocks [i - 1].transform.localPosition.z);
 					if (i < limit) {
 						watchVideoButtonSprite.transform.parent = teamLocks [i].transform.parent.transform;
-						watchVideoButtonSprite.transform.localPosition = new Vector3 (teamLocks [i].transform.position.x, teamLocks [i].transform.position.y, teamLocks [i].transform.position.z);
+						watchVideoButtonSprite.transform.localPosition = new Vector3 (teamLocks [i].transform.localPosition.x, teamLocks [i].transform.localPosition.y, teamLocks [i].transform.localPosition.z);
 					}else {
 						watchVideoButtonSprite.SetActive(false);	
 					}

@@ -15,6 +15,7 @@ public class WorldMapTests
 	{
 		FirstRun ();
 		Assert.NotNull (Play.Find<UiRegionTeamSelectionMenuListener> ());
+		Assert.Same (Play.Find<UiRegionTeamSelectionMenuListener> (), UiRegionTeamSelectionMenuListener.share);
 		Play.Type ("SelectContinent Leagues/EnglishPremier");
 		Assert.True (Play.Logged ("Leagues/EnglishPremier: Lock lies over it"));
 		Play.Type ("SelectCountry Teams/3");
@@ -31,6 +32,18 @@ public class WorldMapTests
 		Assert.NotNull (Play.Find<MainMenuListener> ());
 		Assert.Equal ("EnglishPremier", ControllerScript.myRegion);
 		Assert.Equal (ControllerScript.AfricanTeams [1], ControllerScript.team1Name);
+	}
+
+	[Fact]
+	public void TheClubsOwnLeagueOpensItsLevelsOnTheMapAndKeepsTheClub ()
+	{
+		FirstRun ();
+		GameConstants.unlockItem ("Bundesliga");
+		Play.Type ("SelectCountry Teams/3", "teamSelectionButtonClicked", "SelectContinent Leagues/Bundesliga", "SelectCountry Teams/2",
+			"mapButtonClicked", "SelectContinent Continents/Bundesliga");
+		Assert.Null (Play.Find<UiRegionTeamSelectionMenuListener> ());
+		Assert.True (Play.Find<UiWorldMapMenuListener> ().countryList.activeSelf);
+		Assert.Equal (ControllerScript.OceanicTeams [1], ControllerScript.team1Name);
 	}
 
 	/// <summary>Picks a level of La Liga on the map and kicks off from the line-up.</summary>
@@ -75,6 +88,10 @@ public class WorldMapTests
 			Play.Type ("SelectCountry Countries/" + level, "unlockButtonClicked");
 		Assert.True (GameConstants.isItemUnlocked ("La Liga_4"));
 		Assert.False (GameConstants.isItemUnlocked ("La Liga_5"));
+		// the list rebuilt after an unlock: the pointer beside the last open level, the video button on the next one
+		UiWorldMapMenuListener map = Play.Find<UiWorldMapMenuListener> ();
+		Assert.Equal (map.teamLocks [3].transform.position.y, map.teamPointer.transform.position.y);
+		Assert.Equal (map.teamLocks [4].transform.position, map.watchVideoButtonSprite.transform.position);
 		Assert.Equal ("not enough coins", Alert ());
 		Assert.Equal (100 + GameConstants.CoinsEarnQuickMatchWin - 100, GameConstants.getCoins ());
 	}
