@@ -226,6 +226,7 @@ public class wcKnockOutStage : MonoBehaviour {
                 {
 
                     Instantiate(Resources.Load("SubMenus/wcLossMenu"));
+                    return;
 
                 }
 
@@ -246,6 +247,7 @@ public class wcKnockOutStage : MonoBehaviour {
                 {
 
                     Instantiate(Resources.Load("SubMenus/wcLossMenu"));
+                    return;
 
                 }
 
