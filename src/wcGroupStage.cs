@@ -242,6 +242,7 @@ public class wcGroupStage : MainMenuListener {
                 if (GameConstants.wcMatchNumber == 3 && GameConstants.wcknockoutMatch == 0)
                 {
                     // The handler removes itself when it runs, so one confirm triggers it once.
+                    AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
                     AlertDialogManager.AlertDialogConfirmButtonClicked += new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
 
                     groupA();
@@ -304,6 +305,7 @@ public class wcGroupStage : MainMenuListener {
 	{
         if (GameConstants.wcknockoutMatch == 2)
         {
+            AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent(resetWorldCupAllSettings);
             AlertDialogManager.AlertDialogConfirmButtonClicked += new AlertDialogManager.OnClickEvent(resetWorldCupAllSettings);
             AlertDialogManager.descriptionText = "reset the tournament? all changes will be lost.";
             AlertDialogManager.enableCloseButton = true;
@@ -327,6 +329,12 @@ public class wcGroupStage : MainMenuListener {
         resetCount = 0;
         Destroy(transform.root.gameObject);
         // Unsubscribing here keeps a later alert's confirm from resetting the tournament again.
+        AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent(resetWorldCupAllSettings);
+    }
+
+    void OnDestroy()
+    {
+        AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
         AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent(resetWorldCupAllSettings);
     }
 
