@@ -132,7 +132,7 @@ public class LeaguaeMatchEndMenuManager : MonoBehaviour
 		Debug.Log("leaguae playing team total " + GameConstants.leaguaePlayingTeams.Count);
 		for (int i = 0; i < array.Length; i += 2)
 		{
-			switch (Random.Range(0, 2))
+			switch (Random.Range(0, 3))
 			{
 			case 0:
 				array[i] = 0;
@@ -144,7 +144,7 @@ public class LeaguaeMatchEndMenuManager : MonoBehaviour
 				break;
 			case 2:
 				array[i] = 2;
-				array[i + 1] = 1;
+				array[i + 1] = 0;
 				break;
 			}
 		}
