@@ -228,4 +228,30 @@ public class CupTests
 		Play.Type ("okButtonClicked", "wait 0.1");
 		Assert.Equal (0, GameConstants.isWC_Unlocked ());
 	}
+
+	[Fact]
+	public void AWorldCupAlertsConfirmOpensOneScreen ()
+	{
+		MainMenu (200);
+		Play.Type ("ChampionShipButtonClicked", "okButtonClicked", "wait 0.1");
+		for (int match = 0; match < 3; match++) {
+			Play.Type ("nextButtonClicked", "wait 0.1");
+			Match (1, 0);
+			Play.Type ("nextMatchButtonClicked", "wait 0.1");
+		}
+		// the qualification alert opens one knockout screen: next pressed twice, or the group left and opened again
+		Play.Type ("nextButtonClicked", "nextButtonClicked", "okButtonClicked", "wait 0.1");
+		Assert.Single (Object.FindObjectsOfType<wcKnockOutStage> ());
+		Play.Type ("backBtn", "wait 0.1", "nextButtonClicked", "backButtonClicked", "wait 0.1", "ChampionShipButtonClicked", "wait 0.1", "nextButtonClicked", "okButtonClicked", "wait 0.1");
+		Assert.Single (Object.FindObjectsOfType<wcKnockOutStage> ());
+		// after the final, back pressed twice: the reset's confirm opens one main menu
+		for (int match = 0; match < 2; match++) {
+			Play.Type ("nextButtonClicked", "wait 0.1");
+			Match (1, 0);
+			Play.Type ("nextMatchButtonClicked", "wait 0.1");
+		}
+		Play.Type ("backButtonClicked", "wait 0.1", "backBtn", "wait 0.1", "backButtonClicked", "backButtonClicked", "okButtonClicked", "wait 0.1");
+		Assert.Single (Object.FindObjectsOfType<MainMenuListener> ());
+		Assert.Equal (0, GameConstants.isWC_Unlocked ());
+	}
 }
