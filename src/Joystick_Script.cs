@@ -101,6 +101,8 @@ public class Joystick_Script : MonoBehaviour
        }
     }
 
+    void OnDestroy() { enumeratedJoysticks = false; }   // The next scene's joysticks are cached anew
+
     public void Enable() { enabled = true; }
     public void Disable() { enabled = false; }
 

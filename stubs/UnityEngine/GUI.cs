@@ -70,10 +70,12 @@ namespace UnityEngine
 		}
 	}
 
-	// A screen-space picture: its rectangle in pixels, its texture and its tint.
+	// A screen-space picture: its rectangle in pixels, its texture and its tint. As in Unity, a destroyed one's
+	// rectangle can't be set.
 	public class GUITexture : Behaviour
 	{
-		public Rect pixelInset;
+		Rect inset;
+		public Rect pixelInset { get { return inset; } set { if (destroyed) throw new MissingReferenceException ("The object of type 'GUITexture' has been destroyed but you are still trying to access it."); inset = value; } }
 		public Texture texture;
 		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 
@@ -81,5 +83,10 @@ namespace UnityEngine
 		{
 			return pixelInset.Contains(screenPosition);
 		}
+	}
+
+	public class MissingReferenceException : System.Exception
+	{
+		public MissingReferenceException (string message) : base (message) { }
 	}
 }

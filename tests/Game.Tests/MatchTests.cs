@@ -159,5 +159,9 @@ public class MatchTests
 		from = player.transform.position;
 		Play.Type ("wait 0.5");
 		Assert.Equal (from, player.transform.position);
+
+		// a finger held through the pause menu's restart steers the restarted match's joystick alone
+		Play.Type ("touch 160 144", "pauseButtonClicked", "RestartButtonClicked", "wait 3.5", "touch 400 144", "wait 0.5", "release");
+		Assert.Empty (Engine.Errors);
 	}
 }
