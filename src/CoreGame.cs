@@ -624,19 +624,19 @@ public class CoreGame : MonoBehaviour
                 {
 					passButtonHUDLabel.text="CORNER";
 					sphere.gameObject.transform.position = new Vector3(sphere.gameObject.transform.position.x, .18f, sphere.gameObject.transform.position.z);
-					GameStatsScript.ownTeamCorner++;
 					target_throw_in += Camera.main.transform.right * (sphere.fHorizontal / 10);
 				
 					if (sphere.bPassButton || sphere.bShootButton) {
+						GameStatsScript.ownTeamCorner++;
 						state = InGameState.CORNER_DOING;
 					}
                 }
                 else
                 {
                     sphere.gameObject.transform.position = new Vector3(sphere.gameObject.transform.position.x, .18f, sphere.gameObject.transform.position.z);
-                    GameStatsScript.otherTeamCorner++;
                     timeToSaqueopponentCorner -= Time.deltaTime;
                     if (timeToSaqueopponentCorner < 0) {
+                        GameStatsScript.otherTeamCorner++;
                         timeToSaqueopponentCorner = 2.1f;
                         sphere.BallRigidbody.isKinematic = true;
                         state = InGameState.CORNER_DOING;

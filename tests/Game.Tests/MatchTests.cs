@@ -112,6 +112,14 @@ public class MatchTests
 		Assert.Equal (CoreGame.InGameState.CORNER_CHASING, core.GetState ());
 		Play.Type ("passButtonClicked", "wait 1.5");
 		Assert.Equal (CoreGame.InGameState.PLAYING, core.GetState ());
+		Assert.Equal (1, GameStatsScript.ownTeamCorner);
+
+		// over the user's goal line off the user's side: the opponents' corner, taken after a wait, counted once
+		core.lastTouched = core.players [0];
+		Kick (core, new Vector3 (8, 0.2f, 24), new Vector3 (0, 0, 15));
+		Play.Type ("wait 4");
+		Assert.Equal (CoreGame.InGameState.PLAYING, core.GetState ());
+		Assert.Equal (1, GameStatsScript.otherTeamCorner);
 
 		// over the opponents' goal line off the user's side: their keeper's goal kick
 		core.lastTouched = core.players [0];
