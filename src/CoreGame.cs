@@ -163,7 +163,7 @@ public class CoreGame : MonoBehaviour
         inGame = this;
         if(GameModeManager.mode == GameModeManager.GameMode.WORLDMAP && CoreLevels.levelsArray[ControllerScript.team2].challengeType.Equals("WOMEN"))
         {
-            maleOpponents.SetActive(true);
+            femaleOpponents.SetActive(true);
         }
         else
         {

@@ -20,7 +20,7 @@ public class EntranceSceneManager : MonoBehaviour {
 		
 		if(GameModeManager.mode == GameModeManager.GameMode.WORLDMAP && CoreLevels.levelsArray[ControllerScript.team2-1].challengeType.Equals("WOMEN"))
 		{
-			maleOpponents.SetActive(true);
+			femaleOpponents.SetActive(true);
 		}
 		else
 		{
