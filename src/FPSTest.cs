@@ -24,7 +24,7 @@ public class FPSTest : MonoBehaviour
     private void Update()
     {
         timeleft -= Time.deltaTime;
-        accum += (Time.timeScale / Time.deltaTime);
+        accum += (1f / Time.unscaledDeltaTime);
         ++frames;
 
         // Interval ended - update GUI text and start new interval
@@ -35,7 +35,7 @@ public class FPSTest : MonoBehaviour
             GetComponent<UILabel>().text = "FPS = " + fpsRate.ToString("f2");
             if (fpsRate < 30)
             {
-                totalTime += Time.deltaTime;
+                totalTime += updateInterval - timeleft;
                 if (totalTime > 2)
                 {
                     checkFPSforEveryPlay();
