@@ -53,7 +53,9 @@ public class PauseMenuListener : MonoBehaviour
 			SoundEffectManager.instance.stopMenuBackgroundSound();
 			SoundEffectManager.instance.playMatchBackgroundSound();
 			Debug.Log (" resume button clicked : " + Time.timeScale);
-			hud.SetActive (true);
+			if (hud != null) {
+				hud.SetActive (true);
+			}
 			Destroy (transform.root.gameObject);
 		}
 
