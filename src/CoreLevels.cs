@@ -67,6 +67,7 @@ public class CoreLevels : MonoBehaviour
         timeMatch = 0;
         shouldStartCheckingUpdate = checkForChallangeComplete = false;
         levelsArray[(int)ControllerScript.team2].levelUnlocked = false;
+        AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
 
     }
  
