@@ -34,6 +34,16 @@ public class CupTests
 		Play.Type ("wait 2.5", "continueButtonClicked", "wait 0.1");
 	}
 
+	/// <summary>Wins the World Cup's next matches 1 - 0, each from its screen's next button.</summary>
+	static void WinWorldCupMatches (int count)
+	{
+		for (int match = 0; match < count; match++) {
+			Play.Type ("nextButtonClicked", "wait 0.1");
+			Match (1, 0);
+			Play.Type ("nextMatchButtonClicked", "wait 0.1");
+		}
+	}
+
 	static T Row<T> (IEnumerable teams, string name) where T : class
 	{
 		return teams.Cast<object> ().First (t => (string)t.GetType ().GetField ("name").GetValue (t) == name) as T;
@@ -211,11 +221,7 @@ public class CupTests
 	{
 		MainMenu (200);
 		Play.Type ("ChampionShipButtonClicked", "okButtonClicked", "wait 0.1");
-		for (int match = 0; match < 3; match++) {
-			Play.Type ("nextButtonClicked", "wait 0.1");
-			Match (1, 0);
-			Play.Type ("nextMatchButtonClicked", "wait 0.1");
-		}
+		WinWorldCupMatches (3);
 		Play.Type ("nextButtonClicked", "okButtonClicked", "wait 0.1", "nextButtonClicked", "wait 0.1");
 		Match (0, 1);
 		Play.Type ("closeButtonClicked", "wait 0.1");
@@ -234,22 +240,14 @@ public class CupTests
 	{
 		MainMenu (200);
 		Play.Type ("ChampionShipButtonClicked", "okButtonClicked", "wait 0.1");
-		for (int match = 0; match < 3; match++) {
-			Play.Type ("nextButtonClicked", "wait 0.1");
-			Match (1, 0);
-			Play.Type ("nextMatchButtonClicked", "wait 0.1");
-		}
+		WinWorldCupMatches (3);
 		// the qualification alert opens one knockout screen: next pressed twice, or the group left and opened again
 		Play.Type ("nextButtonClicked", "nextButtonClicked", "okButtonClicked", "wait 0.1");
 		Assert.Single (Object.FindObjectsOfType<wcKnockOutStage> ());
 		Play.Type ("backBtn", "wait 0.1", "nextButtonClicked", "backButtonClicked", "wait 0.1", "ChampionShipButtonClicked", "wait 0.1", "nextButtonClicked", "okButtonClicked", "wait 0.1");
 		Assert.Single (Object.FindObjectsOfType<wcKnockOutStage> ());
 		// after the final, back pressed twice: the reset's confirm opens one main menu
-		for (int match = 0; match < 2; match++) {
-			Play.Type ("nextButtonClicked", "wait 0.1");
-			Match (1, 0);
-			Play.Type ("nextMatchButtonClicked", "wait 0.1");
-		}
+		WinWorldCupMatches (2);
 		Play.Type ("backButtonClicked", "wait 0.1", "backBtn", "wait 0.1", "backButtonClicked", "backButtonClicked", "okButtonClicked", "wait 0.1");
 		Assert.Single (Object.FindObjectsOfType<MainMenuListener> ());
 		Assert.Equal (0, GameConstants.isWC_Unlocked ());
