@@ -23,7 +23,6 @@ public class AdController : MonoBehaviour
 		} else if (AdConstants.currentState != AdConstants.States.OnMoreGames && !AdConstants.shoudDisplayAds ())
 			return;
 
-		string value = null;
 		AdConstants.showAd = true;
 
 
