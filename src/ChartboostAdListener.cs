@@ -81,12 +81,12 @@ public class ChartboostAdListener : MonoBehaviour
 		GameObject.FindGameObjectWithTag ("UI").GetComponent<AdController> ().GaveReward ();
 	}
 
-	void didCloseRewardedVideo (CBLocation obj)
+	void didCloseRewardedVideo (CBLocation location)
 	{
 		Debug.Log ("/////////// charboost rewarded ad closed. ");
 	}
 
-	void didCacheRewardedVideo (CBLocation obj)
+	void didCacheRewardedVideo (CBLocation location)
 	{
 		Debug.Log ("/////////// charboost rewarded ad loaded. ");
 	}
