@@ -12,8 +12,8 @@ public class MainFeatureGameAdManager : MonoBehaviour {
 		if(Application.platform == RuntimePlatform.Android)
 		{			
 			string ids = "id=";
-			string  storeURL	  = CrossPromoAdsLoader.promoObjects[fulladcounter].url.Substring(CrossPromoAdsLoader.promoObjects[fulladcounter].url.IndexOf(ids)+ids.Length);
-			bool isPackageIsInstalled = CrossPromoAdsLoader.checkIfPackageAppIsPresent(storeURL);
+			string  packageId	  = CrossPromoAdsLoader.promoObjects[fulladcounter].url.Substring(CrossPromoAdsLoader.promoObjects[fulladcounter].url.IndexOf(ids)+ids.Length);
+			bool isPackageIsInstalled = CrossPromoAdsLoader.checkIfPackageAppIsPresent(packageId);
 
 			if(isPackageIsInstalled)
 			{
@@ -23,21 +23,21 @@ public class MainFeatureGameAdManager : MonoBehaviour {
 		}
 		
 
-		string click;		
+		string clickUrl;		
 		if(CrossPromoAdsLoader.promoObjects[fulladcounter].iconSprite != null)
 		{
 			gameName.text = CrossPromoAdsLoader.promoObjects[fulladcounter].name;
 			logoImage.GetComponent<Image>().sprite = CrossPromoAdsLoader.promoObjects[fulladcounter].iconSprite;
 			mainImage.GetComponent<Image>().sprite = CrossPromoAdsLoader.promoObjects[fulladcounter].iconSprite;
-			click = CrossPromoAdsLoader.promoObjects[fulladcounter].url;
+			clickUrl = CrossPromoAdsLoader.promoObjects[fulladcounter].url;
 		}else{			
 			gameName.text = CrossPromoAdsLoader.featureImageObjects[fulladcounter].name;
 			logoImage.GetComponent<Image>().sprite = CrossPromoAdsLoader.featureImageObjects[fulladcounter].iconSprite;
 			mainImage.GetComponent<Image>().sprite = CrossPromoAdsLoader.featureImageObjects[fulladcounter].iconSprite;
-			click = CrossPromoAdsLoader.featureImageObjects[fulladcounter].url;
+			clickUrl = CrossPromoAdsLoader.featureImageObjects[fulladcounter].url;
 		}		
 		featureButton.onClick.RemoveAllListeners();
-		featureButton.onClick.AddListener(() => {HandleClick(click);} ); 
+		featureButton.onClick.AddListener(() => {HandleClick(clickUrl);} ); 
 		fulladcounter++;//for uniqueness
 		AdConstants.showAd = false;
 		Invoke("DisableMe",15f);
@@ -46,9 +46,9 @@ public class MainFeatureGameAdManager : MonoBehaviour {
 	{ 
 		Destroy(itsparent.gameObject);
 	}
-	void HandleClick(string str)
+	void HandleClick(string url)
 	{
-		Application.OpenURL(str);
+		Application.OpenURL(url);
 	}
 	public void onClick_Close()
 	{		
