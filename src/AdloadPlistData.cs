@@ -113,8 +113,8 @@ public class AdloadPlistData : MonoBehaviour
 
 			for (int i = 0; i < content.Count; i++) {
 
-				XmlNode levelcontent = content [i];
-				XmlNodeList keys = levelcontent.ChildNodes;
+				XmlNode dict = content [i];
+				XmlNodeList keys = dict.ChildNodes;
 
 
 
@@ -183,16 +183,16 @@ public class AdloadPlistData : MonoBehaviour
 
 	}
 
-	void AssignAdsPriority (XmlNodeList levelcontent)
+	void AssignAdsPriority (XmlNodeList values)
 	{
-		AdConstants.onBecomeActiveValues = levelcontent [1].InnerText;
-		AdConstants.onGameoverValues = levelcontent [3].InnerText;
-		AdConstants.onHalfSummaryMenuValues = levelcontent [5].InnerText;
-		AdConstants.onMainMenuValues = levelcontent [7].InnerText;
-		AdConstants.onPauseValues = levelcontent [9].InnerText;
-		AdConstants.onPlayingValues = levelcontent [11].InnerText;
-		AdConstants.onRewardedValues = levelcontent [13].InnerText;
-		AdConstants.moreGamesPreferenceItem = int.Parse (levelcontent [15].InnerText);
+		AdConstants.onBecomeActiveValues = values [1].InnerText;
+		AdConstants.onGameoverValues = values [3].InnerText;
+		AdConstants.onHalfSummaryMenuValues = values [5].InnerText;
+		AdConstants.onMainMenuValues = values [7].InnerText;
+		AdConstants.onPauseValues = values [9].InnerText;
+		AdConstants.onPlayingValues = values [11].InnerText;
+		AdConstants.onRewardedValues = values [13].InnerText;
+		AdConstants.moreGamesPreferenceItem = int.Parse (values [15].InnerText);
 	}
 
 	void AssignAdsKeys (XmlNodeList values)
