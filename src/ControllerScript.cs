@@ -79,7 +79,7 @@ public class ControllerScript
 	#endregion
 
 	#region first run, rating and statistics
-	public static bool isPlayingFirstTime ()
+	public static bool hasPlayedBefore ()
 	{
 		return PlayerPrefs.GetInt ("PlayedFirstTime", 0) == 1;
 	}

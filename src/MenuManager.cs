@@ -47,7 +47,7 @@ public class MenuManager : MonoBehaviour
 		}
 		if (state == MenuState.MAIN_MENU) {
 			Debug.Log("ControllerScript.team2: "+ControllerScript.team2);
-			if (!ControllerScript.isPlayingFirstTime ()) {
+			if (!ControllerScript.hasPlayedBefore ()) {
 				Instantiate (InstantiateMenuManager.instance.teamSelection);
 			} else if(ControllerScript.team2 == 1 || ControllerScript.team2 == 4) {
 				Instantiate (InstantiateMenuManager.instance.gymMenu);
@@ -86,7 +86,7 @@ public class MenuManager : MonoBehaviour
 		} else if (GameConstants.getPlayerName() == string.Empty && GameConstants.getPlayerAge() == string.Empty) {
 			Instantiate (Resources.Load ("Menus/PlayerProfileMenu"));
 			Destroy (transform.root.gameObject);
-		} else if (!ControllerScript.isPlayingFirstTime ()) {
+		} else if (!ControllerScript.hasPlayedBefore ()) {
 			Instantiate (InstantiateMenuManager.instance.teamSelection);
 		} else {
 			Instantiate (InstantiateMenuManager.instance.mainMenu);

@@ -218,7 +218,7 @@ public class PlayerLineUpManager : MonoBehaviour {
 			else
 			{
 				
-			if(!ControllerScript.isPlayingFirstTime())
+			if(!ControllerScript.hasPlayedBefore())
 			{
 				
 				ControllerScript.playedFirstTime();

@@ -272,7 +272,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 	}
 
 	public void backButtonClicked ( ) {
-		if ( !ControllerScript.isPlayingFirstTime ( ) ) {
+		if ( !ControllerScript.hasPlayedBefore ( ) ) {
 			Debug.Log ( "....1" );
 			Instantiate ( InstantiateMenuManager.instance.mainMenu );
 			ControllerScript.playedFirstTime ( );

@@ -50,7 +50,7 @@ public class MainMenuTests
 
 		Play.Type ("closeButtonClicked", "wait 0.1", "ResetEverything", "wait 0.1");
 		Assert.Equal ("MainMenu", Play.Scene);
-		Assert.False (ControllerScript.isPlayingFirstTime ());
+		Assert.False (ControllerScript.hasPlayedBefore ());
 		Assert.Equal (100, GameConstants.getCoins ());
 		Assert.Empty (Engine.Errors);
 	}
