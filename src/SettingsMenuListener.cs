@@ -10,71 +10,71 @@ public class SettingsMenuListener : MonoBehaviour
     private GameObject musicTitle;
     public GameObject resetWarning;
     public Image flag;
-    private int inc;
+    private int languageIndex;
     private int resetCount;
 
     public void langUp()
     {
-        if (inc < GameConstants.lang.Length - 1)
+        if (languageIndex < GameConstants.lang.Length - 1)
         {
-            inc++;
-            Localization.language = GameConstants.lang[inc];
+            languageIndex++;
+            Localization.language = GameConstants.lang[languageIndex];
         }
         else
         {
-            inc = 0;
-            Localization.language = GameConstants.lang[inc];
+            languageIndex = 0;
+            Localization.language = GameConstants.lang[languageIndex];
         }
     }
 
     public void langDown()
     {
-        if (inc > 0)
+        if (languageIndex > 0)
         {
-            inc--;
-            Localization.language = GameConstants.lang[inc];
+            languageIndex--;
+            Localization.language = GameConstants.lang[languageIndex];
         }
         else
         {
-            inc = GameConstants.lang.Length - 1;
-            Localization.language = GameConstants.lang[inc];
+            languageIndex = GameConstants.lang.Length - 1;
+            Localization.language = GameConstants.lang[languageIndex];
         }
     }
 
     public void increaseTime()
     {
-        int timec = int.Parse(timeLabel.text);
+        int timeFactor = int.Parse(timeLabel.text);
 
-        if (timec < 6)
+        if (timeFactor < 6)
         {
-            timec++;
+            timeFactor++;
         }
         else
         {
-            timec = 1;
+            timeFactor = 1;
         }
 
-        ControllerScript.setGamePlayTimeFactor(timec);
+        ControllerScript.setGamePlayTimeFactor(timeFactor);
 
-        timeLabel.text = string.Empty + timec;
+        timeLabel.text = string.Empty + timeFactor;
     }
 
     public void decreaseTime()
     {
-        int timec = int.Parse(timeLabel.text);
+        int timeFactor = int.Parse(timeLabel.text);
 
-        if (timec > 1)
+        if (timeFactor > 1)
         {
-            timec--;
+            timeFactor--;
         }
         else
         {
-            timec = 6;
+            timeFactor = 6;
         }
 
-        ControllerScript.setGamePlayTimeFactor(timec);
+        ControllerScript.setGamePlayTimeFactor(timeFactor);
 
-        timeLabel.text = string.Empty + timec;
+        timeLabel.text = string.Empty + timeFactor;
     }
 
     void Awake()
@@ -94,7 +94,7 @@ public class SettingsMenuListener : MonoBehaviour
 
     void Start()
     {
-        inc = GameConstants.loadMyLanguage();
+        languageIndex = GameConstants.loadMyLanguage();
 
         if (ControllerScript.isSoundOn())
         {
@@ -134,7 +134,7 @@ public class SettingsMenuListener : MonoBehaviour
     public void closeButtonClicked()
     {
         Instantiate(InstantiateMenuManager.instance.mainMenu);
-        GameConstants.saveMyLanguage(inc);
+        GameConstants.saveMyLanguage(languageIndex);
         Destroy(transform.root.gameObject);
     }
 
