@@ -18,13 +18,13 @@ public class SpriteChanger : MonoBehaviour {
 	void changeSprite()
 	{
 		
-		int num=Random.Range(0,8);
+		int spriteNumber=Random.Range(0,8);
 		
 		iTween.ScaleTo(thisSprite.gameObject,iTween.Hash("x",0,"y",0,"z",0,"Time",1.0f,
 		                                                 "isLocal",true,
 		                                                 "ignoretimescale",true));
 
-		thisSprite.spriteName=string.Empty+num;
+		thisSprite.spriteName=string.Empty+spriteNumber;
 		
 		iTween.ScaleTo(thisSprite.gameObject,iTween.Hash("x",1,"y",1,"z",1,"delay",1f,"Time",1f,
 		                                                 "isLocal",true,
