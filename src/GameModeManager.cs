@@ -15,14 +15,14 @@ public class GameModeManager : MonoBehaviour
 
 	public static string tournamentMatchTitle(int matchNumber)
 	{
-		string[] array = new string[] { "Qualifying", "First Round", "Semi Final", "Final" };
-		return array[matchNumber];
+		string[] titles = new string[] { "Qualifying", "First Round", "Semi Final", "Final" };
+		return titles[matchNumber];
 	}
 
     public static string tournamentTeamsSkillLevelPercentage(int matchNumber)
     {
-        int[] array = new int[] { 60,70,80,90 };
-        return string.Empty+(array[matchNumber]+UnityEngine.Random.Range(0,9))+"%";
+        int[] skillLevels = new int[] { 60,70,80,90 };
+        return string.Empty+(skillLevels[matchNumber]+UnityEngine.Random.Range(0,9))+"%";
     }
 
 	public static void tournamentRandomTeamSelection()
@@ -32,12 +32,11 @@ public class GameModeManager : MonoBehaviour
 			tornamentPlayingTeams = new ArrayList();
 		}
 		string[] arrayOfTopInternationalTeams = ControllerScript.getArrayOfTopInternationalTeams;
-		int num = UnityEngine.Random.Range(0, 9);
-		string text = arrayOfTopInternationalTeams[num];
-		if (!tornamentPlayingTeams.Contains(text) && !text.Equals(ControllerScript.team1))
+		string team = arrayOfTopInternationalTeams[UnityEngine.Random.Range(0, 9)];
+		if (!tornamentPlayingTeams.Contains(team) && !team.Equals(ControllerScript.team1))
 		{
-			tornamentPlayingTeams.Add(text);
-			Debug.Log(ControllerScript.team1 + " VS " + text);
+			tornamentPlayingTeams.Add(team);
+			Debug.Log(ControllerScript.team1 + " VS " + team);
 			if (tornamentPlayingTeams.Count < tournamentTotalMatches)
 			{
 				tournamentRandomTeamSelection();
