@@ -56,11 +56,11 @@ public class DailyRewardsScript : MonoBehaviour
 		}
 		else
 		{
-			TimeSpan sp = nextDate.Subtract(DateTime.Now);
+			TimeSpan timeLeft = nextDate.Subtract(DateTime.Now);
 			dailyChallengeButton.GetComponent<Button>().enabled = false;
 			dailyChallengeButton.GetComponent<Image>().color = Color.grey;
 			// Parts are not zero-padded, for example "Time : 3 : 5 : 9".
-			remainingTime.text = "Time : "+sp.Hours.ToString("f0")+ " : " + sp.Minutes.ToString("f0") + " : " + sp.Seconds.ToString("f0");
+			remainingTime.text = "Time : "+timeLeft.Hours.ToString("f0")+ " : " + timeLeft.Minutes.ToString("f0") + " : " + timeLeft.Seconds.ToString("f0");
 			
 		}
 
@@ -71,10 +71,10 @@ public class DailyRewardsScript : MonoBehaviour
 	public void playDailyChallengeButton ()
 	{      
 		Debug.Log ("Challenge Accepted : " + challengeAccepted);
-		string wonLostEvent = "DailyBonus";
+		string eventName = "DailyBonus";
 		var param = new Dictionary<string, object>();
 		param.Add("DailyBonus_"," Given");
-		Analytics.CustomEvent(wonLostEvent, param);
+		Analytics.CustomEvent(eventName, param);
 		challengeAccepted = true;
 		if (challengeAccepted) {
 			// Stores the time from the last LateUpdate, not a fresh DateTime.Now.
