@@ -100,8 +100,8 @@ public class MainMenuListener : MonoBehaviour
 
         else
         {
-            TimeSpan TS = nextDate.Subtract(DateTime.Now);
-            remainingTime.text = "Time Left: " + TS.Hours.ToString("f0") + ":" + TS.Minutes.ToString("f0") + ":" + TS.Seconds.ToString("f0");
+            TimeSpan timeLeft = nextDate.Subtract(DateTime.Now);
+            remainingTime.text = "Time Left: " + timeLeft.Hours.ToString("f0") + ":" + timeLeft.Minutes.ToString("f0") + ":" + timeLeft.Seconds.ToString("f0");
         }
     }
 
