@@ -102,13 +102,13 @@ public class editPlayerMenuListener:MonoBehaviour
 	}
 	
 	void Awake(){
-		PlayerHead = GameObject.FindGameObjectWithTag ("PlayerHead") as GameObject;
-		LeftHand = GameObject.FindGameObjectWithTag ("leftHand") as GameObject;
-		RightHand = GameObject.FindGameObjectWithTag ("rightHand") as GameObject;
+		PlayerHead = GameObject.FindGameObjectWithTag ("PlayerHead");
+		LeftHand = GameObject.FindGameObjectWithTag ("leftHand");
+		RightHand = GameObject.FindGameObjectWithTag ("rightHand");
 		
-		PlayerHead = GameObject.FindGameObjectWithTag ("PlayerHead") as GameObject;
+		PlayerHead = GameObject.FindGameObjectWithTag ("PlayerHead");
 
-		Player = GameObject.FindGameObjectWithTag("MyPlayer") as GameObject;
+		Player = GameObject.FindGameObjectWithTag("MyPlayer");
 
 		if (customMenuState == customPlayerMenuState.GLOVE_MENU)
 		{
