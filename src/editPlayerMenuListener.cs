@@ -78,15 +78,15 @@ public class editPlayerMenuListener:MonoBehaviour
 	private int buttonNumber;
 	private int currentItemPrice;
 
-	private GameObject homeButton;
+	private GameObject header;
 	
 	void Start ()
 	{
 		MenuManager.state = MenuManager.MenuState.PLAYER_POSTCUSTOM_MENU;
 		state = PostMenuState.TRUE;
 		buyButtonWidget.SetActive(false);
-		homeButton = GameObject.FindGameObjectWithTag("Header");
-		homeButton.GetComponent<HeaderMenuListener>().disableHomeButton();
+		header = GameObject.FindGameObjectWithTag("Header");
+		header.GetComponent<HeaderMenuListener>().disableHomeButton();
 	
 
 		beard = GameConstants.getBeard ();
@@ -294,7 +294,7 @@ public class editPlayerMenuListener:MonoBehaviour
 		isCancelButtonClicked = true;
 
 		Instantiate(Resources.Load("Menus/PlayerCustomizationMenu"));
-		homeButton.GetComponent<HeaderMenuListener>().enableHomeButton();
+		header.GetComponent<HeaderMenuListener>().enableHomeButton();
 		Destroy (transform.root.gameObject);
 	
 	}
@@ -435,7 +435,7 @@ public class editPlayerMenuListener:MonoBehaviour
 	void exitButtonClicked()
 	{
 		Instantiate(Resources.Load("Menus/PlayerCustomizationMenu"));
-		homeButton.GetComponent<HeaderMenuListener>().enableHomeButton();
+		header.GetComponent<HeaderMenuListener>().enableHomeButton();
 		Destroy (transform.root.gameObject);
 	}
 	
