@@ -40,8 +40,8 @@ public class MenuManager : MonoBehaviour
 	void Start ()
 	{
 		GameConstants.loadMySelectedTeam ();
-		GameObject menuInstantiator = GameObject.FindGameObjectWithTag ("UI");
-		if (menuInstantiator != null && GameConstants.isfirstTime == true) {
+		GameObject uiObject = GameObject.FindGameObjectWithTag ("UI");
+		if (uiObject != null && GameConstants.isfirstTime == true) {
 			GameConstants.loadMySelectedTeam ();
 			GameConstants.isfirstTime = false;
 		}
