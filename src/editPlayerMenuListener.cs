@@ -78,15 +78,15 @@ public class editPlayerMenuListener:MonoBehaviour
 	private int buttonNumber;
 	private int currentItemPrice;
 
-	private GameObject homeButton;
+	private GameObject header;
 	
 	void Start ()
 	{
 		MenuManager.state = MenuManager.MenuState.PLAYER_POSTCUSTOM_MENU;
 		state = PostMenuState.TRUE;
 		buyButtonWidget.SetActive(false);
-		homeButton = GameObject.FindGameObjectWithTag("Header");
-		homeButton.GetComponent<HeaderMenuListener>().disableHomeButton();
+		header = GameObject.FindGameObjectWithTag("Header");
+		header.GetComponent<HeaderMenuListener>().disableHomeButton();
 	
 
 		beard = GameConstants.getBeard ();
@@ -102,13 +102,13 @@ public class editPlayerMenuListener:MonoBehaviour
 	}
 	
 	void Awake(){
-		PlayerHead = GameObject.FindGameObjectWithTag ("PlayerHead") as GameObject;
-		LeftHand = GameObject.FindGameObjectWithTag ("leftHand") as GameObject;
-		RightHand = GameObject.FindGameObjectWithTag ("rightHand") as GameObject;
+		PlayerHead = GameObject.FindGameObjectWithTag ("PlayerHead");
+		LeftHand = GameObject.FindGameObjectWithTag ("leftHand");
+		RightHand = GameObject.FindGameObjectWithTag ("rightHand");
 		
-		PlayerHead = GameObject.FindGameObjectWithTag ("PlayerHead") as GameObject;
+		PlayerHead = GameObject.FindGameObjectWithTag ("PlayerHead");
 
-		Player = GameObject.FindGameObjectWithTag("MyPlayer") as GameObject;
+		Player = GameObject.FindGameObjectWithTag("MyPlayer");
 
 		if (customMenuState == customPlayerMenuState.GLOVE_MENU)
 		{
@@ -294,7 +294,7 @@ public class editPlayerMenuListener:MonoBehaviour
 		isCancelButtonClicked = true;
 
 		Instantiate(Resources.Load("Menus/PlayerCustomizationMenu"));
-		homeButton.GetComponent<HeaderMenuListener>().enableHomeButton();
+		header.GetComponent<HeaderMenuListener>().enableHomeButton();
 		Destroy (transform.root.gameObject);
 	
 	}
@@ -435,7 +435,7 @@ public class editPlayerMenuListener:MonoBehaviour
 	void exitButtonClicked()
 	{
 		Instantiate(Resources.Load("Menus/PlayerCustomizationMenu"));
-		homeButton.GetComponent<HeaderMenuListener>().enableHomeButton();
+		header.GetComponent<HeaderMenuListener>().enableHomeButton();
 		Destroy (transform.root.gameObject);
 	}
 	
