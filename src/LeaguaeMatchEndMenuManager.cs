@@ -31,13 +31,13 @@ public class LeaguaeMatchEndMenuManager : MonoBehaviour
 		}
 		else if (GameConstants.Winner.PLAYER == GameConstants.winner)
 		{
-			int num = Camera.main.GetComponent<CoreGame>().score_local - Camera.main.GetComponent<CoreGame>().score_visiting;
+			int goalDifference = Camera.main.GetComponent<CoreGame>().score_local - Camera.main.GetComponent<CoreGame>().score_visiting;
 			coinsEarn.text = GameConstants.coinsEarnLeaguaeMatchWin.ToString();
 			coinsEarn.gameObject.GetComponent<UICountingLabel>().endingValue = GameConstants.coinsEarnLeaguaeMatchWin;
 			GameConstants.updateCoins(GameConstants.getCoins() + GameConstants.coinsEarnLeaguaeMatchWin);
-			if (num > 3)
+			if (goalDifference > 3)
 			{
-				num = 3;
+				goalDifference = 3;
 			}
 		}
 		else
@@ -77,16 +77,16 @@ public class LeaguaeMatchEndMenuManager : MonoBehaviour
 		{
 			for (int i = 0; i < GameConstants.leaguaePlayingTeams.Count; i++)
 			{
-				leaguaeTeam leaguaeTeam = (leaguaeTeam)GameConstants.leaguaePlayingTeams[i];
-				if (leaguaeTeam.name.Equals(ControllerScript.team1Name))
+				leaguaeTeam team = (leaguaeTeam)GameConstants.leaguaePlayingTeams[i];
+				if (team.name.Equals(ControllerScript.team1Name))
 				{
-					leaguaeTeam.pointss += GameConstants.leaguaeMatchDrawPoints;
-					leaguaeTeam.draw++;
+					team.pointss += GameConstants.leaguaeMatchDrawPoints;
+					team.draw++;
 				}
-				else if (leaguaeTeam.name == GameConstants.leaguaeOppenentTeam)
+				else if (team.name == GameConstants.leaguaeOppenentTeam)
 				{
-					leaguaeTeam.pointss += GameConstants.leaguaeMatchDrawPoints;
-					leaguaeTeam.draw++;
+					team.pointss += GameConstants.leaguaeMatchDrawPoints;
+					team.draw++;
 				}
 			}
 		}
@@ -94,16 +94,16 @@ public class LeaguaeMatchEndMenuManager : MonoBehaviour
 		{
 			for (int j = 0; j < GameConstants.leaguaePlayingTeams.Count; j++)
 			{
-				leaguaeTeam leaguaeTeam2 = (leaguaeTeam)GameConstants.leaguaePlayingTeams[j];
-				if (leaguaeTeam2.name.Equals(ControllerScript.team1Name))
+				leaguaeTeam team = (leaguaeTeam)GameConstants.leaguaePlayingTeams[j];
+				if (team.name.Equals(ControllerScript.team1Name))
 				{
-					leaguaeTeam2.pointss += GameConstants.leaguaeMatchWinPoints;
-					leaguaeTeam2.win++;
+					team.pointss += GameConstants.leaguaeMatchWinPoints;
+					team.win++;
 				}
-				else if (leaguaeTeam2.name == GameConstants.leaguaeOppenentTeam)
+				else if (team.name == GameConstants.leaguaeOppenentTeam)
 				{
-					leaguaeTeam2.pointss += GameConstants.leaguaeMatchLosePoints;
-					leaguaeTeam2.lose++;
+					team.pointss += GameConstants.leaguaeMatchLosePoints;
+					team.lose++;
 				}
 			}
 		}
@@ -111,16 +111,16 @@ public class LeaguaeMatchEndMenuManager : MonoBehaviour
 		{
 			for (int k = 0; k < GameConstants.leaguaePlayingTeams.Count; k++)
 			{
-				leaguaeTeam leaguaeTeam3 = (leaguaeTeam)GameConstants.leaguaePlayingTeams[k];
-				if (leaguaeTeam3.name.Equals(ControllerScript.team1Name))
+				leaguaeTeam team = (leaguaeTeam)GameConstants.leaguaePlayingTeams[k];
+				if (team.name.Equals(ControllerScript.team1Name))
 				{
-					leaguaeTeam3.pointss += GameConstants.leaguaeMatchLosePoints;
-					leaguaeTeam3.lose++;
+					team.pointss += GameConstants.leaguaeMatchLosePoints;
+					team.lose++;
 				}
-				else if (leaguaeTeam3.name == GameConstants.leaguaeOppenentTeam)
+				else if (team.name == GameConstants.leaguaeOppenentTeam)
 				{
-					leaguaeTeam3.pointss += GameConstants.leaguaeMatchWinPoints;
-					leaguaeTeam3.win++;
+					team.pointss += GameConstants.leaguaeMatchWinPoints;
+					team.win++;
 				}
 			}
 		}
@@ -128,54 +128,54 @@ public class LeaguaeMatchEndMenuManager : MonoBehaviour
 
     private void assignleaguaePointsToOtherTeams()
     {
-        int[] array = new int[GameConstants.leaguaePlayingTeams.Count - 2];
+        int[] otherTeamsPoints = new int[GameConstants.leaguaePlayingTeams.Count - 2];
 		Debug.Log("leaguae playing team total " + GameConstants.leaguaePlayingTeams.Count);
-		for (int i = 0; i < array.Length; i += 2)
+		for (int i = 0; i < otherTeamsPoints.Length; i += 2)
 		{
 			switch (Random.Range(0, 3))
 			{
 			case 0:
-				array[i] = 0;
-				array[i + 1] = 2;
+				otherTeamsPoints[i] = 0;
+				otherTeamsPoints[i + 1] = 2;
 				break;
 			case 1:
-				array[i] = 1;
-				array[i + 1] = 1;
+				otherTeamsPoints[i] = 1;
+				otherTeamsPoints[i + 1] = 1;
 				break;
 			case 2:
-				array[i] = 2;
-				array[i + 1] = 0;
+				otherTeamsPoints[i] = 2;
+				otherTeamsPoints[i + 1] = 0;
 				break;
 			}
 		}
-		for (int j = 0; j < array.Length; j++)
+		for (int j = 0; j < otherTeamsPoints.Length; j++)
 		{
-			Debug.Log("the random array value is. " + array[j]);
+			Debug.Log("the random array value is. " + otherTeamsPoints[j]);
 		}
-		int num = 0;
+		int otherTeamIndex = 0;
 		for (int k = 0; k < GameConstants.leaguaePlayingTeams.Count; k++)
 		{
-			leaguaeTeam leaguaeTeam = (leaguaeTeam)GameConstants.leaguaePlayingTeams[k];
-			Debug.Log("leaguae teamm " + leaguaeTeam + "  " + ControllerScript.team1 + "   " + GameConstants.leaguaeOppenentTeam);
-			if (!leaguaeTeam.name.Equals(ControllerScript.team1Name) && !(leaguaeTeam.name == GameConstants.leaguaeOppenentTeam))
+			leaguaeTeam team = (leaguaeTeam)GameConstants.leaguaePlayingTeams[k];
+			Debug.Log("leaguae teamm " + team + "  " + ControllerScript.team1 + "   " + GameConstants.leaguaeOppenentTeam);
+			if (!team.name.Equals(ControllerScript.team1Name) && !(team.name == GameConstants.leaguaeOppenentTeam))
 			{
-				switch (array[num])
+				switch (otherTeamsPoints[otherTeamIndex])
 				{
 				case 0:
-					leaguaeTeam.lose++;
+					team.lose++;
 					break;
 				case 1:
-					leaguaeTeam.draw++;
+					team.draw++;
 					break;
 				case 2:
-					leaguaeTeam.win++;
+					team.win++;
 					break;
 				}
-				leaguaeTeam.pointss += array[num];
-				num++;
+				team.pointss += otherTeamsPoints[otherTeamIndex];
+				otherTeamIndex++;
 			}
 		}
-		GameConstants.leaguaePlayingTeams.Sort(new sortPlayerStatsSpeed());
+		GameConstants.leaguaePlayingTeams.Sort(new sortTeamsByPoints());
     }
 
     public void restartButtonClicked()
@@ -268,12 +268,11 @@ public class LeaguaeMatchEndMenuManager : MonoBehaviour
 	private void FindWinner()
 	{
 		Debug.Log("my selected team is " + ControllerScript.team1);
-		ArrayList arrayList = null;
-		arrayList = leaguaeWinnersF(GameConstants.leaguaePlayingTeams);
-		if (arrayList.Count == 1)
+		ArrayList winners = leaguaeWinnersF(GameConstants.leaguaePlayingTeams);
+		if (winners.Count == 1)
 		{
-			leaguaeTeam leaguaeTeam = (leaguaeTeam)arrayList[0];
-			if (leaguaeTeam.name.Equals(ControllerScript.team1Name))
+			leaguaeTeam winner = (leaguaeTeam)winners[0];
+			if (winner.name.Equals(ControllerScript.team1Name))
 			{
 				YouWon();
 			}
@@ -284,19 +283,19 @@ public class LeaguaeMatchEndMenuManager : MonoBehaviour
 		}
 		else
 		{
-			bool flag = false;
-			string text = "Winners are ";
-			for (int i = 0; i < arrayList.Count; i++)
+			bool playerIsWinner = false;
+			string winnersText = "Winners are ";
+			for (int i = 0; i < winners.Count; i++)
 			{
-				leaguaeTeam leaguaeTeam2 = (leaguaeTeam)arrayList[i];
-				Debug.Log(" team " + leaguaeTeam2.name + "  " + ControllerScript.team1);
-				if (leaguaeTeam2.name.Equals(ControllerScript.team1Name))
+				leaguaeTeam team = (leaguaeTeam)winners[i];
+				Debug.Log(" team " + team.name + "  " + ControllerScript.team1);
+				if (team.name.Equals(ControllerScript.team1Name))
 				{
-					flag = true;
+					playerIsWinner = true;
 				}
-				text = text + leaguaeTeam2.name + "  ";
+				winnersText = winnersText + team.name + "  ";
 			}
-			if (flag)
+			if (playerIsWinner)
 			{
 				YouWon();
 			}
@@ -323,40 +322,40 @@ public class LeaguaeMatchEndMenuManager : MonoBehaviour
 
 	private ArrayList leaguaeWinnersF(ArrayList leaguaePlayingTeams)
 	{
-		ArrayList arrayList = new ArrayList();
-		leaguaeTeam leaguaeTeam = (leaguaeTeam)leaguaePlayingTeams[leaguaePlayingTeams.Count - 1];
-		arrayList.Add(leaguaeTeam);
-		Debug.Log("first winner is " + leaguaeTeam.name + " " + leaguaeTeam.pointss);
-		int num = leaguaePlayingTeams.Count - 2;
-		while (num >= 0)
+		ArrayList winners = new ArrayList();
+		leaguaeTeam leader = (leaguaeTeam)leaguaePlayingTeams[leaguaePlayingTeams.Count - 1];
+		winners.Add(leader);
+		Debug.Log("first winner is " + leader.name + " " + leader.pointss);
+		int index = leaguaePlayingTeams.Count - 2;
+		while (index >= 0)
 		{
-			leaguaeTeam leaguaeTeam2 = (leaguaeTeam)leaguaePlayingTeams[num];
-			if (leaguaeTeam.pointss == leaguaeTeam2.pointss)
+			leaguaeTeam team = (leaguaeTeam)leaguaePlayingTeams[index];
+			if (leader.pointss == team.pointss)
 			{
-				arrayList.Add(leaguaeTeam2);
-				Debug.Log("other winner is " + leaguaeTeam2.name + "  " + leaguaeTeam2.pointss);
+				winners.Add(team);
+				Debug.Log("other winner is " + team.name + "  " + team.pointss);
 			}
 			else
 			{
-				Debug.Log("other losers is " + leaguaeTeam2.name + "  " + leaguaeTeam2.pointss);
+				Debug.Log("other losers is " + team.name + "  " + team.pointss);
 				break;
 			}
-			num--;
+			index--;
 		}
-		return arrayList;
+		return winners;
 	}
 
-	private class sortPlayerStatsSpeed : IComparer
+	private class sortTeamsByPoints : IComparer
 	{
 		int IComparer.Compare(object a, object b)
 		{
-			leaguaeTeam leaguaeTeam = (leaguaeTeam)a;
-			leaguaeTeam leaguaeTeam2 = (leaguaeTeam)b;
-			if (leaguaeTeam.pointss > leaguaeTeam2.pointss)
+			leaguaeTeam teamA = (leaguaeTeam)a;
+			leaguaeTeam teamB = (leaguaeTeam)b;
+			if (teamA.pointss > teamB.pointss)
 			{
 				return 1;
 			}
-			if (leaguaeTeam.pointss < leaguaeTeam2.pointss)
+			if (teamA.pointss < teamB.pointss)
 			{
 				return -1;
 			}
