@@ -45,9 +45,6 @@ public class wcGroupStage : MainMenuListener {
 			tournamentRandomTeamSelection ();
 
 		}
-		else
-		{
-		}
 	}
 
 	void Start()
@@ -69,8 +66,8 @@ public class wcGroupStage : MainMenuListener {
 		// that, each table is ordered by points, highest first.
 		if (GameConstants.wcMatchNumber >= 1) {
 
-			tournament1.wcTeams.Sort (new sortPlayerStatsSpeed ());
-			tournament2.wcTeams.Sort (new sortPlayerStatsSpeed ());
+			tournament1.wcTeams.Sort (new sortTeamsByPointsDescending ());
+			tournament2.wcTeams.Sort (new sortTeamsByPointsDescending ());
 		}
 		gA.SetActive (true);
 		gB.SetActive (true);
@@ -79,9 +76,9 @@ public class wcGroupStage : MainMenuListener {
 
 		// Only the first team whose matchNumber equals the current match is marked as playing.
 		for (int i = 0; i < GameConstants.wcPlayingTeams.Count; i++) {
-			tournamentTeam x = (tournamentTeam)GameConstants.wcPlayingTeams [i];
-			if (x.matchNumber == GameConstants.wcMatchNumber) {
-				x.playing = true;
+			tournamentTeam team = (tournamentTeam)GameConstants.wcPlayingTeams [i];
+			if (team.matchNumber == GameConstants.wcMatchNumber) {
+				team.playing = true;
 
 				break;
 			}
@@ -122,25 +119,24 @@ public class wcGroupStage : MainMenuListener {
 	/// so that list needs at least nine entries.
 	/// </summary>
 	public void teamLineUp() {
-		string[] reglist = new string[ControllerScript.getArrayOfTopInternationalTeams.Length]; 
+		string[] topTeams = new string[ControllerScript.getArrayOfTopInternationalTeams.Length]; 
 
-		Array.Copy(ControllerScript.getArrayOfTopInternationalTeams, reglist, ControllerScript.getArrayOfTopInternationalTeams.Length);
+		Array.Copy(ControllerScript.getArrayOfTopInternationalTeams, topTeams, ControllerScript.getArrayOfTopInternationalTeams.Length);
 		gA.SetActive (true);
 		gB.SetActive (false);
 		gC.SetActive (false);
 		gD.SetActive (false);
-		reglist [0] = ControllerScript.team1Name;
-		int count = 0;
-		wcTeamArray [0] = reglist [0];
+		topTeams [0] = ControllerScript.team1Name;
+		wcTeamArray [0] = topTeams [0];
 
 		for (int i = 1; i < 8; i++) {
 
-			if (reglist[i].Equals(ControllerScript.team1Name)) {
+			if (topTeams[i].Equals(ControllerScript.team1Name)) {
 
-				reglist[i] = ControllerScript.getArrayOfTopInternationalTeams[8]; // inserting dummy team code
+				topTeams[i] = ControllerScript.getArrayOfTopInternationalTeams[8]; // inserting dummy team code
 
 			} 
-			wcTeamArray[i] = reglist [i];
+			wcTeamArray[i] = topTeams [i];
 		}
 
 
@@ -211,17 +207,17 @@ public class wcGroupStage : MainMenuListener {
 	/// Sorts by points in descending order, with ties comparing equal. ArrayList.Sort is not
 	/// stable, so tied teams may change places.
 	/// </summary>
-	private class sortPlayerStatsSpeed: IComparer 
+	private class sortTeamsByPointsDescending: IComparer 
 	{
 
 		int IComparer.Compare(System.Object a, System.Object b)
 		{
-			tournamentTeam playerA = (tournamentTeam)a;
-			tournamentTeam playerB = (tournamentTeam)b;
+			tournamentTeam teamA = (tournamentTeam)a;
+			tournamentTeam teamB = (tournamentTeam)b;
 
-			if (playerA.pointss < playerB.pointss)
+			if (teamA.pointss < teamB.pointss)
 				return 1;
-			else if(playerA.pointss > playerB.pointss)
+			else if(teamA.pointss > teamB.pointss)
 				return -1;
 
 			return 0;
@@ -351,20 +347,20 @@ public class wcGroupStage : MainMenuListener {
 			GameConstants.wcPlayingTeams = new ArrayList();
 		}
 		Debug.Log("//////////   "+wcTeamArray[0]);
-		tournamentTeam tt=new tournamentTeam(wcTeamArray[0],wcTeamPlayerName[0],0,0,false,0,0,0,false);
-		GameConstants.wcPlayingTeams.Add(tt);
+		tournamentTeam team=new tournamentTeam(wcTeamArray[0],wcTeamPlayerName[0],0,0,false,0,0,0,false);
+		GameConstants.wcPlayingTeams.Add(team);
 
 
 		for(int i=wcTeamArray.Length-1;i>=wcTeamArray.Length-4;i--)
 		{
-			tt=new tournamentTeam(wcTeamArray[i],wcTeamPlayerName[i],0,i,false,0,0,0,false);
-			GameConstants.wcPlayingTeams.Add(tt);
+			team=new tournamentTeam(wcTeamArray[i],wcTeamPlayerName[i],0,i,false,0,0,0,false);
+			GameConstants.wcPlayingTeams.Add(team);
 		}
 
 		for(int i=wcTeamArray.Length-5;i>=1;i--)
 		{
-			tt=new tournamentTeam(wcTeamArray[i],wcTeamPlayerName[i],0,i,false,0,0,0,false);
-			GameConstants.wcPlayingTeams.Add(tt);
+			team=new tournamentTeam(wcTeamArray[i],wcTeamPlayerName[i],0,i,false,0,0,0,false);
+			GameConstants.wcPlayingTeams.Add(team);
 		}
 
 	}
