@@ -147,8 +147,8 @@ public class wcKnockOutStage : MonoBehaviour {
 
         for (int i = 0; i < 4; i++)
         {
-            tournamentTeam tt = new tournamentTeam(wcSemifinalTeam[i], wcSemifinalPlayers[i], 0, i, false, 0, 0, 0, false);
-            GameConstants.wcSFTeams.Add(tt);
+            tournamentTeam team = new tournamentTeam(wcSemifinalTeam[i], wcSemifinalPlayers[i], 0, i, false, 0, 0, 0, false);
+            GameConstants.wcSFTeams.Add(team);
         }
     }
 
@@ -169,16 +169,16 @@ public class wcKnockOutStage : MonoBehaviour {
                 }
                 for (int i = 0; i < 2; i++)
                 {
-                    tournamentTeam tt = new tournamentTeam(wcfinalTeam[i], wcfinalPlayers[i], 0, i, false, 0, 0, 0, false);
-                    GameConstants.wcFinalTeams.Add(tt);
+                    tournamentTeam team = new tournamentTeam(wcfinalTeam[i], wcfinalPlayers[i], 0, i, false, 0, 0, 0, false);
+                    GameConstants.wcFinalTeams.Add(team);
                 }
 
 
                 for (int i = 0; i < 2; i++)
                 {
-                    tournamentTeam a = (tournamentTeam)GameConstants.wcFinalTeams[i];
-                    Finalist[i].spriteName = a.name;
-                wcfinalPlayers[i] = a.PlayerName;
+                    tournamentTeam finalist = (tournamentTeam)GameConstants.wcFinalTeams[i];
+                    Finalist[i].spriteName = finalist.name;
+                wcfinalPlayers[i] = finalist.PlayerName;
                 Finalist[i].GetComponentInChildren<UILabel>().text = wcfinalPlayers[i] ;
                 for (int j = 0; j < 9; j++)
                     {
