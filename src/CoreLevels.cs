@@ -66,7 +66,7 @@ public class CoreLevels : MonoBehaviour
         totalPassInMatch = 0;
         timeMatch = 0;
         shouldStartCheckingUpdate = checkForChallangeComplete = false;
-        levelsArray[(int)ControllerScript.team2].levelUnlocked = false;
+        levelsArray[ControllerScript.team2].levelUnlocked = false;
         AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
 
     }
@@ -81,21 +81,21 @@ public class CoreLevels : MonoBehaviour
         }
 
 
-        if (shouldStartCheckingUpdate && checkForChallangeComplete && !levelsArray[(int)ControllerScript.team2].levelUnlocked)
+        if (shouldStartCheckingUpdate && checkForChallangeComplete && !levelsArray[ControllerScript.team2].levelUnlocked)
         {
-            if (levelsArray[(int)ControllerScript.team2].challengeType == "TimeLapse")//score a goal in the last 15 mins
+            if (levelsArray[ControllerScript.team2].challengeType == "TimeLapse")//score a goal in the last 15 mins
             {
-                if (goals == levelsArray[(int)ControllerScript.team2].matchGoal && timeMatch < 5399f)
+                if (goals == levelsArray[ControllerScript.team2].matchGoal && timeMatch < 5399f)
                 {
-                    levelsArray[(int)ControllerScript.team2].levelUnlocked = true;
-                    levelsArray[(int)ControllerScript.team2].isHalf = 2;
+                    levelsArray[ControllerScript.team2].levelUnlocked = true;
+                    levelsArray[ControllerScript.team2].isHalf = 2;
                     GameConstants.matchWin = true;
                     CoreGame.inGame.gameOver = true;
                     Debug.Log("level unlocked");
                     //team scored within this time period so challenge is completed
                     Invoke("gameEndController", 3f);
                 }
-                else if (goals < levelsArray[(int)ControllerScript.team2].matchGoal && timeMatch > 5399f)
+                else if (goals < levelsArray[ControllerScript.team2].matchGoal && timeMatch > 5399f)
                 {
                     GameConstants.matchWin = false;
                     checkForChallangeComplete = false;
@@ -103,66 +103,66 @@ public class CoreLevels : MonoBehaviour
                     Debug.Log("...........alert menu ");
                 }
             }
-            else if (levelsArray[(int)ControllerScript.team2].challengeType == "PASS")
+            else if (levelsArray[ControllerScript.team2].challengeType == "PASS")
             {
                 //if 'x' number of passes happen then team complets the goal
-                if (instance.passPerGoals >= levelsArray[(int)ControllerScript.team2].matchGoal && CoreGame.inGame.scoredbylocal)
+                if (instance.passPerGoals >= levelsArray[ControllerScript.team2].matchGoal && CoreGame.inGame.scoredbylocal)
                 {
                     Debug.Log("level unlocked");
-                    levelsArray[(int)ControllerScript.team2].levelUnlocked = true;
-                    levelsArray[(int)ControllerScript.team2].isHalf = 2;
+                    levelsArray[ControllerScript.team2].levelUnlocked = true;
+                    levelsArray[ControllerScript.team2].isHalf = 2;
                     CoreGame.inGame.gameOver = true;
                     Debug.Log("level unlocked");
                     Invoke("gameEndController", 3f);
                 }
             }
-            else if (levelsArray[(int)ControllerScript.team2].challengeType == "ATTACK")
+            else if (levelsArray[ControllerScript.team2].challengeType == "ATTACK")
             {
                 //if the player scores a goal and lead the others to secure the match
                 if (GameStatsScript.ownTempTeamGoals > GameStatsScript.otherTempTeamGoals && timeMatch>=5400f)
                 {
                     Debug.Log("level unlocked");
-                    levelsArray[(int)ControllerScript.team2].levelUnlocked = true;
+                    levelsArray[ControllerScript.team2].levelUnlocked = true;
                 }
             }
-            else if (levelsArray[(int)ControllerScript.team2].challengeType == "PLAYERS")
+            else if (levelsArray[ControllerScript.team2].challengeType == "PLAYERS")
             {
                 //if the player scores a goal and lead the others to secure the match
                 if (GameStatsScript.ownTempTeamGoals > GameStatsScript.otherTempTeamGoals && timeMatch >= 5400f)
                 {
                     Debug.Log("level unlocked");
-                    levelsArray[(int)ControllerScript.team2].levelUnlocked = true;
+                    levelsArray[ControllerScript.team2].levelUnlocked = true;
                 }
             }
-            else if (levelsArray[(int)ControllerScript.team2].challengeType == "WOMEN")
+            else if (levelsArray[ControllerScript.team2].challengeType == "WOMEN")
             {
                 //if the player scores a goal and lead the others to secure the match
                 if (GameStatsScript.ownTempTeamGoals > GameStatsScript.otherTempTeamGoals && timeMatch >= 5400f)
                 {
                     Debug.Log("level unlocked");
-                    levelsArray[(int)ControllerScript.team2].levelUnlocked = true;
+                    levelsArray[ControllerScript.team2].levelUnlocked = true;
                 }
             }
-            else if (levelsArray[(int)ControllerScript.team2].challengeType == "DEFEND")
+            else if (levelsArray[ControllerScript.team2].challengeType == "DEFEND")
             {
                 //equal or more goals at full time
                 if (GameStatsScript.ownTempTeamGoals >= GameStatsScript.otherTempTeamGoals && timeMatch >= 5400f)
                 {
                     Debug.Log("level unlocked");
-                    levelsArray[(int)ControllerScript.team2].levelUnlocked = true;
+                    levelsArray[ControllerScript.team2].levelUnlocked = true;
                 }
             }
-            else if (levelsArray[(int)ControllerScript.team2].challengeType == "BOMB")
+            else if (levelsArray[ControllerScript.team2].challengeType == "BOMB")
             {
                 if (GameStatsScript.totalOpponentDeaths == 9)
                 {
                     Debug.Log("level unlocked");
-                    levelsArray[(int)ControllerScript.team2].levelUnlocked = true;
+                    levelsArray[ControllerScript.team2].levelUnlocked = true;
                 }
                 else if (GameStatsScript.ownTempTeamGoals >= GameStatsScript.otherTempTeamGoals && timeMatch >= 5400f)
                 {
                     Debug.Log("level unlocked");
-                    levelsArray[(int)ControllerScript.team2].levelUnlocked = true;
+                    levelsArray[ControllerScript.team2].levelUnlocked = true;
                 }
             }
             else
