@@ -7,7 +7,7 @@ public class BuildTeamScript : MonoBehaviour {
 
 	
 	public UISlider buildProgressBar;
-	int check;
+	int advicesShown;
 
 	public GameObject TeamManager;
 
@@ -33,7 +33,7 @@ public class BuildTeamScript : MonoBehaviour {
 		buildProgressBar.gameObject.SetActive(false);
 
 		status.text="hiring team manager";
-		check++;
+		advicesShown++;
 
 		iTween.ScaleTo(dialogBox,iTween.Hash("x",0.0f,"y",0,"z",0,"Time",0.01f,
 		                                        "isLocal",true,
@@ -145,12 +145,12 @@ public class BuildTeamScript : MonoBehaviour {
 		}
 		else
 		{
-		if(check==1)
+		if(advicesShown==1)
 		{
 		managerAdvices();
-		check++;
+		advicesShown++;
 		}
-		else if(check>1)
+		else if(advicesShown>1)
 		{
 		bg.SetActive(false);
 		buildButton.SetActive(true);
