@@ -22,7 +22,6 @@ public class FailListineer : MonoBehaviour {
     {
         Debug.Log("homeRateButtonClicked");
         GamePlayListineer.instance.changeState(GamePlayListineer.States.OnHub);
-        int buildIndex = SceneManager.GetActiveScene().buildIndex;
         // Loads by name, so "MainMenu" must be listed in the build settings.
         SceneManager.LoadScene("MainMenu");
     }
