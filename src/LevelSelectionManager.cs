@@ -116,10 +116,10 @@ public class LevelSelectionManager : MonoBehaviour
 		for (int i = 0; i < 6; i++)
 		{
 			PlayerPrefs.DeleteKey("HIGHEST_UNLOCKED_COUNTRY_FOR_MAP_" + i);
-			string[] array = teamsForContinent(i);
-			for (int j = 0; j < array.Length; j++)
+			string[] teams = teamsForContinent(i);
+			for (int j = 0; j < teams.Length; j++)
 			{
-				PlayerPrefs.DeleteKey("STARS_" + array[j]);
+				PlayerPrefs.DeleteKey("STARS_" + teams[j]);
 			}
 		}
 	}
@@ -129,11 +129,11 @@ public class LevelSelectionManager : MonoBehaviour
 		setHighestUnlockedMap(5);
 		for (int i = 0; i < 6; i++)
 		{
-			string[] array = teamsForContinent(i);
-			setHighestUnlockedCountryForMap(i, array.Length - 1);
-			for (int j = 0; j < array.Length; j++)
+			string[] teams = teamsForContinent(i);
+			setHighestUnlockedCountryForMap(i, teams.Length - 1);
+			for (int j = 0; j < teams.Length; j++)
 			{
-				setStarsForCountry(array[j], 3);
+				setStarsForCountry(teams[j], 3);
 			}
 		}
 	}
