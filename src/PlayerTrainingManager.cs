@@ -282,8 +282,8 @@ public class PlayerTrainingManager : MonoBehaviour
 	{
 		if (state == TutorialState.SHOOT && this.ball.owner != null)
 		{
-			float num = this.ball.owner.transform.position.z - this.goalCube.transform.position.z;
-			if (num < 0.5f)
+			float distanceToGoal = this.ball.owner.transform.position.z - this.goalCube.transform.position.z;
+			if (distanceToGoal < 0.5f)
 			{
 				this.shootArrow.SetActive(false);
 			}
