@@ -16,8 +16,8 @@ public class TournamentPostMatchSummary : MonoBehaviour {
 	void Start () {
 
 		GameConstants.loadMySelectedTeam ();
-		team1flag.sprite = Resources.Load <Sprite>("Flags/" + ControllerScript.team1Name) as Sprite;
-		team2flag.sprite = Resources.Load <Sprite>("Flags/" + ControllerScript.team2Name) as Sprite;
+		team1flag.sprite = Resources.Load <Sprite>("Flags/" + ControllerScript.team1Name);
+		team2flag.sprite = Resources.Load <Sprite>("Flags/" + ControllerScript.team2Name);
 		team1Name.text = ControllerScript.team1Name.Substring (0, 3).ToUpper (); 
 		team2Name.text = "" + ControllerScript.getTeamNameInt (ControllerScript.team2).Substring (0, 3).ToUpper ();
 		goalLabel.text = GameStatsScript.ownTeamGoals + " - " + GameStatsScript.otherTeamGoals;
