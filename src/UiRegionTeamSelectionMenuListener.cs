@@ -20,7 +20,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 	public static  UiRegionTeamSelectionMenuListener share;
 	int index;
 	int limit;
-	GameObject pp;
+	GameObject myPlayer;
 	public static String titleEdit = "SPANISH";
 	void Awake ( ) {
 		share = this;
@@ -28,8 +28,8 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 	void Start ( ) {
 		title.text = "SELECT YOUR TEAM FROM " + titleEdit + " LEAGUE TO PLAY ";
 		if ( GameObject.FindGameObjectWithTag ( "MyPlayer" ) != null ) {
-			pp = GameObject.FindGameObjectWithTag ( "MyPlayer" );
-			pp.SetActive ( false );
+			myPlayer = GameObject.FindGameObjectWithTag ( "MyPlayer" );
+			myPlayer.SetActive ( false );
 		}
 		GameConstants.loadMySelectedTeam ( );
 
@@ -188,8 +188,7 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 		current.SetActive ( false );
 		currentContinentIndicator.SetActive ( true );
 
-		string name = continent.name;
-		GameConstants.selectedContinent = name;
+		GameConstants.selectedContinent = continent.name;
 		countryList.SetActive ( true );
 		currentContinentIndicator.transform.parent = continent.transform;
 		currentContinentIndicator.transform.localPosition = new Vector3 ( 0 , 0 , 0 );
@@ -249,10 +248,10 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 
 
 	public void SelectCountry ( GameObject country ) {
-		int name = int.Parse ( country.name );
+		int countryNumber = int.Parse ( country.name );
 
-		ControllerScript.team2 = name; //selected team
-		GameConstants.selectedCountry = name;
+		ControllerScript.team2 = countryNumber; //selected team
+		GameConstants.selectedCountry = countryNumber;
 		GameConstants.saveMySelectedTeam ( GameConstants.selectedContinent , GameConstants.selectedCountry - 1 ); //user selected team
 		GameConstants.loadMySelectedTeam ( );
 
@@ -284,8 +283,8 @@ public class UiRegionTeamSelectionMenuListener : MonoBehaviour
 		}
 	}
 	void OnDestroy ( ) {
-		if ( pp ) {
-			pp.SetActive ( true );
+		if ( myPlayer ) {
+			myPlayer.SetActive ( true );
 		}
 	}
 	public void setCurrentContinentIndicator ( GameObject continent ) {
