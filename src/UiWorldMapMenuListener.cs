@@ -245,10 +245,10 @@ public class UiWorldMapMenuListener : MonoBehaviour {
 		if (GameConstants.isItemUnlocked (GameConstants.selectedContinent + "_" + number)) {
 			GameConstants.MapLevelNo = number;
 			AnalyticConstants.UpdateAnalytics ();
-			string wonLostEvent = "Continent";
+			string continentEvent = "Continent";
 			var param = new Dictionary<string, object> ();
 			param.Add ("Continent_", GameConstants.selectedContinent);
-			Analytics.CustomEvent (wonLostEvent, param);
+			Analytics.CustomEvent (continentEvent, param);
 			ControllerScript.team2 = number;
 			GameConstants.selectedCountry = number;
 			Instantiate (InstantiateMenuManager.instance.PlayerLineUp);			
