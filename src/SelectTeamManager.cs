@@ -50,8 +50,7 @@ public class SelectTeamManager : MonoBehaviour
 		{
 			this.index = 0;
 		}
-		Sprite[] array = this.shields;
-		foreach (Sprite sprite in array)
+		foreach (Sprite sprite in this.shields)
 		{
 			if (sprite.name == this.shieldSprites[this.index])
 			{
@@ -89,41 +88,34 @@ public class SelectTeamManager : MonoBehaviour
 		}
 	}
 
-	private void SetTeamColors(string _localTeam, SkinnedMeshRenderer skinnedMeshRenderer)
+	private void SetTeamColors(string teamName, SkinnedMeshRenderer skinnedMeshRenderer)
 	{
-		TextAsset textAsset = Resources.Load("Teams/" + _localTeam) as TextAsset;
+		TextAsset textAsset = Resources.Load("Teams/" + teamName) as TextAsset;
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.Load(new StringReader(textAsset.text));
-		XmlNodeList childNodes = xmlDocument.ChildNodes[1].SelectSingleNode("players").ChildNodes;
-		int num = 0;
-		XmlNodeList childNodes2 = xmlDocument.ChildNodes[1].SelectSingleNode("colors").ChildNodes;
-		foreach (XmlNode item in childNodes2)
+		XmlNodeList players = xmlDocument.ChildNodes[1].SelectSingleNode("players").ChildNodes;
+		int index = 0;
+		XmlNodeList colors = xmlDocument.ChildNodes[1].SelectSingleNode("colors").ChildNodes;
+		foreach (XmlNode color in colors)
 		{
-			float num2 = float.Parse(item.Attributes["red"].Value);
-			float num3 = float.Parse(item.Attributes["green"].Value);
-			float num4 = float.Parse(item.Attributes["blue"].Value);
-			this.colorsTeam[num] = new Color(num2 / 255f, num3 / 255f, num4 / 255f);
-			num++;
+			float red = float.Parse(color.Attributes["red"].Value);
+			float green = float.Parse(color.Attributes["green"].Value);
+			float blue = float.Parse(color.Attributes["blue"].Value);
+			this.colorsTeam[index] = new Color(red / 255f, green / 255f, blue / 255f);
+			index++;
 		}
-		num = 0;
-		foreach (XmlNode item2 in childNodes)
+		index = 0;
+		foreach (XmlNode player in players)
 		{
-			if (num != 0)
-			{
-			}
 			Material[] materials = this.meshPlayer.materials;
-			int num5 = 0;
-			Material[] array = materials;
-			foreach (Material material in array)
+			int materialIndex = 0;
+			foreach (Material material in materials)
 			{
-				material.SetColor("_Color", this.colorsTeam[num5]);
-				material.SetColor("_UnlitColor", this.colorsTeam[num5]);
-				num5++;
+				material.SetColor("_Color", this.colorsTeam[materialIndex]);
+				material.SetColor("_UnlitColor", this.colorsTeam[materialIndex]);
+				materialIndex++;
 			}
-			if (num != 0)
-			{
-			}
-			num++;
+			index++;
 		}
 	}
 }
