@@ -17,34 +17,32 @@ public class PLayerListController : MonoBehaviour
 
 	private void Start()
 	{
-		string text = string.Empty;
+		string lineUp = string.Empty;
 		Team1LineUp.GetComponent<Text>();
 		checkTeamMembers(ControllerScript.team1);
 		Debug.Log("....... team 1 number " + ControllerScript.team1);
-		string[] array = tempList;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < tempList.Length; i++)
 		{
-			text = text + array[i] + "\n";
+			lineUp = lineUp + tempList[i] + "\n";
 		}
-		Team1LineUp.text = text;
-		text = string.Empty;
+		Team1LineUp.text = lineUp;
+		lineUp = string.Empty;
 		checkTeamMembers(ControllerScript.team2 - 1);
-		array = tempList;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < tempList.Length; i++)
 		{
-			text = text + array[i] + " \n";
+			lineUp = lineUp + tempList[i] + " \n";
 		}
-		Team2LineUp.text = text;
+		Team2LineUp.text = lineUp;
 		playerMat.mainTexture = (Instantiate(Resources.Load("Uniforms/Uniform_" + GameConstants.getUniformNumber())) as Texture2D);
-		int num;
+		int opponentUniform;
 		do
 		{
-			num = UnityEngine.Random.Range(1, 13);
+			opponentUniform = UnityEngine.Random.Range(1, 13);
 		}
-		while (num == GameConstants.getUniformNumber());
-		checkTeamMembers(num);
-		PLayerListController.RandomOpponentShirt = num;
-		opponentMat.mainTexture = (Instantiate(Resources.Load("Uniforms/Uniform_" + num)) as Texture2D);
+		while (opponentUniform == GameConstants.getUniformNumber());
+		checkTeamMembers(opponentUniform);
+		PLayerListController.RandomOpponentShirt = opponentUniform;
+		opponentMat.mainTexture = (Instantiate(Resources.Load("Uniforms/Uniform_" + opponentUniform)) as Texture2D);
 	}
 
 	private void checkTeamMembers(int country)
@@ -191,8 +189,8 @@ public class PLayerListController : MonoBehaviour
 		Player.SetActive(true);
 		Opponent.SetActive(true);
 		yield return new WaitForSeconds(2f);
-		value++;
-		if (value <= 10)
+		highlighterMoves++;
+		if (highlighterMoves <= 10)
 		{
 			Player.SetActive(false);
 			Opponent.SetActive(false);
@@ -282,8 +280,8 @@ public class PLayerListController : MonoBehaviour
 			}
 			Debug.Log("....... hide banner ad ");
 		}
-		GameObject gameObject = GameObject.FindGameObjectWithTag("UI");
-		if (gameObject != null)
+		GameObject ui = GameObject.FindGameObjectWithTag("UI");
+		if (ui != null)
 		{
 			AdConstants.currentState = AdConstants.States.OnPlaying;
 			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
@@ -315,7 +313,7 @@ public class PLayerListController : MonoBehaviour
 
 	public GameObject highlighter;
 
-	private int value;
+	private int highlighterMoves;
 
 	public string[] tempList;
 
