@@ -39,8 +39,8 @@ public class RoundUpMenuListener : MonoBehaviour
 			Time.timeScale = 1f;
 			currentRoundLabel.text = "half time";
 			Localization.LoadAndSelect(Localization.language);
-			GameObject gameObject = GameObject.FindGameObjectWithTag("UI");
-			if (gameObject != null)
+			GameObject ui = GameObject.FindGameObjectWithTag("UI");
+			if (ui != null)
 			{
 				AdConstants.currentState = AdConstants.States.OnHalfSummaryMenu;
 				GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
@@ -138,8 +138,8 @@ public class RoundUpMenuListener : MonoBehaviour
 				status.text = string.Empty;
 				Localization.LoadAndSelect(Localization.language);
 			}
-			GameObject gameObject2 = GameObject.FindGameObjectWithTag("UI");
-			if (gameObject2 != null)
+			GameObject ui = GameObject.FindGameObjectWithTag("UI");
+			if (ui != null)
 			{
 				AdConstants.currentState = AdConstants.States.OnHalfSummaryMenu;
 				GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
@@ -185,8 +185,8 @@ public class RoundUpMenuListener : MonoBehaviour
 			}));
 			status.text = string.Empty;
 			Localization.LoadAndSelect(Localization.language);
-			GameObject gameObject3 = GameObject.FindGameObjectWithTag("UI");
-			if (gameObject3 != null)
+			GameObject ui = GameObject.FindGameObjectWithTag("UI");
+			if (ui != null)
 			{
 				AdConstants.currentState = AdConstants.States.OnGameOver;
 				GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
