@@ -84,70 +84,69 @@ public class PlayerNameListMenu : MonoBehaviour
 
 	public void LoadFromXml()
 	{
-		string text = Application.persistentDataPath + "/gamexmldata.xml";
+		string path = Application.persistentDataPath + "/gamexmldata.xml";
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.XmlResolver = null;
-		if (File.Exists(text))
+		if (File.Exists(path))
 		{
-			xmlDocument.Load(text);
-			XmlNodeList elementsByTagName = xmlDocument.GetElementsByTagName("Player");
-			int num = 0;
-			foreach (XmlNode item in elementsByTagName)
+			xmlDocument.Load(path);
+			XmlNodeList players = xmlDocument.GetElementsByTagName("Player");
+			int nodeCount = 0;
+			foreach (XmlNode player in players)
 			{
-				XmlNodeList childNodes = item.ChildNodes;
-				foreach (XmlNode item2 in childNodes)
+				foreach (XmlNode node in player.ChildNodes)
 				{
-					if (item2.Name == "a")
+					if (node.Name == "a")
 					{
-						this.playerNameLabels[0].text = item2.InnerText.ToString();
+						this.playerNameLabels[0].text = node.InnerText.ToString();
 						GameConstants.playerNames[0] = this.playerNameLabels[0].text;
 					}
-					if (item2.Name == "b")
+					if (node.Name == "b")
 					{
-						this.playerNameLabels[1].text = item2.InnerText.ToString();
+						this.playerNameLabels[1].text = node.InnerText.ToString();
 						GameConstants.playerNames[1] = this.playerNameLabels[1].text;
 					}
-					if (item2.Name == "c")
+					if (node.Name == "c")
 					{
-						this.playerNameLabels[2].text = item2.InnerText.ToString();
+						this.playerNameLabels[2].text = node.InnerText.ToString();
 						GameConstants.playerNames[2] = this.playerNameLabels[2].text;
 					}
-					if (item2.Name == "d")
+					if (node.Name == "d")
 					{
-						this.playerNameLabels[3].text = item2.InnerText.ToString();
+						this.playerNameLabels[3].text = node.InnerText.ToString();
 						GameConstants.playerNames[3] = this.playerNameLabels[3].text;
 					}
-					if (item2.Name == "e")
+					if (node.Name == "e")
 					{
-						this.playerNameLabels[4].text = item2.InnerText.ToString();
+						this.playerNameLabels[4].text = node.InnerText.ToString();
 						GameConstants.playerNames[4] = this.playerNameLabels[4].text;
 					}
-					if (item2.Name == "f")
+					if (node.Name == "f")
 					{
-						this.playerNameLabels[5].text = item2.InnerText.ToString();
+						this.playerNameLabels[5].text = node.InnerText.ToString();
 						GameConstants.playerNames[5] = this.playerNameLabels[5].text;
 					}
-					if (item2.Name == "g")
+					if (node.Name == "g")
 					{
-						this.playerNameLabels[6].text = item2.InnerText.ToString();
+						this.playerNameLabels[6].text = node.InnerText.ToString();
 						GameConstants.playerNames[6] = this.playerNameLabels[6].text;
 					}
-					if (item2.Name == "h")
+					if (node.Name == "h")
 					{
-						this.playerNameLabels[7].text = item2.InnerText.ToString();
+						this.playerNameLabels[7].text = node.InnerText.ToString();
 						GameConstants.playerNames[7] = this.playerNameLabels[7].text;
 					}
-					if (item2.Name == "i")
+					if (node.Name == "i")
 					{
-						this.playerNameLabels[8].text = item2.InnerText.ToString();
+						this.playerNameLabels[8].text = node.InnerText.ToString();
 						GameConstants.playerNames[8] = this.playerNameLabels[8].text;
 					}
-					if (item2.Name == "j")
+					if (node.Name == "j")
 					{
-						this.playerNameLabels[9].text = item2.InnerText.ToString();
+						this.playerNameLabels[9].text = node.InnerText.ToString();
 						GameConstants.playerNames[9] = this.playerNameLabels[9].text;
 					}
-					num++;
+					nodeCount++;
 				}
 			}
 		}
@@ -159,30 +158,30 @@ public class PlayerNameListMenu : MonoBehaviour
 
 	public void UpdateMyName(GameObject buttonNo, GameObject Label)
 	{
-		string text = buttonNo.name;
+		string elementName = buttonNo.name;
 		this.playerName = string.Empty + Label.GetComponent<UILabel>().text;
 		if (this.playerName == string.Empty)
 		{
 			this.playerName = "Name";
 		}
-		string text2 = Application.persistentDataPath + "/gamexmldata.xml";
+		string path = Application.persistentDataPath + "/gamexmldata.xml";
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.XmlResolver = null;
-		if (File.Exists(text2))
+		if (File.Exists(path))
 		{
-			xmlDocument.Load(text2);
+			xmlDocument.Load(path);
 			XmlElement documentElement = xmlDocument.DocumentElement;
-			for (int num = documentElement.ChildNodes.Count - 1; num >= 0; num--)
+			for (int i = documentElement.ChildNodes.Count - 1; i >= 0; i--)
 			{
-				if (documentElement.ChildNodes[num].Name.ToLower() == text)
+				if (documentElement.ChildNodes[i].Name.ToLower() == elementName)
 				{
-					documentElement.RemoveChild(documentElement.ChildNodes[num]);
+					documentElement.RemoveChild(documentElement.ChildNodes[i]);
 				}
 			}
-			XmlElement xmlElement = xmlDocument.CreateElement(text);
+			XmlElement xmlElement = xmlDocument.CreateElement(elementName);
 			xmlElement.InnerText = this.playerName;
 			documentElement.AppendChild(xmlElement);
-			xmlDocument.Save(text2);
+			xmlDocument.Save(path);
 		}
 		LoadFromXml();
 	}
@@ -210,8 +209,8 @@ public class PlayerNameListMenu : MonoBehaviour
 
 	public void startMatchButton()
 	{
-		GameObject gameObject = GameObject.FindGameObjectWithTag("UI");
-		if (gameObject != null)
+		GameObject ui = GameObject.FindGameObjectWithTag("UI");
+		if (ui != null)
 		{
 			AdConstants.currentState = AdConstants.States.OnPlaying;
 			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ChangeState();
