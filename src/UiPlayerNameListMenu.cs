@@ -127,9 +127,9 @@ public class UiPlayerNameListMenu : MonoBehaviour
 					root.RemoveChild(root.ChildNodes[i]);
 				}
 			}
-			XmlElement root1 = playerListDoc.CreateElement(playerbuttonName);
-			root1.InnerText = playerName;
-			root.AppendChild(root1);
+			XmlElement nameElement = playerListDoc.CreateElement(playerbuttonName);
+			nameElement.InnerText = playerName;
+			root.AppendChild(nameElement);
 			playerListDoc.Save(fetchedXMLData);
 		}
 		LoadFromXml();
