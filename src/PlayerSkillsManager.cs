@@ -22,7 +22,7 @@ public class PlayerSkillsManager : MonoBehaviour {
 	Vector3 pos;
 
 
-	System.Collections.ArrayList someList = new System.Collections.ArrayList();
+	System.Collections.ArrayList swapBuffer = new System.Collections.ArrayList();
 
 
 	public void SetupValues()
@@ -107,15 +107,15 @@ public class PlayerSkillsManager : MonoBehaviour {
         showAlertBox();
     }
 	
-	System.Collections.ArrayList SwapPlayers (System.Collections.ArrayList names, int i, int j)
+	System.Collections.ArrayList SwapPlayers (System.Collections.ArrayList players, int i, int j)
 	{
-		someList.Add(names[i]);
-		names[i]=names[j];
-		names[j]=someList[0];
+		swapBuffer.Add(players[i]);
+		players[i]=players[j];
+		players[j]=swapBuffer[0];
 		
-		someList.Clear();
+		swapBuffer.Clear();
 		
-		return names;
+		return players;
 	}
 
 	//unlocks via virtual currency
