@@ -45,19 +45,19 @@ public class PlayerSkillsManager : MonoBehaviour {
 
 
 		int i=SubstitutePlayersList.subPlayerClicked;
-		TeamManagement subsPlayers=((TeamManagement)(GetComponent<PlayerLineUpManager>().tournament1.listPlayers[i]));
+		TeamManagement player=((TeamManagement)(GetComponent<PlayerLineUpManager>().tournament1.listPlayers[i]));
 		UILabel[] playerValues=subPlayers.GetComponentsInChildren<UILabel>();
 
-		subPlayers.GetComponentInChildren<UISprite>().transform.GetChild(0).GetComponent<UISprite>().spriteName=subsPlayers.ShirtNumber.ToString();
+		subPlayers.GetComponentInChildren<UISprite>().transform.GetChild(0).GetComponent<UISprite>().spriteName=player.ShirtNumber.ToString();
 		logo=subPlayers.GetComponentInChildren<UISprite>().transform.GetChild(0).GetComponent<UISprite>().gameObject;
-		subPlayers.transform.GetChild(7).GetComponent<UISprite>().fillAmount=(subsPlayers.Aggression+subsPlayers.BallControl+subsPlayers.Dribling+subsPlayers.Physical)/4/100;
+		subPlayers.transform.GetChild(7).GetComponent<UISprite>().fillAmount=(player.Aggression+player.BallControl+player.Dribling+player.Physical)/4/100;
 		
-		playerValues[0].text=subsPlayers.ShirtNumber.ToString();
-		playerValues[1].text=subsPlayers.PlayerName.ToString();
-		playerValues[2].text=((subsPlayers.Aggression+subsPlayers.BallControl+subsPlayers.Dribling+subsPlayers.Physical)/4).ToString("f0")+"%";
+		playerValues[0].text=player.ShirtNumber.ToString();
+		playerValues[1].text=player.PlayerName.ToString();
+		playerValues[2].text=((player.Aggression+player.BallControl+player.Dribling+player.Physical)/4).ToString("f0")+"%";
 		playerValues[3].text=ControllerScript.team1Name.Substring(0,3).ToUpper();
 		
-		if(subsPlayers.Aggression>=90 && subsPlayers.Dribling>=90 && subsPlayers.Physical>=90 && subsPlayers.BallControl>=90)
+		if(player.Aggression>=90 && player.Dribling>=90 && player.Physical>=90 && player.BallControl>=90)
 		{
 			upgradeButton.SetActive(false);
 		}
@@ -66,10 +66,10 @@ public class PlayerSkillsManager : MonoBehaviour {
 			upgradeButton.SetActive(true);
 		}
 
-		agression.value=subsPlayers.Aggression/100;
-		dribling.value=subsPlayers.Dribling/100;
-		physical.value=subsPlayers.Physical/100;
-		ballControl.value=subsPlayers.BallControl/100;
+		agression.value=player.Aggression/100;
+		dribling.value=player.Dribling/100;
+		physical.value=player.Physical/100;
+		ballControl.value=player.BallControl/100;
 		
 		if((agression.value+dribling.value+physical.value+ballControl.value)/4<0.6f)
 		{

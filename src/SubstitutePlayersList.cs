@@ -20,16 +20,16 @@ public class SubstitutePlayersList : MonoBehaviour {
 		for(int i=0;i<subPlayers.Length;i++)
 		{
 			
-			TeamManagement subsPlayers=((TeamManagement)(GetComponent<PlayerLineUpManager>().tournament1.listPlayers[i+GetComponent<PlayerLineUpManager>().teamLimit]));
+			TeamManagement player=((TeamManagement)(GetComponent<PlayerLineUpManager>().tournament1.listPlayers[i+GetComponent<PlayerLineUpManager>().teamLimit]));
 			
 			UILabel[] playerValues=subPlayers[i].GetComponentsInChildren<UILabel>();
 			
-			subPlayers[i].GetComponentInChildren<UISprite>().transform.GetChild(0).GetComponent<UISprite>().spriteName=subsPlayers.ShirtNumber.ToString();
-			subPlayers[i].transform.GetChild(7).GetComponent<UISprite>().fillAmount=(subsPlayers.Aggression+subsPlayers.BallControl+subsPlayers.Dribling+subsPlayers.Physical)/4/100;
+			subPlayers[i].GetComponentInChildren<UISprite>().transform.GetChild(0).GetComponent<UISprite>().spriteName=player.ShirtNumber.ToString();
+			subPlayers[i].transform.GetChild(7).GetComponent<UISprite>().fillAmount=(player.Aggression+player.BallControl+player.Dribling+player.Physical)/4/100;
 			
-			playerValues[0].text=subsPlayers.ShirtNumber.ToString();
-			playerValues[1].text=subsPlayers.PlayerName.ToString();
-			playerValues[2].text=((subsPlayers.Aggression+subsPlayers.BallControl+subsPlayers.Dribling+subsPlayers.Physical)/4).ToString("f0")+"%";
+			playerValues[0].text=player.ShirtNumber.ToString();
+			playerValues[1].text=player.PlayerName.ToString();
+			playerValues[2].text=((player.Aggression+player.BallControl+player.Dribling+player.Physical)/4).ToString("f0")+"%";
 			playerValues[3].text=ControllerScript.team1Name.Substring(0,3).ToUpper();
 		}
 		
