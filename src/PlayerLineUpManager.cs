@@ -132,17 +132,17 @@ public class PlayerLineUpManager : MonoBehaviour {
 	public void teamLineUp()
 	{
 
-		string[] temp = new string[ControllerScript.getArrayOfPlayers.Length];
-		string[] temp1 = new string[ControllerScript.getNumberOfPlayers.Length];
+		string[] names = new string[ControllerScript.getArrayOfPlayers.Length];
+		string[] shirtNumbers = new string[ControllerScript.getNumberOfPlayers.Length];
 
-		System.Array.Copy(ControllerScript.getArrayOfPlayers, temp, ControllerScript.getArrayOfPlayers.Length);
-		System.Array.Copy(ControllerScript.getNumberOfPlayers, temp1, ControllerScript.getNumberOfPlayers.Length);
+		System.Array.Copy(ControllerScript.getArrayOfPlayers, names, ControllerScript.getArrayOfPlayers.Length);
+		System.Array.Copy(ControllerScript.getNumberOfPlayers, shirtNumbers, ControllerScript.getNumberOfPlayers.Length);
 
 		for(int i=0;i<totalPlayersLimit;i++)
 		{
 			
-			playerListTeamArray[i]=temp[i];
-			playerListTeamNumArray[i]=temp1[i];
+			playerListTeamArray[i]=names[i];
+			playerListTeamNumArray[i]=shirtNumbers[i];
 		}
 	}
 
@@ -151,26 +151,26 @@ public class PlayerLineUpManager : MonoBehaviour {
 		PlayerListStorage.plistLoad();
 
 
-		TeamManagement obj;
+		TeamManagement player;
 		for(int i=0;i<teamLimit;i++)
 		{
 
-		obj= new TeamManagement(playerListTeamNumArray[i],playerListTeamArray[i],Random.Range(30,50),
+		player= new TeamManagement(playerListTeamNumArray[i],playerListTeamArray[i],Random.Range(30,50),
 				Random.Range(40,50),
 				Random.Range(40,50),
 				Random.Range(40,50));
-			GameConstants.teamPlayerList.Add(obj);
+			GameConstants.teamPlayerList.Add(player);
 
 		}
 		
 		for(int i=teamLimit;i<totalPlayersLimit;i++)
 		{
-             obj= new TeamManagement(playerListTeamNumArray[i],playerListTeamArray[i],Random.Range(55,70),
+             player= new TeamManagement(playerListTeamNumArray[i],playerListTeamArray[i],Random.Range(55,70),
 				Random.Range(60,70),
 				Random.Range(55,65),
 				Random.Range(58,65));
 
-		 GameConstants.teamPlayerList.Add(obj);
+		 GameConstants.teamPlayerList.Add(player);
 		}
 	
 	}
@@ -262,9 +262,9 @@ public class PlayerLineUpManager : MonoBehaviour {
 		float ballControl=0.0f;
 		float reductionNumbers=5f;
 		
-		for(int players=0;players<teamLimit;players++)
+		for(int i=0;i<teamLimit;i++)
 		{
-			TeamManagement downgradePack=((TeamManagement)(GetComponent<PlayerLineUpManager>().tournament1.listPlayers[players]));
+			TeamManagement downgradePack=((TeamManagement)(GetComponent<PlayerLineUpManager>().tournament1.listPlayers[i]));
 			if(downgradePack.Aggression>=30)
 			{
 				agression=downgradePack.Aggression-reductionNumbers;
@@ -307,8 +307,8 @@ public class PlayerLineUpManager : MonoBehaviour {
 			physical=0;
 			ballControl=0;
 			
-			GameConstants.teamPlayerList.RemoveAt(players);
-			GameConstants.teamPlayerList.Insert(players,downgradePack);
+			GameConstants.teamPlayerList.RemoveAt(i);
+			GameConstants.teamPlayerList.Insert(i,downgradePack);
 
 		}
 		PlayerListStorage.plistSave(GameConstants.teamPlayerList);
