@@ -30,7 +30,7 @@ public class PlayerListStorage : MonoBehaviour {
 
         for (int i = 0; i < GameConstants.teamPlayerList.Count; i++)
         {
-            TeamManagement pList = (TeamManagement)GameConstants.teamPlayerList[i];
+            TeamManagement player = (TeamManagement)GameConstants.teamPlayerList[i];
         }
 
         foreach (object player in playerList)
@@ -50,10 +50,10 @@ public class PlayerListStorage : MonoBehaviour {
 			
 			GameConstants.playerNumList.Clear();
 
-			for(int i=0;i<4;i++)
+			for(int i=0;i<GameConstants.availablePlayersInLineUp;i++)
 			{
-				TeamManagement pList=(TeamManagement)GameConstants.teamPlayerList[i];
-				GameConstants.playerNumList.Insert(i,int.Parse(pList.ShirtNumber));
+				TeamManagement player=(TeamManagement)GameConstants.teamPlayerList[i];
+				GameConstants.playerNumList.Insert(i,int.Parse(player.ShirtNumber));
 			}
 		}
 	}
