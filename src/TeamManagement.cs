@@ -9,10 +9,10 @@ public class TeamManagement
 	public float Physical;
 	public float BallControl;
 
-	public TeamManagement(string num,string name,float aggression,float dribling,float physical,float ballControl)
+	public TeamManagement(string shirtNumber,string name,float aggression,float dribling,float physical,float ballControl)
 	{
 		PlayerName=name;
-		ShirtNumber=num;
+		ShirtNumber=shirtNumber;
 		
 		Aggression=aggression;
 		Dribling=dribling;
