@@ -4,7 +4,7 @@ public class GrassFieldTextures : MonoBehaviour {
 
 	public UnityEngine.UI.Image fieldTexture;
 	public Material randomFields;
-	int i=1;
+	int groundNumber=1;
 	// Use this for initialization
 	void Start () {
 		
@@ -17,26 +17,26 @@ public class GrassFieldTextures : MonoBehaviour {
 
 	public void textureUp(){
 
-		if(i<6){
-			i++;
+		if(groundNumber<6){
+			groundNumber++;
 		}
 		else{
-			i=1;
+			groundNumber=1;
 		}
-		randomFields.mainTexture = (Resources.Load ("Grass/ground"+i ) as Texture2D);
-		fieldTexture.sprite = Resources.Load<Sprite>("Grass/ground"+i);
+		randomFields.mainTexture = (Resources.Load ("Grass/ground"+groundNumber ) as Texture2D);
+		fieldTexture.sprite = Resources.Load<Sprite>("Grass/ground"+groundNumber);
 	}
 	
 	public void textureDown(){
 		
-		if(i>1){
-			i--;
+		if(groundNumber>1){
+			groundNumber--;
 		}
 		else{
-			i=6;
+			groundNumber=6;
 		}
-		randomFields.mainTexture = (Resources.Load ("Grass/ground"+i ) as Texture2D);
-		fieldTexture.sprite = Resources.Load<Sprite>("Grass/ground"+i);
+		randomFields.mainTexture = (Resources.Load ("Grass/ground"+groundNumber ) as Texture2D);
+		fieldTexture.sprite = Resources.Load<Sprite>("Grass/ground"+groundNumber);
 	}
 
 }
