@@ -4,11 +4,11 @@ public class PauseResumeHUD : MonoBehaviour {
 	public Sprite pauseSprite;
 	public Sprite continueSprite;
 	private bool bPaused = false;
-	private UnityEngine.UI.Image sprite;
+	private UnityEngine.UI.Image image;
 
 	// Use this for initialization
 	void Start () {
-		sprite = GetComponent<UnityEngine.UI.Image>();
+		image = GetComponent<UnityEngine.UI.Image>();
 	}
 	
 	// Update is called once per frame
@@ -19,13 +19,13 @@ public class PauseResumeHUD : MonoBehaviour {
 	public void OnClick(){
 		if (bPaused) {
 			bPaused =false;
-			sprite.sprite = pauseSprite;
+			image.sprite = pauseSprite;
 			Time.timeScale = 1f;
 		}
 		else {
 			Time.timeScale = 0f;
 			bPaused = true;
-			sprite.sprite = continueSprite;
+			image.sprite = continueSprite;
 		}
 	}
 	
