@@ -4,13 +4,13 @@ public class AskLocalShield : MonoBehaviour {
 	public Sprite[] shields = new Sprite[10];
 	// Use this for initialization
 	void Start () {
-		string sprite = PlayerPrefs.GetString("Local");
-		if (sprite == string.Empty){
-			sprite = "Argentina";
+		string shieldName = PlayerPrefs.GetString("Local");
+		if (shieldName == string.Empty){
+			shieldName = "Argentina";
 		}
 		else {
 			foreach (Sprite s in shields){
-				if (s.name == sprite){
+				if (s.name == shieldName){
 					GetComponent<SpriteRenderer>().sprite = s;
 				}
 			}

@@ -4,13 +4,13 @@ public class AskVisitShield : MonoBehaviour {
 	public Sprite[] shields = new Sprite[10];
 	// Use this for initialization
 	void Start () {
-		string sprite = PlayerPrefs.GetString("Visit");
-		if (sprite == string.Empty){
-			sprite = "Brazil";
+		string shieldName = PlayerPrefs.GetString("Visit");
+		if (shieldName == string.Empty){
+			shieldName = "Brazil";
 		}
 		else {
 			foreach (Sprite s in shields){
-				if (s.name == sprite){
+				if (s.name == shieldName){
 					GetComponent<SpriteRenderer>().sprite = s;
 				}
 			}
