@@ -21,11 +21,11 @@ public class Shoot : MonoBehaviour
 		float width = this.myGUITexture.pixelInset.width;
 		float x = this.myGUITexture.pixelInset.x;
 		float y = base.GetComponent<GUITexture>().pixelInset.y;
-		float num = width / 800f;
-		float width2 = num * (float)Screen.width;
-		float x2 = x / 800f * (float)Screen.width;
-		float y2 = y / 600f * (float)Screen.height;
-		this.myGUITexture.pixelInset = new Rect(x2, y2, width2, width2);
+		float scale = width / 800f;
+		float newWidth = scale * (float)Screen.width;
+		float newX = x / 800f * (float)Screen.width;
+		float newY = y / 600f * (float)Screen.height;
+		this.myGUITexture.pixelInset = new Rect(newX, newY, newWidth, newWidth);
 	}
 
 	private void LateUpdate()
