@@ -9,10 +9,10 @@ public class GroundTextures : MonoBehaviour
     // Use this for initialization
     void Start ()
     {
-        int num = Random.Range(1,6);
-        TexturesNumber = num;
-        bg.mainTexture = Instantiate(Resources.Load("Textures/" + num)) as Texture2D;
-        ground.mainTexture = Instantiate(Resources.Load("Textures/g"+num)) as Texture2D;
+        int textureNumber = Random.Range(1,6);
+        TexturesNumber = textureNumber;
+        bg.mainTexture = Instantiate(Resources.Load("Textures/" + textureNumber)) as Texture2D;
+        ground.mainTexture = Instantiate(Resources.Load("Textures/g"+textureNumber)) as Texture2D;
 
     }
 	
