@@ -31,7 +31,7 @@ public class FPSTest : MonoBehaviour
         if (timeleft <= 0.0)
         {
             // display two fractional digits (f2 format)
-            fpsRate = (float)accum / frames;
+            fpsRate = accum / frames;
             GetComponent<UILabel>().text = "FPS = " + fpsRate.ToString("f2");
             if (fpsRate < 30)
             {
