@@ -20,8 +20,5 @@ public class SpringCollider : MonoBehaviour
 
 	private void OnCollisionExit(Collision coll)
 	{
-		if (coll.gameObject.tag == "Ball")
-		{
-		}
 	}
 }
