@@ -1344,9 +1344,9 @@ public class CoreGame : MonoBehaviour
         cornerTrigger2.GetComponent<Corner_Script>().goalKeeper = goalKeeperOwn;
 
 
-        GameObject x = cornerTrigger1.GetComponent<Corner_Script>().area;
+        GameObject area1 = cornerTrigger1.GetComponent<Corner_Script>().area;
         cornerTrigger1.GetComponent<Corner_Script>().area = cornerTrigger2.GetComponent<Corner_Script>().area;
-        cornerTrigger2.GetComponent<Corner_Script>().area = x;
+        cornerTrigger2.GetComponent<Corner_Script>().area = area1;
 
         cornerTrigger1.tag = "Corner_opponent";
         cornerTrigger2.tag = "Corner_own";
