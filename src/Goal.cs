@@ -95,8 +95,8 @@ public class Goal : MonoBehaviour
                 else
                 {
                     GoalHUD.totalGoals = ingame.score_visiting.ToString();
-                    GoalHUD.flag = ControllerScript.getTeamNameInt((int)ControllerScript.team2);
-                    GoalHUD.teamName =  ControllerScript.getTeamNameInt((int)ControllerScript.team2);
+                    GoalHUD.flag = ControllerScript.getTeamNameInt(ControllerScript.team2);
+                    GoalHUD.teamName =  ControllerScript.getTeamNameInt(ControllerScript.team2);
                 }
 
                 goalHud.SetActive(true);
