@@ -104,7 +104,6 @@ public class SelectTeamManager : MonoBehaviour
 			this.colorsTeam[index] = new Color(red / 255f, green / 255f, blue / 255f);
 			index++;
 		}
-		index = 0;
 		foreach (XmlNode player in players)
 		{
 			Material[] materials = this.meshPlayer.materials;
@@ -115,7 +114,6 @@ public class SelectTeamManager : MonoBehaviour
 				material.SetColor("_UnlitColor", this.colorsTeam[materialIndex]);
 				materialIndex++;
 			}
-			index++;
 		}
 	}
 }
